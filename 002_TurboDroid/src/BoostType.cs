@@ -1,0 +1,10 @@
+using Turbo.Shared.DataStore;
+using Turbo.Shared.Managers;
+
+namespace Turbo.Droid
+{
+    /// <summary>
+    /// The reward boost kinds: experience or coins.
+    /// </summary>
+    internal enum BoostType { XP, COIN }
+}

@@ -1,0 +1,31 @@
+#pragma warning disable 1591
+
+namespace Turbo.Droid {
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
+	public partial class Resource {
+		public partial class Style {
+			static Style() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
+		
+		public partial class Xml {
+			// aapt resource value: 0x7F070000
+			public const int debug_options = 2131165184;
+			
+			// aapt resource value: 0x7F070001
+			public const int network_security_config = 2131165185;
+			
+			static Xml() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Xml() {
+			}
+		}
+	}
+}
+#pragma warning restore 1591

@@ -1,0 +1,11 @@
+using System;
+
+namespace Turbo
+{
+    /// <summary>
+    /// Marks a receipt the server could neither accept nor reject.
+    /// </summary>
+    public class UnableToVerifyPurchase : Exception
+    {
+    }
+}
