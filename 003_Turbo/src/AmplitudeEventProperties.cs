@@ -33,7 +33,7 @@ namespace Turbo
 
             // Dictionary.Add throws on an existing key, so calling this twice on the same
             // dictionary, or passing device properties that already contain these keys, throws.
-            properties.Add("Client time", Clock.Now.ToDateTimeUtc());
+            properties.Add("Client time", Clock.GetCurrentInstant().ToDateTimeUtc());
             properties.Add("App name", "MELTANIA InPlay");
             properties.Add("Battery level", 0f);
             properties.Add("HTTP URL", ApplicationState.TurboState.server_address);

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Linq;
 
-using PCLUniformsAmplitude;
 namespace Turbo
 {
 	public static class DraftShared

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 
 namespace Turbo {
@@ -28,6 +29,16 @@ namespace Turbo {
 		/// The audio delay the game data is shown with.
 		/// </summary>
 		double AudioDelay { get; }
+	}
+
+	public interface ClockTicking
+	{
+		bool GetClockTicking();
+	}
+
+	public interface IProvideGameList
+	{
+		Task<JArray> GetGames();
 	}
 
 	public interface GameTableProviding : WebsocketUpdateReceiving

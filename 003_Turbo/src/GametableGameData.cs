@@ -276,7 +276,7 @@ namespace Turbo
         {
             // NodaTime ticks are 100 ns, so dividing by 10,000,000 gives whole seconds, truncated
             // by integer division before becoming a double.
-            return (GetScheduledStartInstant() - clock.Now).Ticks / 10000000;
+            return (GetScheduledStartInstant() - clock.GetCurrentInstant()).BclCompatibleTicks / 10000000;
         }
 
         public bool HasGameOfficiallyStarted() {
@@ -293,7 +293,7 @@ namespace Turbo
             }
             catch (Exception)
             {
-                return SystemClock.Instance.Now;
+                return SystemClock.Instance.GetCurrentInstant();
             }
         }
 
@@ -420,7 +420,7 @@ namespace Turbo
         {
             if (!obj.SelectToken("critical_conditions").IsNullOrEmpty())
             {
-                double currentTime = GetTimeSince1970(clock.Now);
+                double currentTime = GetTimeSince1970(clock.GetCurrentInstant());
                 double differenceTime = currentTime - lastMessageDispatched;
                 // A critical condition is published at most once a minute, however often the
                 // server repeats it.
@@ -435,7 +435,7 @@ namespace Turbo
                     overviewObj.Add("critical_condition", messageContentObj);
 
                     PubSubLib.PubSub.Publish("critical_condition", overviewObj);    // For updating to the latest critical condition.
-                    lastMessageDispatched = GetTimeSince1970(clock.Now);
+                    lastMessageDispatched = GetTimeSince1970(clock.GetCurrentInstant());
                 }
             }
         }
@@ -443,7 +443,7 @@ namespace Turbo
         private static double GetTimeSince1970(Instant instant)
         {
             // Whole seconds since the Unix epoch, as NodaTime ticks are counted from it.
-            return instant.Ticks / 10000000;
+            return instant.ToUnixTimeTicks() / 10000000;
         }
 
         private void ResetRemainingTurbos()

@@ -8,7 +8,7 @@ namespace Turbo
         /// <summary>
         /// Treats any DateTime, whatever its Kind, as UTC instead of converting it.
         /// </summary>
-        public static Instant FromDateTimeForceUtc(DateTime dateTime)
+        public static Instant FromDateTimeForceUtc(this DateTime dateTime)
         {
             return Instant.FromDateTimeUtc(DateTime.SpecifyKind(dateTime, DateTimeKind.Utc));
         }

@@ -267,7 +267,7 @@ namespace Turbo
 				var endDate = ((DateTime)contest.SelectToken("start_time")).FromDateTimeForceUtc();
 				// The comparison is strict, so a contest counts as started only after its start
 				// instant, not exactly at it.
-				return SystemClock.Instance.Now > endDate;
+				return SystemClock.Instance.GetCurrentInstant() > endDate;
 			}
 
 			return false;
@@ -278,7 +278,7 @@ namespace Turbo
 			if(contest != null)
 			{
 				var endDate = ((DateTime)contest.SelectToken("end_time")).FromDateTimeForceUtc();
-				return SystemClock.Instance.Now > endDate;
+				return SystemClock.Instance.GetCurrentInstant() > endDate;
 			}
 
 			return false;

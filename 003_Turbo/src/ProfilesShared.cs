@@ -261,7 +261,7 @@ namespace Turbo
             {
                 Instant lastOnline = ((DateTime)user.SelectToken("last_online")).FromDateTimeForceUtc();
                 // Clock is swappable, so tests can fix the current time.
-                if ((Clock.Now - lastOnline).Ticks / NodaTime.NodaConstants.TicksPerDay <= 7)
+                if ((Clock.GetCurrentInstant() - lastOnline).BclCompatibleTicks / NodaTime.NodaConstants.TicksPerDay <= 7)
                 {
                     presence = Presence.OnlineRecently;
                 }
@@ -280,7 +280,7 @@ namespace Turbo
             if (!user.SelectToken("last_online").IsNullOrEmpty())
             {
                 Instant lastOnline = ((DateTime)user.SelectToken("last_online")).FromDateTimeForceUtc();
-                Instant now = Clock.Now;
+                Instant now = Clock.GetCurrentInstant();
                 DateTime todayDate = now.ToDateTimeUtc().Date;
                 DateTime lastOnlineDate = lastOnline.ToDateTimeUtc().Date;
 
@@ -294,7 +294,7 @@ namespace Turbo
                 }
                 else
                 {
-                    long days = (now - lastOnline).Ticks / NodaConstants.TicksPerDay;
+                    long days = (now - lastOnline).BclCompatibleTicks / NodaConstants.TicksPerDay;
                     userLastActive = String.Format(localizer(StringKey.profile_last_active_days_ago), days);
                 }
             }

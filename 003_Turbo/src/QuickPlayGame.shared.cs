@@ -36,7 +36,7 @@ namespace Turbo
 
         public void StartQuickplayGame()
         {
-            qpStartTime = GetTimeSince1970(clock.Now);
+            qpStartTime = GetTimeSince1970(clock.GetCurrentInstant());
             qpPrevTime = qpStartTime;
 
             // The token is never cancelled; the loop ends only when complete is set, at the next
@@ -98,7 +98,7 @@ namespace Turbo
 
         internal void Execute()
         {
-            double now = GetTimeSince1970(clock.Now);
+            double now = GetTimeSince1970(clock.GetCurrentInstant());
             double timeSinceGameStart = now - qpStartTime;
             // Times are whole seconds, so this fires once per second even though ticks run every
             // 80 ms.
@@ -141,7 +141,7 @@ namespace Turbo
         private static double GetTimeSince1970(Instant instant)
         {
             // Integer division truncates to whole seconds before the conversion to double.
-            double timeInSeconds = instant.Ticks/10000000L;
+            double timeInSeconds = instant.ToUnixTimeTicks()/10000000L;
             return timeInSeconds;
         }
     }

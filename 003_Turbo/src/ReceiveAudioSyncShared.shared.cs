@@ -251,7 +251,7 @@ namespace Turbo
             string brand = (string)arg.SelectToken("brand");
             string program = (string)arg.SelectToken("program");
             long offset = (long)arg.SelectToken("offset");
-            var now = clock.Now;
+            var now = clock.GetCurrentInstant();
             double delay = offset / 1000d;
 
             channel = channel?.ToLower();

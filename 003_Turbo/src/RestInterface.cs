@@ -8,7 +8,6 @@ using System.Threading;
 using PubSubLib;
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
-using Splat;
 using Uniforms.Amplitude;
 
 namespace Turbo

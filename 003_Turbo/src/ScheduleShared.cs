@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using NodaTime;
 using Newtonsoft.Json.Linq;
-using SelectGame;
 using Turbo;
 
 namespace Turbo
@@ -156,7 +155,7 @@ namespace Turbo
         public static bool IsGameLive(JObject matchup)
         {
             var startTime = InstantExtensions.FromDateTimeForceUtc((DateTime) matchup.SelectToken("scheduled_start_time"));
-            return SystemClock.Instance.Now > startTime;
+            return SystemClock.Instance.GetCurrentInstant() > startTime;
         }
 
         public static bool CanUserDraft(JObject matchup)
@@ -164,19 +163,19 @@ namespace Turbo
             var draftTime = InstantExtensions.FromDateTimeForceUtc((DateTime) matchup.SelectToken("draft_start_time"));
             // AlwaysAllowDraft overrides the time check, though draft_start_time is still read and
             // cast.
-            return AlwaysAllowDraft || (SystemClock.Instance.Now > draftTime);
+            return AlwaysAllowDraft || (SystemClock.Instance.GetCurrentInstant() > draftTime);
         }
 
         public static string TimeUntilGameStart(JObject matchup)
         {
             var startTime = InstantExtensions.FromDateTimeForceUtc((DateTime) matchup.SelectToken("scheduled_start_time"));
-            return FormatDuration(startTime.Minus(SystemClock.Instance.Now));
+            return FormatDuration(startTime.Minus(SystemClock.Instance.GetCurrentInstant()));
         }
 
         public static string TimeUntilUserCanDraft(JObject matchup)
         {
             var draftTime = InstantExtensions.FromDateTimeForceUtc((DateTime) matchup.SelectToken("draft_start_time"));
-            return FormatDuration(draftTime.Minus(SystemClock.Instance.Now));
+            return FormatDuration(draftTime.Minus(SystemClock.Instance.GetCurrentInstant()));
         }
 
         public static float CalculateCutPolyBottomPortionToIntersect(RectangleF backgroundFrame, RectangleF targetFrame)

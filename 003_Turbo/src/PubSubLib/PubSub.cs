@@ -2,13 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using Turbo.Log;
+using Turbo;
 
 namespace PubSubLib
 {
     public static class PubSub
     {
         public static IDispatchToThread MainThreadDispatcher;
+
+        private static ILog TurboLogger { get { return Log.As; } }
 
         private static Dictionary<string, List<Subscription>> _channels = new Dictionary<string, List<Subscription>>();
 
@@ -102,7 +104,7 @@ namespace PubSubLib
             }
         }
 
-        public static void Publish(string channel, JObject arg)
+        public static void Publish(string channel, JObject arg = null)
         {
             // Publishing to a channel nobody ever subscribed to does nothing and logs nothing;
             // channels emptied by unsubscribe are still logged.
