@@ -1,10 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using Android.App;
-using Android.OS;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Com.Welsadex.Sdk;
 using Java.Interop;
 using Java.Lang;
