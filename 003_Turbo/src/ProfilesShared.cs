@@ -97,7 +97,7 @@ namespace Turbo
                 displayName = FacebookName(user);
                 pictureUrl = FacebookPicture(user);
                 frameUrl = (string)(user.SelectToken("selected_frame_url") ?? "");
-                framePropsJson = (!user.SelectToken("user.selected_frame_props").IsNullOrEmpty()) ? (JObject)user.SelectToken("user.selected_frame_props") : framePropsJson;
+                framePropsJson = (!user.SelectToken("selected_frame_props").IsNullOrEmpty()) ? (JObject)user.SelectToken("selected_frame_props") : framePropsJson;
             }
             else {
                 return user;

@@ -86,7 +86,7 @@ namespace Plugin.InAppBilling
     public class InAppBillingImplementation : IInAppBilling
     {
         private readonly List<InAppBillingProduct> products = new List<InAppBillingProduct>();
-        private readonly HashSet<string> approved = new HashSet<string>();
+        private readonly Dictionary<string, string> approved = new Dictionary<string, string>();
         private readonly List<InAppBillingPurchase> owned = new List<InAppBillingPurchase>();
 
         /// <summary>A test's call: the store sells this product.</summary>
@@ -95,10 +95,10 @@ namespace Plugin.InAppBilling
             products.Add(product);
         }
 
-        /// <summary>A test's call: the next purchase of this product is paid.</summary>
-        public void Approve(string productId)
+        /// <summary>A test's call: the next purchase of this product is paid, under this purchase token.</summary>
+        public void Approve(string productId, string purchaseToken)
         {
-            approved.Add(productId);
+            approved[productId] = purchaseToken;
         }
 
         public Task<bool> ConnectAsync()
@@ -135,12 +135,12 @@ namespace Plugin.InAppBilling
             {
                 throw new InAppBillingPurchaseException(PurchaseError.ItemUnavailable);
             }
-            if (!approved.Remove(productId))
+            if (!approved.Remove(productId, out string purchaseToken))
             {
                 // Unpaid: the store closes without a purchase.
                 return null;
             }
-            var purchase = new InAppBillingPurchase { Id = "GPA." + Guid.NewGuid().ToString("N"), ProductId = productId, PurchaseToken = Guid.NewGuid().ToString("N"), Payload = payload };
+            var purchase = new InAppBillingPurchase { Id = "GPA." + Guid.NewGuid().ToString("N"), ProductId = productId, PurchaseToken = purchaseToken, Payload = payload };
             owned.Add(purchase);
             if (verifyPurchase != null && !await verifyPurchase.VerifyPurchase(SignedData(purchase), "", productId, purchase.Id))
             {
