@@ -265,6 +265,34 @@ namespace Turbo.Tests
             Assert.Equal(3, state.gametableGameData.GetCurrentPeriod());
         }
 
+        static async Task Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+            {
+                await Task.Delay(50);
+            }
+            Assert.True(condition());
+        }
+
+        [Fact]
+        public async Task Deeplinks_PrivateLeaderboardInviteJoinsTheGame_AndProfileViewShowsTheUser()
+        {
+            var state = await NewUser();
+            using var published = new Published("SaveAccessToken", "rejoin_game", "show_user_profile");
+
+            DeeplinkRouter.DelayedDeepLink = new Uri("com.meltania.inplay://invite/2/game/0021900101/private_leaderboard/FRIENDS1");
+            DeeplinkRouter.RouteDelayedDeeplink();
+            await Until(() => published.Of("rejoin_game").Count == 1);
+            var entry = GameServerHost.Store(server.App).FindEntryByToken((string)published.Of("SaveAccessToken")[0]["token"]);
+            Assert.Equal("FRIENDS1", (string)entry["private_leaderboard_code"]);
+            await Until(() => ProfilesShared.AmIFollowingThisUser(2));
+
+            DeeplinkRouter.DelayedDeepLink = new Uri("https://inplay.example/profile/3/view?source=leaderboard");
+            DeeplinkRouter.RouteDelayedDeeplink();
+            await Until(() => published.Of("show_user_profile").Count == 1);
+            Assert.Equal(3, (int)published.Of("show_user_profile")[0]["user_id"]);
+        }
+
         [Fact]
         public async Task ErrorStatus_IsPublishedAsShowErrorMessage()
         {

@@ -208,6 +208,19 @@ namespace Turbo.Tests
         }
 
         [Fact]
+        public void ErrorMessages_CustomThenServerErrorThenTheFirstKnownField()
+        {
+            TestState.Fresh();
+            Func<string, JObject> errors = json => new JObject { { "statusCode", 422 }, { "body", JObject.Parse(json) } };
+
+            Assert.Equal("offline", ErrorHandling.ReturnErrorMessage(new JObject { { "custom_error", "offline" }, { "statusCode", 500 } }));
+            Assert.Equal("temporary_problem", ErrorHandling.ReturnErrorMessage(new JObject { { "statusCode", 500 } }));
+            Assert.Equal("no_remaining_turbos", ErrorHandling.ReturnErrorMessage(errors("{\"errors\":{\"remaining_turbos\":[\"must be positive\"]}}")));
+            Assert.Equal("not a key", ErrorHandling.ReturnErrorMessage(errors("{\"errors\":{\"athlete_ids\":[\"not a key\"],\"turbos_used\":[\"x\"]}}")));
+            Assert.Equal("unknown_error", ErrorHandling.ReturnErrorMessage(errors("{\"errors\":{}}")));
+        }
+
+        [Fact]
         public async Task MinimumAppVersion_WithoutAnAnswerCountsAsSupported()
         {
             TestState.Fresh();
