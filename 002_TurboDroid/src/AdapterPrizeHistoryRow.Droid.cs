@@ -131,14 +131,14 @@ namespace Turbo.Droid
 			gameDateLabel.Text = ProfilesShared.GetShortGameDate(item);
 			homeTeamLogoBW.SetImageResource(Helpers.GetTeamLogoResource (DeviceState.currentActivity, ProfilesShared.GetHomeTeamId(item).ToString(), "bw_logo"));
 			awayTeamLogoBW.SetImageResource(Helpers.GetTeamLogoResource (DeviceState.currentActivity, ProfilesShared.GetAwayTeamId(item).ToString(), "bw_logo"));
-			gameScoreLabel.Text = string.Format(AndroidLocalizer.StringForKey(StringKey.PROFILE_YOU_SCORED_PTS), ProfilesShared.GetScore(item));
+			gameScoreLabel.Text = string.Format(AndroidLocalizer.StringForKey(StringKey.profile_stats_history_score), ProfilesShared.GetScore(item));
 
 			if (ProfilesShared.IsFullGamePrize(item))
 			{
                 fullGamePrizeLayout.Visibility = ViewStates.Visible;
                 periodPrizeLayout.Visibility = ViewStates.Gone;
                 positionLabel.Text = ProfilesShared.TotalPrizePosition(item);
-				rankingLabel.Text = AndroidLocalizer.StringForKey(StringKey.PROFILE_IN);
+				rankingLabel.Text = AndroidLocalizer.StringForKey(StringKey.profile_stats_place);
 			}
 			else
 			{

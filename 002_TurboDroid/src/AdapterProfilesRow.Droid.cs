@@ -120,7 +120,7 @@ namespace Turbo.Droid
 
             usernameLabel.Text = ProfilesShared.GetUserName(item);
 
-            xpLabel.TextFormatted = Helpers.GetOnFireAttributedText(ProfilesShared.GetUserXp(item).ToString("N0"), AndroidLocalizer.StringForKey(StringKey.XP_EXPERIENCE_POINTS), 18);
+            xpLabel.TextFormatted = Helpers.GetOnFireAttributedText(ProfilesShared.GetUserXp(item).ToString("N0"), AndroidLocalizer.StringForKey(StringKey.profile_xp), 18);
 			levelLabel.Text = ProfilesShared.GetUserLevel(item).ToString();
 
 			bool onFriendList = false;
@@ -135,18 +135,18 @@ namespace Turbo.Droid
 
                 switch (ProfilesShared.GetUserPresence(item))
                 {
-                    // Presence.away gets the green dot and counts as on the friend list, which
+                    // Presence.OnlineRecently gets the green dot and counts as on the friend list, which
                     // keeps the last-active timestamp hidden further down.
-                    case Presence.away:
+                    case Presence.OnlineRecently:
                         onFriendList = true;
                         presenceDot.SetBackgroundResource(Resource.Drawable.presence_dot_green);
                         break;
 
-                    case Presence.offline:
+                    case Presence.Offline:
                         presenceDot.SetBackgroundResource(Resource.Drawable.presence_dot_red);
                         break;
 
-                    case Presence.online:
+                    case Presence.OnlineNow:
                         presenceDot.SetBackgroundResource(Resource.Drawable.presence_dot_gray);
                         break;
                 }
@@ -177,13 +177,13 @@ namespace Turbo.Droid
                     if (followLabel.Enabled)
                     {
                         followLabel.SetTextColor(ContextCompat.GetColorStateList(DeviceState.currentActivity, Resource.Color.TurboMediumDarkBackground));
-                        followLabel.Text = AndroidLocalizer.StringForKey(StringKey.FOLLOW_UPPER);
+                        followLabel.Text = AndroidLocalizer.StringForKey(StringKey.profile_follow_button);
                         followLabel.TextSize = 16.0f;
                     }
                     else
                     {
                         followLabel.SetTextColor(ContextCompat.GetColorStateList(DeviceState.currentActivity, Resource.Color.LightBluishGrayColor));
-                        followLabel.Text = AndroidLocalizer.StringForKey(StringKey.FOLLOWING_UPPER);
+                        followLabel.Text = AndroidLocalizer.StringForKey(StringKey.profile_follow_button_disabled);
                         followLabel.TextSize = 12.0f;
                     }
 

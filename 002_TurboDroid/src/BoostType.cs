@@ -1,6 +1,3 @@
-using Turbo.Shared.DataStore;
-using Turbo.Shared.Managers;
-
 namespace Turbo.Droid
 {
     /// <summary>

@@ -40,7 +40,7 @@ namespace Turbo.Droid
 
             //get the global cordinates of the item that used to be
             Activity activity = (Activity)draft;
-            var recycler = activity.FindViewById<RecyclerView>(Resource.Id.lineup_recycler);
+            var recycler = activity.FindViewById<RecyclerView>(Resource.Id.lineup_recyclerView);
             var scroller = activity.FindViewById<RelativeLayout>(Resource.Id.bottomScrollerLayout);
             var rItemRecycler = new Rect();
             topPlayer.ItemView.GetGlobalVisibleRect(rItemRecycler);

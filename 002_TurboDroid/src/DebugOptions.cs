@@ -77,12 +77,12 @@ namespace Turbo.Droid
                 // Sets both the league and its sport key; the two have to stay in step.
                 if (wnba)
                 {
-                    ApplicationState.TurboState.gameType = MELTANIAGameType.Wnba;
+                    ApplicationState.TurboState.gameType = MELTANIAGameType.WNBA;
                     ApplicationState.TurboState.sport = "wnba-ngss";
                 }
                 else
                 {
-                    ApplicationState.TurboState.gameType = MELTANIAGameType.Meltania;
+                    ApplicationState.TurboState.gameType = MELTANIAGameType.MELTANIA;
                     ApplicationState.TurboState.sport = "meltania-ngss";
                 }
             }

@@ -17,7 +17,6 @@ using Newtonsoft.Json.Linq;
 using Turbo.Droid.Extensions;
 using static Turbo.Droid.AndroidLocalizer;
 using System.Runtime.CompilerServices;
-using AWSXamarinSDK.Sportsbook;
 
 namespace Turbo.Droid
 {
@@ -138,7 +137,7 @@ namespace Turbo.Droid
         {
             if (!DeviceState._turboMain.CheckForAudioPermission(this))
             {
-                var intent = new Intent(DeviceState.currentActivity, typeof(AudioSync));
+                var intent = new Intent(DeviceState.currentActivity, typeof(AudioSyncActivity));
                 intent.PutExtra("CallingActivity", "draft");
                 this.StartActivity(intent);
 
@@ -187,7 +186,7 @@ namespace Turbo.Droid
             FindViewById<RelativeLayout>(Resource.Id.draftCompleteLoadingElements).Visibility = ViewStates.Gone;
         }
 
-        public async Task UpdateDraftInfo(Turbo.Droid.AthleteRecyclerAdapter.AthleteViewHolder bottomPlayer, LineupRecyclerAdapter.LineupViewHolder topPlayer, int position = -1)
+        public async Task UpdateDraftInfo(global::Turbo.Droid.AthleteRecyclerAdapter.AthleteViewHolder bottomPlayer, LineupRecyclerAdapter.LineupViewHolder topPlayer, int position = -1)
         {
 
             JObject response = await DraftShared.GetAllDraftInfo();
@@ -553,7 +552,7 @@ namespace Turbo.Droid
         /// back to the top of the athlete list. This runs on the local lists, before LoadLineup
         /// reloads the lineup.
         /// </summary>
-        void UpdateAthletes(Turbo.Droid.AthleteRecyclerAdapter.AthleteViewHolder bottomPlayer, LineupRecyclerAdapter.LineupViewHolder topPlayer, int position)
+        void UpdateAthletes(global::Turbo.Droid.AthleteRecyclerAdapter.AthleteViewHolder bottomPlayer, LineupRecyclerAdapter.LineupViewHolder topPlayer, int position)
         {
             // Read the position before removing, since the holder's AdapterPosition changes once
             // the adapter is told of the removal.
@@ -703,7 +702,7 @@ namespace Turbo.Droid
 
         private void StartAudioSync()
         {
-            DeviceState._turboMain.audioSyncManager.StartAxe(this as Context);
+            DeviceState._turboMain.audioSyncManager.StartAxe(this);
         }
 
         public void PreloadAthleteTorsoImage(JObject athlete)

@@ -65,7 +65,7 @@ namespace Turbo.Droid
             SnapHelper lineup_SnapHelper = new LinearSnapHelper();
             lineup_SnapHelper.AttachToRecyclerView(draft.lineupRecyclerView);
 
-            draft.athleteRecyclerView = ((Android.App.Activity)draft).FindViewById<RecyclerView>(Resource.Id.athlete_recyclerView);
+            draft.athleteRecyclerView = ((Android.App.Activity)draft).FindViewById<RecyclerView>(Resource.Id.athleteRecyclerView);
             draft.athleteLayoutManager = new LinearLayoutManager(draft, LinearLayoutManager.Horizontal, false);
 
             draft.athleteRecyclerView.SetLayoutManager(draft.athleteLayoutManager);

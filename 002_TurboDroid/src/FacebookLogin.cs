@@ -11,18 +11,14 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
-using Xamarin.Facebook.Login.Widget;
 using Android.Content.Res;
 using Android.Webkit;
 using Turbo;
 using System;
 using Android.Support.V4.App;
-using Android.Support.Compat;
-using Android.Telephony;
 using PubSubLib;
 using Com.Amplitude.Api;
 using Newtonsoft.Json.Linq;
-using Com.Alnodor.Gametime.Skins;
 
 namespace Turbo.Droid
 {
@@ -105,19 +101,19 @@ namespace Turbo.Droid
             var termsOfUseButton = FindViewById<TextView>(Resource.Id.facebook_terms);
             termsOfUseButton.Click += (a, c) =>
            {
-               String termsOfUseUrl = AndroidLocalizer.StringForKey(StringKey.TermsAndConditionsUrl);
-               String termsOfUseText = AndroidLocalizer.StringForKey(StringKey.TermsAndConditionsUrl);
+               String termsOfUseUrl = AndroidLocalizer.StringForKey(StringKey.landing_terms_and_conditions);
+               String termsOfUseText = AndroidLocalizer.StringForKey(StringKey.landing_terms_and_conditions);
                ModalDialog.ShowConfirmModal(termsOfUseUrl, termsOfUseText, "TermsOfUse");
-               AmplitudeEventProperties.ButtonPressed("FBLogin", AndroidLocalizer.StringForKey(StringKey.TermsOfUse));
+               AmplitudeEventProperties.ButtonPressed("FBLogin", AndroidLocalizer.StringForKey(StringKey.landing_terms_of_use));
            };
 
             var privacyButton = FindViewById<TextView>(Resource.Id.facebook_privacy);
             privacyButton.Click += (a, c) =>
             {
-                String privacyUrl = AndroidLocalizer.StringForKey(StringKey.TermsAndConditionsUrl);
-                String privacyText = AndroidLocalizer.StringForKey(StringKey.TermsAndConditionsUrl);
+                String privacyUrl = AndroidLocalizer.StringForKey(StringKey.landing_terms_and_conditions);
+                String privacyText = AndroidLocalizer.StringForKey(StringKey.landing_terms_and_conditions);
                 ModalDialog.ShowConfirmModal(privacyUrl, privacyText, "PrivacyPolicy");
-                AmplitudeEventProperties.ButtonPressed("FBLogin", AndroidLocalizer.StringForKey(StringKey.PrivacyPolicy));
+                AmplitudeEventProperties.ButtonPressed("FBLogin", AndroidLocalizer.StringForKey(StringKey.landing_privacy_policy));
             };
 
 
@@ -205,11 +201,11 @@ namespace Turbo.Droid
 
             if (IsLoggedIn())
             {
-                btnFacebookLogin.Text = AndroidLocalizer.StringForKey(StringKey.DisconnectFromFacebook);
+                btnFacebookLogin.Text = AndroidLocalizer.StringForKey(StringKey.button_logout);
             }
             else
             {
-                btnFacebookLogin.Text = AndroidLocalizer.StringForKey(StringKey.ConnectToFacebook);
+                btnFacebookLogin.Text = AndroidLocalizer.StringForKey(StringKey.facebook_view_login);
             }
         }
 
@@ -220,30 +216,30 @@ namespace Turbo.Droid
         /// </summary>
         private void SubscribeToAccountEvents()
         {
-            PubSub.Subscribe<JObject>(this, "SocialAccountInUse", obj => {
-                String errorText = AndroidLocalizer.StringForKey(StringKey.IxreDexSocialAccountInUse);
-                String heading = AndroidLocalizer.StringForKey(StringKey.SomethingWentWrong);
-                String retryText = AndroidLocalizer.StringForKey(StringKey.NoThanks);
-                String yesText = AndroidLocalizer.StringForKey(StringKey.Retry);
+            PubSub.Subscribe(this, "SocialAccountInUse", obj => {
+                String errorText = AndroidLocalizer.StringForKey(StringKey.facebook_view_played_before);
+                String heading = AndroidLocalizer.StringForKey(StringKey.unknown_error);
+                String retryText = AndroidLocalizer.StringForKey(StringKey.facebook_view_not_now);
+                String yesText = AndroidLocalizer.StringForKey(StringKey.button_retry);
                 ModalDialog.ShowModal(heading, errorText, retryText, yesText, "CancelRetrieveFacebookAccount", "RetrieveFacebookAccount");
 
             });
-            PubSub.Subscribe<JObject>(this, "RetrieveFacebookAccount", async obj => {
+            PubSub.Subscribe(this, "RetrieveFacebookAccount", async obj => {
                 // Uses the token still held by the SDK, so this path depends on the earlier
                 // Facebook login not having been logged out.
                 await UserShared.RetrieveFacebookAccount(AccessToken.CurrentAccessToken.Token, AccessToken.CurrentAccessToken.UserId);
 
             });
-            PubSub.Subscribe<JObject>(this, "CancelRetrieveFacebookAccount", obj => {
+            PubSub.Subscribe(this, "CancelRetrieveFacebookAccount", obj => {
                 LoginManager.Instance.LogOut();
                 Finish();
 
             });
-            PubSub.Subscribe<JObject>(this, "AccountLoggedIn", obj => {
+            PubSub.Subscribe(this, "AccountLoggedIn", obj => {
                 Finish();
 
             });
-            PubSub.Subscribe<JObject>(this, "AccountLoginFailed", obj => {
+            PubSub.Subscribe(this, "AccountLoginFailed", obj => {
                 // The screen stays open after a failed login, but the Facebook session is dropped
                 // so the button goes back to offering a login.
                 LoginManager.Instance.LogOut();

@@ -20,18 +20,13 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PubSubLib;
 using Turbo.Database;
-using Turbo.Phone.Shared;
 using Java.Interop;
 using Android.Text;
 using Android.Net;
-using Java.Security;
 using Android.Text.Style;
 using Android.Graphics.Drawables;
 using Android.Graphics;
-using Android.Speech.Tts;
 using Android.Media;
-using Android.Graphics.Drawables.Shapes;
-using Android.Provider;
 using System.Net.NetworkInformation;
 using System.Net;
 using Turbo.Droid.Extensions;
@@ -41,8 +36,6 @@ using static Android.Support.V4.App.ActivityCompat;
 using Android.Support.V4.App;
 using Plugin.InAppBilling;
 using Calligraphy;
-using Android.Text.Method;
-using static Android.Widget.Spinner;
 using Android.Support.V7.Widget;
 
 namespace Turbo.Droid

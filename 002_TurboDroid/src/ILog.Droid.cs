@@ -6,6 +6,8 @@ using Java.Lang;
 
 namespace Turbo.Droid
 {
+    using Log = Android.Util.Log;
+
     /// <summary>
     /// Writes to Android logcat under one fixed tag.
     /// </summary>

@@ -13,7 +13,6 @@ namespace Turbo.Droid
     using System;
     using System.Threading.Tasks;
     using Android.Graphics.Drawables;
-    using Turbo.Shared;
     using Newtonsoft.Json.Linq;
     using PubSubLib;
     using Android.Graphics;
@@ -173,7 +172,7 @@ namespace Turbo.Droid
 
 		async Task ReloadHeader()
 		{
-			await UserShared.GetUser();
+			await UserShared.GetUser(null);
 			JObject localUser = ProfilesShared.NormalizeUser(ApplicationState.TurboState.userInfo);
 			userSoftCurrency.Text = ProfilesShared.GetUserSoftCurrency(localUser);
 			userHardCurrency.Text = ProfilesShared.GetUserHardCurrency(localUser);
@@ -241,12 +240,12 @@ namespace Turbo.Droid
 		{
 			if (boostType == BoostType.XP)
 			{
-				tabMessage.Text = AndroidLocalizer.StringForKey(StringKey.BoostsXPMessage);
+				tabMessage.Text = AndroidLocalizer.StringForKey(StringKey.boost_xp_tab_message);
 				productsRowAdapter.RefreshAll (InAppPurchasesShared.GetBoostsOfType(boosts, "xp"));
 			} 
 			else
 			{
-				tabMessage.Text = AndroidLocalizer.StringForKey(StringKey.BoostsCoinMessage);
+				tabMessage.Text = AndroidLocalizer.StringForKey(StringKey.boost_coin_tab_message);
 				productsRowAdapter.RefreshAll (InAppPurchasesShared.GetBoostsOfType(boosts, "coin"));
 			}
 		}
@@ -313,8 +312,8 @@ namespace Turbo.Droid
 
 		public void ShowPurchaseInventory (JObject boostItem)
 		{
-			productTitle.Text = AndroidLocalizer.StringForKey(StringKey.SelectYourBoostPack);
-			productPage.Text = AndroidLocalizer.StringForKey(StringKey.ClickPackToPurchase);
+			productTitle.Text = AndroidLocalizer.StringForKey(StringKey.boost_inventory_title);
+			productPage.Text = AndroidLocalizer.StringForKey(StringKey.boost_inventory_page);
 			productDesc.Text = InAppPurchasesShared.GetPurchaseInventoryDescription(boostItem, products, AndroidLocalizer.StringForKey);
 
 			doneButton.Visibility = ViewStates.Gone;
@@ -329,8 +328,8 @@ namespace Turbo.Droid
 
 			addPacksLayout.Visibility = ViewStates.Gone;
 
-			productTitle.Text = AndroidLocalizer.StringForKey(StringKey.Done);
-			productPage.Text = AndroidLocalizer.StringForKey(StringKey.YouWillBeCredited);
+			productTitle.Text = AndroidLocalizer.StringForKey(StringKey.boost_receipt_title);
+			productPage.Text = AndroidLocalizer.StringForKey(StringKey.boost_receipt_page);
 			productDesc.Text = InAppPurchasesShared.GetPurchaseReceiptDescription(products, product, AndroidLocalizer.StringForKey);
 		}
 

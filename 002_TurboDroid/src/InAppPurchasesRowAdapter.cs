@@ -237,7 +237,7 @@ namespace Turbo.Droid
 				SetRowHeight (row, tallCellHeight);
 				ShowConfirmButtons (row);
 				TextView confirmText = row.FindViewById<TextView> (Resource.Id.tv_confirmText);
-				confirmText.Text = AndroidLocalizer.StringForKey(StringKey.boostPurchaseConfirmation);
+				confirmText.Text = AndroidLocalizer.StringForKey(StringKey.boost_add_sizzle);
 
 				TextView cancelBtn = row.FindViewById<TextView> (Resource.Id.tv_cancelOption);
 				TextView addBoostBtn = row.FindViewById<TextView> (Resource.Id.tv_confirmOption);
@@ -282,7 +282,7 @@ namespace Turbo.Droid
 			if (InAppPurchasesShared.IsUserBoostAvailable(jsonObject) && !InAppPurchasesShared.IsActiveBoost(jsonObject)) {
 				ShowConfirmButtons (row);
 				TextView confirmText = row.FindViewById<TextView> (Resource.Id.tv_confirmText);
-				confirmText.Text = AndroidLocalizer.StringForKey(StringKey.boostActivateConfirmation);
+				confirmText.Text = AndroidLocalizer.StringForKey(StringKey.boost_activation_sizzle);
 
 				TextView cancelBtn = row.FindViewById<TextView> (Resource.Id.tv_cancelOption);
 				TextView activateBtn = row.FindViewById<TextView> (Resource.Id.tv_confirmOption);

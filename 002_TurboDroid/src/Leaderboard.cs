@@ -11,13 +11,10 @@ using System.Collections.Generic;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android.Support.V4.Content;
-using Android.Support.V4.Widget;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using static Turbo.Shared.ApplicationState;
-using Turbo.Shared;
 using Android.Views.Animations;
 using FFImageLoading.Views;
 using Turbo.Droid.Extensions;
@@ -119,7 +116,7 @@ namespace Turbo.Droid
 			TextView globalBtn = view.FindViewById<TextView>(Resource.Id.globalBtn);
 			TextView friendsBtn = view.FindViewById<TextView>(Resource.Id.friendsBtn);
 			privateBtn.Click += (sender, e) => {
-                filterGroup = LeaderboardGroup.privateLeaderboard;
+                filterGroup = LeaderboardGroup.PRIVATE;
                 SetBtnBackgroundColor(privateBtn, new TextView[] {
                     globalBtn, friendsBtn
                 });
@@ -127,28 +124,28 @@ namespace Turbo.Droid
                 // Visitors who are not signed in see this hint. The friends tab uses the Facebook
                 // variant of the text.
                 TextView emptySocialMessage = view.FindViewById<TextView>(Resource.Id.EmptySocialMessage);
-                emptySocialMessage.Text = AndroidLocalizer.StringForKey(StringKey.name_required);
+                emptySocialMessage.Text = AndroidLocalizer.StringForKey(StringKey.leaderboard_login_prompt);
 
                 LoadPeriodData();
             };
 			globalBtn.Click += (sender, e) => {
-                filterGroup = LeaderboardGroup.publicLeaderboard;
+                filterGroup = LeaderboardGroup.GLOBAL;
                 SetBtnBackgroundColor(globalBtn, new TextView[] {
                     privateBtn, friendsBtn
                 });
 
                 TextView emptySocialMessage = view.FindViewById<TextView>(Resource.Id.EmptySocialMessage);
-                emptySocialMessage.Text = AndroidLocalizer.StringForKey(StringKey.name_required);
+                emptySocialMessage.Text = AndroidLocalizer.StringForKey(StringKey.leaderboard_login_prompt);
                 LoadPeriodData();
 			};
 			friendsBtn.Click += (sender, e) => {
-                filterGroup = LeaderboardGroup.friendLeaderboard;
+                filterGroup = LeaderboardGroup.FRIENDS;
                 SetBtnBackgroundColor(friendsBtn, new TextView[] {
                     globalBtn, privateBtn
                 });
 
                 TextView emptySocialMessage = view.FindViewById<TextView>(Resource.Id.EmptySocialMessage);
-                emptySocialMessage.Text = AndroidLocalizer.StringForKey(StringKey.name_required_facebook);
+                emptySocialMessage.Text = AndroidLocalizer.StringForKey(StringKey.leaderboard_footer_login);
 
                 LoadPeriodData();
             };
@@ -187,22 +184,22 @@ namespace Turbo.Droid
             {
 				emptyLeaderboardMessage.Visibility = ViewStates.Visible;
                         
-				if (filterGroup == LeaderboardGroup.privateLeaderboard)
+				if (filterGroup == LeaderboardGroup.PRIVATE)
                 {
                     // On the private and public boards the empty text stays blank for the current
                     // period and for period 1. Other past periods show the leaderboard-empty
                     // message.
                     emptyLeaderboardMessage.Text = (IsLeaderboardOnCurrentPeriod() || (selectedPeriod == 1) ? "" : AndroidLocalizer.StringForKey(StringKey.leaderboard_empty));
                 }
-                else if (filterGroup == LeaderboardGroup.publicLeaderboard)
+                else if (filterGroup == LeaderboardGroup.GLOBAL)
 				{
 					emptyLeaderboardMessage.Text = (IsLeaderboardOnCurrentPeriod() || (selectedPeriod == 1) ? "" : AndroidLocalizer.StringForKey(StringKey.leaderboard_empty));
 				}
-				else if (filterGroup == LeaderboardGroup.friendLeaderboard)
+				else if (filterGroup == LeaderboardGroup.FRIENDS)
 				{
 					// An empty friends board always shows the no-friends message, whatever the
 					// period.
-					emptyLeaderboardMessage.Text = AndroidLocalizer.StringForKey(StringKey.leaderboard_no_friends);
+					emptyLeaderboardMessage.Text = AndroidLocalizer.StringForKey(StringKey.leaderboard_footer_add_friends);
 				}
 			}
 			else
@@ -224,7 +221,7 @@ namespace Turbo.Droid
         /// </summary>
         public void AutoUpdateNewPeriod()
         {
-            if (filterGroup == LeaderboardGroup.publicLeaderboard)
+            if (filterGroup == LeaderboardGroup.GLOBAL)
             {
                 selectedPeriod = ApplicationState.TurboState.gametableGameData.GetCurrentPeriod();
                 LoadPeriodData();
@@ -286,7 +283,7 @@ namespace Turbo.Droid
         /// </summary>
         public void AutoUpdateFollowingLeaderboardItems(JArray _leaderboardItems)
         {
-            if (IsLeaderboardOnCurrentPeriod() && filterGroup == LeaderboardGroup.friendLeaderboard)
+            if (IsLeaderboardOnCurrentPeriod() && filterGroup == LeaderboardGroup.FRIENDS)
             {
                 leaderboardItems = _leaderboardItems;
                 // These updates may arrive off the UI thread, so the list refresh is posted to the
@@ -304,7 +301,7 @@ namespace Turbo.Droid
         /// </summary>
         public void AutoUpdateMyLeaderboardItems(JArray _leaderboardItems)
         {
-            if (IsLeaderboardOnCurrentPeriod() && filterGroup == LeaderboardGroup.publicLeaderboard)
+            if (IsLeaderboardOnCurrentPeriod() && filterGroup == LeaderboardGroup.GLOBAL)
             {
 			    leaderboardItems = GameplayShared.MergeLeaderboardItems(topLeaderboardItems, _leaderboardItems);
 				DeviceState.currentActivity.RunOnUiThread(() =>
@@ -328,7 +325,7 @@ namespace Turbo.Droid
 
         public void AutoUpdateMyPrivateLeaderboardItems(JArray _leaderboardItems)
         {
-			if (IsLeaderboardOnCurrentPeriod() && filterGroup == LeaderboardGroup.privateLeaderboard)
+			if (IsLeaderboardOnCurrentPeriod() && filterGroup == LeaderboardGroup.PRIVATE)
 			{
 				leaderboardItems = GameplayShared.MergeLeaderboardItems(topPrivateLeaderboardItems, _leaderboardItems);
 				DeviceState.currentActivity.RunOnUiThread(() =>
@@ -370,7 +367,7 @@ namespace Turbo.Droid
                 globalBtn.SetBackgroundResource(Resource.Drawable.globalRectButtonSelected);
                 // This resets the selection to the default board, so Reload drops any board the
                 // user had chosen.
-                filterGroup = LeaderboardGroup.privateLeaderboard;
+                filterGroup = LeaderboardGroup.PRIVATE;
                 SetBtnBackgroundColor(privateBtn, new[] { globalBtn , friendsBtn});
             }
             else
@@ -387,7 +384,7 @@ namespace Turbo.Droid
                 layoutParams.Weight = 0.5f;
 
                 globalBtn.SetBackgroundResource(Resource.Drawable.globalRectbutton);
-                filterGroup = LeaderboardGroup.publicLeaderboard;
+                filterGroup = LeaderboardGroup.GLOBAL;
                 SetBtnBackgroundColor(globalBtn, new[] { privateBtn, friendsBtn });
 
             }
@@ -654,7 +651,7 @@ namespace Turbo.Droid
             if (row == null)
                 row = LayoutInflater.From(rowContext).Inflate(Resource.Layout.LeaderboardRow, null, false);
 
-            var state = TurboState;
+            var state = ApplicationState.TurboState;
 
             JObject item = (JObject)leaderboardItems[position];
 
@@ -675,7 +672,7 @@ namespace Turbo.Droid
             // keeps the text from its last use.
             if (!item.SelectToken("user").IsNullOrEmpty()) {
                 JObject userInfo = (JObject)item.SelectToken("user");
-                level.Text = String.Format(AndroidLocalizer.StringForKey(StringKey.fan_level) + ": {0}", userInfo.SelectToken("level").ToString());
+                level.Text = String.Format(AndroidLocalizer.StringForKey(StringKey.leaderboard_level) + ": {0}", userInfo.SelectToken("level").ToString());
             }
 
             LoadUserAvatar(item, UserAvatar, AvatarFrame, AthleteEmptyLogo);

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using Newtonsoft.Json.Linq;
-using Splat;
 using Android.Net;
 using Xamarin.Facebook.Login;
 
@@ -57,7 +56,7 @@ namespace Turbo.Droid
 			RelativeLayout errorsCont = FindViewById<RelativeLayout>(Resource.Id.meltania_login_errors_container);
 			ImageButton xBtn = FindViewById<ImageButton>(Resource.Id.button_back);
 
-			titleText.Text = AndroidLocalizer.StringForKey(StringKey.meltania_login_logout_title);
+			titleText.Text = AndroidLocalizer.StringForKey(StringKey.meltania_logout_description);
 
 			RelativeLayout.LayoutParams loginRLP = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, RelativeLayout.LayoutParams.WrapContent);
 			// 60 dp side margins converted to pixels with the display density.
@@ -76,7 +75,7 @@ namespace Turbo.Droid
 			usernameContCont.Visibility = ViewStates.Gone;
 			errorsCont.Visibility = ViewStates.Gone;
 
-			loginButton.Text = AndroidLocalizer.StringForKey(StringKey.btn_logout);
+			loginButton.Text = AndroidLocalizer.StringForKey(StringKey.meltania_logout);
 
 			loginButton.Click += (s, e) =>
 			{
@@ -146,7 +145,7 @@ namespace Turbo.Droid
 				// the handler below uses the reverse.
 				ModalDialog.ShowConfirmModal(title, body, "TermsOfUse");
 
-				AmplitudeEventProperties.ButtonPressed("MELTANIALogin", AndroidLocalizer.StringForKey(StringKey.btn_privacy_policy));
+				AmplitudeEventProperties.ButtonPressed("MELTANIALogin", AndroidLocalizer.StringForKey(StringKey.landing_privacy_policy));
 			};
 
 			TextView termsOfUseButton = FindViewById<TextView>(Resource.Id.term_of_use_link);
@@ -159,7 +158,7 @@ namespace Turbo.Droid
 
 				ModalDialog.ShowConfirmModal(title, body, "PrivacyPolicy");
 
-				AmplitudeEventProperties.ButtonPressed("MELTANIALogin", AndroidLocalizer.StringForKey(StringKey.btn_term_of_use));
+				AmplitudeEventProperties.ButtonPressed("MELTANIALogin", AndroidLocalizer.StringForKey(StringKey.landing_terms_of_use));
 			};
 		}
 

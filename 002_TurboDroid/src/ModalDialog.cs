@@ -186,9 +186,9 @@ namespace Turbo.Droid
 
                 // A null title or first button label falls back to localized defaults. An empty
                 // string is shown as it is.
-                txtTitle.Text = header == null ? AndroidLocalizer.StringForKey(StringKey.RightNow) : header;
+                txtTitle.Text = header == null ? AndroidLocalizer.StringForKey(StringKey.dialog_title_default) : header;
                 txtBody.Text = body;
-                btnNo.Text = button1Text == null ? AndroidLocalizer.StringForKey(StringKey.No) : button1Text;
+                btnNo.Text = button1Text == null ? AndroidLocalizer.StringForKey(StringKey.button_no) : button1Text;
                 // The dialog closes before the event is published, so handlers run with the dialog
                 // already on its way out.
                 btnNo.Click += (a, c) => {

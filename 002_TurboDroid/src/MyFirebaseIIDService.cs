@@ -11,7 +11,7 @@ namespace Turbo.Droid
     /// <summary>
     /// Receives Firebase instance ID refreshes and keeps the stored push token current.
     /// </summary>
-    [Service]
+    [Android.App.Service]
     [IntentFilter(new[] { "com.google.firebase.INSTANCE_ID_EVENT" })]
     public class MyFirebaseIIDService : FirebaseInstanceIdService
     {

@@ -9,7 +9,7 @@ using Android.Widget;
 
 namespace Turbo.Droid
 {
-    [Service]
+    [Android.App.Service]
     [IntentFilter(new[] { "com.google.firebase.MESSAGING_EVENT" })]
     public class MyFirebaseMessagingService : FirebaseMessagingService
     {

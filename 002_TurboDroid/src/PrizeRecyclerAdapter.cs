@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
-using Android.Views.Accessibility;
 using Android.Widget;
 using Newtonsoft.Json.Linq;
 using Turbo.Droid.Views;

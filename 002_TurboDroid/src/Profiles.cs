@@ -153,7 +153,7 @@ namespace Turbo.Droid
             levelProgressBarBackground = FindViewById<View>(Resource.Id.progressbar_background);
             progressBar = FindViewById<View>(Resource.Id.progress);
 
-			followMuteLayout = FindViewById<RelativeLayout>(Resource.Id.followmute_layout);
+			followMuteLayout = FindViewById<RelativeLayout>(Resource.Id.followMuteLayout);
 			followUserBtn = FindViewById<TextView>(Resource.Id.followuserbtn);
 
 			userCurrencyLayout = FindViewById<RelativeLayout>(Resource.Id.userCurrencyLayout);
@@ -668,7 +668,7 @@ namespace Turbo.Droid
 		}
 		private void ShowTeamVariants() 
 		{
-			var followMuteLayout = FindViewById<LinearLayout>(Resource.Id.followMuteLayout);
+			var followMuteLayout = FindViewById<RelativeLayout>(Resource.Id.followMuteLayout);
 			var followingBottom = followMuteLayout.MeasuredHeight - frameVariantsLayout.GetY();
 			AnimateVariantsLayoutHeight(frameVariantsLayout.MeasuredHeightAndState, (int)followingBottom);
             ScrollToSelectedVariantPosition();

@@ -1633,6 +1633,776 @@ namespace Turbo.Droid
 			public const int xpEarnedMessage = 2131624463;
 
 			public const int xpLevel = 2131624427;
+
+			public const int activity_draft_view = 2131624750;
+
+			public const int addPacks_productDesc = 2131624751;
+
+			public const int addPacks_productPage = 2131624752;
+
+			public const int addPacks_productTitle = 2131624753;
+
+			public const int aqua_loading_gray = 2131624754;
+
+			public const int arrow = 2131624755;
+
+			public const int athlete_ARROW = 2131624756;
+
+			public const int athlete_image = 2131624757;
+
+			public const int athlete_inactiveReason = 2131624758;
+
+			public const int athlete_INNERRING = 2131624759;
+
+			public const int athlete_Name = 2131624760;
+
+			public const int athlete_score = 2131624761;
+
+			public const int athlete_star = 2131624762;
+
+			public const int athleteStatus = 2131624763;
+
+			public const int audioSyncWebView = 2131624764;
+
+			public const int avatar_frame = 2131624765;
+
+			public const int away_team_bg_color = 2131624766;
+
+			public const int away_team_bg_logo = 2131624767;
+
+			public const int away_team_bg_logo1 = 2131624768;
+
+			public const int back_button = 2131624769;
+
+			public const int back_contest_point = 2131624770;
+
+			public const int back_image = 2131624771;
+
+			public const int backButton = 2131624772;
+
+			public const int blue_boost_active_icon = 2131624773;
+
+			public const int blueline = 2131624774;
+
+			public const int bota_list_hr = 2131624775;
+
+			public const int bottomDraftPlayerName = 2131624776;
+
+			public const int bottomDraftPlayerPPGLeft = 2131624777;
+
+			public const int bottomDraftPlayerPPGRight = 2131624778;
+
+			public const int bottomDraftPlayerTeamName = 2131624779;
+
+			public const int bottomDraftTeamLogo = 2131624780;
+
+			public const int bottomDraftTeamLogoContainer = 2131624781;
+
+			public const int bottomDraftUniform = 2131624782;
+
+			public const int bottomPlayerStatusText = 2131624783;
+
+			public const int bottomScrollerLayout = 2131624784;
+
+			public const int btn_close_modal_error = 2131624785;
+
+			public const int btn_modal_YES = 2131624786;
+
+			public const int button_back = 2131624787;
+
+			public const int button_no = 2131624788;
+
+			public const int button_yes = 2131624789;
+
+			public const int checkmarkImgView = 2131624790;
+
+			public const int clippedLayout = 2131624791;
+
+			public const int clonePlayerHeadShot = 2131624792;
+
+			public const int cloneViewCell = 2131624793;
+
+			public const int close = 2131624794;
+
+			public const int closebtn = 2131624795;
+
+			public const int confirmButtons = 2131624796;
+
+			public const int contest_footer_image = 2131624797;
+
+			public const int contest_points_list_row_fcpgame_no = 2131624798;
+
+			public const int contest_points_list_row_matchup = 2131624799;
+
+			public const int contest_points_list_row_score = 2131624800;
+
+			public const int contest_points_listview = 2131624801;
+
+			public const int contest_prize = 2131624802;
+
+			public const int contest_prize_redeem_btn = 2131624803;
+
+			public const int contest_rank_line = 2131624804;
+
+			public const int contestNameFullscreenText = 2131624805;
+
+			public const int contests_description_list = 2131624806;
+
+			public const int contests_end_time = 2131624807;
+
+			public const int contests_list = 2131624808;
+
+			public const int contests_list_row_position = 2131624809;
+
+			public const int contests_list_row_title = 2131624810;
+
+			public const int contests_seeRanks_btn = 2131624811;
+
+			public const int contests_title = 2131624812;
+
+			public const int currentlevel_label = 2131624813;
+
+			public const int divider_line = 2131624814;
+
+			public const int dotcontainer = 2131624815;
+
+			public const int down_arrow_green = 2131624816;
+
+			public const int down_arrow_text_green = 2131624817;
+
+			public const int draftCloneCompassPoint = 2131624818;
+
+			public const int draftCompleteLoadingElements = 2131624819;
+
+			public const int draftCompleteMsg = 2131624820;
+
+			public const int draftContent = 2131624821;
+
+			public const int DraftPercent = 2131624822;
+
+			public const int draftPlayerHeadShot = 2131624823;
+
+			public const int draftPlayerTeam = 2131624824;
+
+			public const int draftTeamTriCode = 2131624825;
+
+			public const int EmptySocialMessage = 2131624826;
+
+			public const int end_game_msg = 2131624827;
+
+			public const int endOfSeasonMessage = 2131624828;
+
+			public const int entryFeeFullscreenText = 2131624829;
+
+			public const int exit = 2131624830;
+
+			public const int expandedContestDetailsLayout = 2131624831;
+
+			public const int expireDateTimeContainer = 2131624832;
+
+			public const int facebook_login = 2131624833;
+
+			public const int facebook_privacy = 2131624834;
+
+			public const int facebook_terms = 2131624835;
+
+			public const int facebookbtn = 2131624836;
+
+			public const int followersbtn = 2131624837;
+
+			public const int followingbtn = 2131624838;
+
+			public const int followingPresenceContainer = 2131624839;
+
+			public const int followingPresenceDot = 2131624840;
+
+			public const int followuserbtn = 2131624841;
+
+			public const int followUserText = 2131624842;
+
+			public const int forgot_password_text = 2131624843;
+
+			public const int fp_count = 2131624844;
+
+			public const int frame_img = 2131624845;
+
+			public const int frame_recycler_view = 2131624846;
+
+			public const int framesHeader = 2131624847;
+
+			public const int FramesRow_RelativeLayout = 2131624848;
+
+			public const int FramesRow_TeamLogo = 2131624849;
+
+			public const int FramesRow_TeamWordmark = 2131624850;
+
+			public const int frameteamvariant_list_view = 2131624851;
+
+			public const int framevariant_container = 2131624852;
+
+			public const int friendsBtnImg = 2131624853;
+
+			public const int fullcirclecontainer = 2131624854;
+
+			public const int fullcirclecontainerouter = 2131624855;
+
+			public const int fullgame = 2131624856;
+
+			public const int fullgame_button_text = 2131624857;
+
+			public const int gameplay_page = 2131624858;
+
+			public const int gameplay_player_name = 2131624859;
+
+			public const int gameplayDraftContainer = 2131624860;
+
+			public const int gameplayHudStatsAssists = 2131624861;
+
+			public const int gameplayHudStatsBlocks = 2131624862;
+
+			public const int gameplayHudStatsPoints = 2131624863;
+
+			public const int gameplayHudStatsRebounds = 2131624864;
+
+			public const int gameplayHudStatsSteals = 2131624865;
+
+			public const int gameplayHudStatsTurnovers = 2131624866;
+
+			public const int gameplayTriangle = 2131624867;
+
+			public const int gemCount1 = 2131624868;
+
+			public const int gemCount2 = 2131624869;
+
+			public const int gemCount3 = 2131624870;
+
+			public const int gold_boost_active_icon = 2131624871;
+
+			public const int gradientUnderline = 2131624872;
+
+			public const int graph_point_1 = 2131624873;
+
+			public const int graph_point_1_label = 2131624874;
+
+			public const int graph_point_2_label = 2131624875;
+
+			public const int graph_point_3_label = 2131624876;
+
+			public const int graph_point_4_label = 2131624877;
+
+			public const int graphPoint1Center = 2131624878;
+
+			public const int graphPoint2Center = 2131624879;
+
+			public const int graphPoint3Center = 2131624880;
+
+			public const int graphPoint4Center = 2131624881;
+
+			public const int hardCurrency = 2131624882;
+
+			public const int header = 2131624883;
+
+			public const int header_away_team_color = 2131624884;
+
+			public const int header_away_team_content = 2131624885;
+
+			public const int header_away_team_name = 2131624886;
+
+			public const int header_away_team_score = 2131624887;
+
+			public const int header_away_team_score_layout = 2131624888;
+
+			public const int header_clock = 2131624889;
+
+			public const int header_clock_title = 2131624890;
+
+			public const int header_game_time = 2131624891;
+
+			public const int header_home_team_name = 2131624892;
+
+			public const int header_home_team_score = 2131624893;
+
+			public const int header_home_team_score_layout = 2131624894;
+
+			public const int header_left_spacer = 2131624895;
+
+			public const int header_next_up = 2131624896;
+
+			public const int header_prizes = 2131624897;
+
+			public const int header_prizes_layout = 2131624898;
+
+			public const int header_right_spacer = 2131624899;
+
+			public const int headerText = 2131624900;
+
+			public const int headshot_img_view = 2131624901;
+
+			public const int historyGraphView = 2131624902;
+
+			public const int home_team_bg_logo = 2131624903;
+
+			public const int home_team_bg_logo1 = 2131624904;
+
+			public const int idUnderlineBackground = 2131624905;
+
+			public const int img_addBoostButton = 2131624906;
+
+			public const int inAppPurchasesListView = 2131624907;
+
+			public const int inAppPurchasesListView_productsLayout = 2131624908;
+
+			public const int info_btn_back = 2131624909;
+
+			public const int info_title = 2131624910;
+
+			public const int infoBackground = 2131624911;
+
+			public const int ivHistoryAwayTeamBW = 2131624912;
+
+			public const int ivHistoryHomeTeamBW = 2131624913;
+
+			public const int ivMugshotFrame = 2131624914;
+
+			public const int layoutMyPrizePodium = 2131624915;
+
+			public const int layoutPeriodPrize = 2131624916;
+
+			public const int leaderboard_row_athlete = 2131624917;
+
+			public const int leaderboard_row_divider = 2131624918;
+
+			public const int leaderboard_row_emptyicon = 2131624919;
+
+			public const int leaderboard_row_emptyring = 2131624920;
+
+			public const int leaderboard_row_level = 2131624921;
+
+			public const int leaderboard_row_points = 2131624922;
+
+			public const int leaderboard_row_rank = 2131624923;
+
+			public const int leaderboard_row_top_cut = 2131624924;
+
+			public const int leaderboard_row_user = 2131624925;
+
+			public const int leaderboard_row_user_frame = 2131624926;
+
+			public const int leaderboard_row_user_icon = 2131624927;
+
+			public const int leaderboardBoosted = 2131624928;
+
+			public const int leaderboardDay = 2131624929;
+
+			public const int leaderboardEarly = 2131624930;
+
+			public const int leaderboardEmptyMessage = 2131624931;
+
+			public const int leaderboardLate = 2131624932;
+
+			public const int leaderboardTotal = 2131624933;
+
+			public const int lens_flare_layout = 2131624934;
+
+			public const int levelLinearLayout = 2131624935;
+
+			public const int light0 = 2131624936;
+
+			public const int light1 = 2131624937;
+
+			public const int light2 = 2131624938;
+
+			public const int light3 = 2131624939;
+
+			public const int light4 = 2131624940;
+
+			public const int light5 = 2131624941;
+
+			public const int light6 = 2131624942;
+
+			public const int lineup_recyclerView = 2131624943;
+
+			public const int list_row_image = 2131624944;
+
+			public const int loading = 2131624945;
+
+			public const int loading_image = 2131624946;
+
+			public const int loading_img = 2131624947;
+
+			public const int loading_overlay = 2131624948;
+
+			public const int loading_profile = 2131624949;
+
+			public const int loadingImg = 2131624950;
+
+			public const int loadingView = 2131624951;
+
+			public const int loginBtnSocial = 2131624952;
+
+			public const int logoBolt = 2131624953;
+
+			public const int long_term_list_detail = 2131624954;
+
+			public const int main_button_container = 2131624955;
+
+			public const int meltania_login_base_view = 2131624956;
+
+			public const int meltania_login_errors_container = 2131624957;
+
+			public const int meltania_login_password = 2131624958;
+
+			public const int meltania_login_password_edittext = 2131624959;
+
+			public const int meltania_login_title_text = 2131624960;
+
+			public const int meltania_login_username = 2131624961;
+
+			public const int meltania_login_username_edittext = 2131624962;
+
+			public const int Menu = 2131624963;
+
+			public const int messagetext = 2131624964;
+
+			public const int ministerwheelback = 2131624965;
+
+			public const int ministerwheelfwd = 2131624966;
+
+			public const int modal_box = 2131624967;
+
+			public const int modal_error_body = 2131624968;
+
+			public const int modal_error_title = 2131624969;
+
+			public const int movie = 2131624970;
+
+			public const int my_points_decimal = 2131624971;
+
+			public const int my_points_whole = 2131624972;
+
+			public const int my_rank = 2131624973;
+
+			public const int my_rank_outof = 2131624974;
+
+			public const int my_username = 2131624975;
+
+			public const int nbabtn = 2131624976;
+
+			public const int new_awards_badge = 2131624977;
+
+			public const int nextlevel_label = 2131624978;
+
+			public const int nudgeUserText = 2131624979;
+
+			public const int offsettext = 2131624980;
+
+			public const int opp_game_list_item_abbrev = 2131624981;
+
+			public const int opp_game_list_item_status = 2131624982;
+
+			public const int Pack1 = 2131624983;
+
+			public const int Pack2 = 2131624984;
+
+			public const int Pack3 = 2131624985;
+
+			public const int player_pick_question = 2131624986;
+
+			public const int playerchoice_container = 2131624987;
+
+			public const int playerFaceShotView = 2131624988;
+
+			public const int playerStatsMainLeftBottomGraphLabel = 2131624989;
+
+			public const int playerStatsMainLeftTopGraphLabel = 2131624990;
+
+			public const int playerStatsMainRightBottomGraphLabel = 2131624991;
+
+			public const int playerStatsMainRightTopGraphLabel = 2131624992;
+
+			public const int position_view = 2131624993;
+
+			public const int privacy_policy_link = 2131624994;
+
+			public const int prize_detail_header = 2131624995;
+
+			public const int prize_detail_subheader = 2131624996;
+
+			public const int prize_detail_view_contests_btn = 2131624997;
+
+			public const int prizeFullLbl = 2131624998;
+
+			public const int prizehistory = 2131624999;
+
+			public const int prizehistory_list_view = 2131625000;
+
+			public const int prizeQuarterLbl = 2131625001;
+
+			public const int productImage = 2131625002;
+
+			public const int profile_avatar_body = 2131625003;
+
+			public const int profile_avatar_shadow_image = 2131625004;
+
+			public const int profile_name = 2131625005;
+
+			public const int profile_pic = 2131625006;
+
+			public const int profileCellLevelText = 2131625007;
+
+			public const int profileCellMugshot = 2131625008;
+
+			public const int profileCellNameText = 2131625009;
+
+			public const int profileCellPointsText = 2131625010;
+
+			public const int profiles_list_view = 2131625011;
+
+			public const int progress = 2131625012;
+
+			public const int progress_marker = 2131625013;
+
+			public const int progress_text_view = 2131625014;
+
+			public const int progressbar_background = 2131625015;
+
+			public const int progresslevel_label = 2131625016;
+
+			public const int rankLabel = 2131625017;
+
+			public const int rankslider = 2131625018;
+
+			public const int register_text = 2131625019;
+
+			public const int relativegameplayviewIndicator = 2131625020;
+
+			public const int render_placeholder = 2131625021;
+
+			public const int rl_rowBackground = 2131625022;
+
+			public const int scheduleAway1 = 2131625023;
+
+			public const int scheduleAway2 = 2131625024;
+
+			public const int scheduleAwayBlueLine = 2131625025;
+
+			public const int scheduleAwayIcon = 2131625026;
+
+			public const int scheduleHome1 = 2131625027;
+
+			public const int scheduleHome2 = 2131625028;
+
+			public const int scheduleHomeBlueLine = 2131625029;
+
+			public const int scheduleHomeIcon = 2131625030;
+
+			public const int schedulePrizeList = 2131625031;
+
+			public const int scheduleRecycler = 2131625032;
+
+			public const int scheduleTopRow = 2131625033;
+
+			public const int see_contest_rules_btn = 2131625034;
+
+			public const int seeAllGames = 2131625035;
+
+			public const int selected_athlete_performance_graph = 2131625036;
+
+			public const int setboostlayout = 2131625037;
+
+			public const int settings = 2131625038;
+
+			public const int settings_close_button = 2131625039;
+
+			public const int settings_forfeit = 2131625040;
+
+			public const int settings_gameplay = 2131625041;
+
+			public const int settings_item_help_and_settings = 2131625042;
+
+			public const int settings_item_how_to = 2131625043;
+
+			public const int settings_item_log_out = 2131625044;
+
+			public const int settings_item_long_term = 2131625045;
+
+			public const int settings_item_switch_games = 2131625046;
+
+			public const int settings_loader_icon = 2131625047;
+
+			public const int settings_loader_overlay = 2131625048;
+
+			public const int settings_login_pro = 2131625049;
+
+			public const int settings_login_pro_account = 2131625050;
+
+			public const int settings_login_pro_fb_account = 2131625051;
+
+			public const int settings_login_pro_id = 2131625052;
+
+			public const int settings_login_pro_id_text = 2131625053;
+
+			public const int settings_matchup = 2131625054;
+
+			public const int settings_play_contests = 2131625055;
+
+			public const int settings_private = 2131625056;
+
+			public const int settings_profile = 2131625057;
+
+			public const int settings_schedule = 2131625058;
+
+			public const int signupBtn = 2131625059;
+
+			public const int SocialButtons = 2131625060;
+
+			public const int softCurrency = 2131625061;
+
+			public const int spinner = 2131625062;
+
+			public const int spinner_add_container = 2131625063;
+
+			public const int spinner_container = 2131625064;
+
+			public const int spinner_image = 2131625065;
+
+			public const int sponsor_image = 2131625066;
+
+			public const int startgame = 2131625067;
+
+			public const int statsbtn = 2131625068;
+
+			public const int statsview = 2131625069;
+
+			public const int term_of_use_link = 2131625070;
+
+			public const int testChange = 2131625071;
+
+			public const int ticketBgIv = 2131625072;
+
+			public const int ticketExpireDate = 2131625073;
+
+			public const int ticketPurpose = 2131625074;
+
+			public const int total_ranks = 2131625075;
+
+			public const int totalPrizingFullscreenText = 2131625076;
+
+			public const int turbo_clock = 2131625077;
+
+			public const int turbo_clock_state = 2131625078;
+
+			public const int turbo_large_point = 2131625079;
+
+			public const int turbo_on_court_player_label = 2131625080;
+
+			public const int turbo_period = 2131625081;
+
+			public const int turbo_period_score = 2131625082;
+
+			public const int turbo_period_score_label = 2131625083;
+
+			public const int turbo_player_celebration_image = 2131625084;
+
+			public const int turbo_player_image = 2131625085;
+
+			public const int turbo_scoring_action_message_label = 2131625086;
+
+			public const int turbo_scoring_lens_flare_main = 2131625087;
+
+			public const int turboButton = 2131625088;
+
+			public const int turboFrame = 2131625089;
+
+			public const int turboOff = 2131625090;
+
+			public const int turboOn = 2131625091;
+
+			public const int turboOuterRing = 2131625092;
+
+			public const int turboShakeView = 2131625093;
+
+			public const int turboSmallRow = 2131625094;
+
+			public const int tv_availableBoostCount = 2131625095;
+
+			public const int tv_availableBoostCount_label = 2131625096;
+
+			public const int tv_buttonBorder = 2131625097;
+
+			public const int tv_buyButton = 2131625098;
+
+			public const int tv_cancelOption = 2131625099;
+
+			public const int tv_clock_mins = 2131625100;
+
+			public const int tv_clock_secs = 2131625101;
+
+			public const int tv_clock_sets = 2131625102;
+
+			public const int tv_clock_tens = 2131625103;
+
+			public const int tv_confirmOption = 2131625104;
+
+			public const int tv_confirmText = 2131625105;
+
+			public const int tv_header = 2131625106;
+
+			public const int tv_productActivate = 2131625107;
+
+			public const int tv_productCost = 2131625108;
+
+			public const int tv_productCost_label = 2131625109;
+
+			public const int tv_productDetail = 2131625110;
+
+			public const int tv_productName = 2131625111;
+
+			public const int tvGreenDot = 2131625112;
+
+			public const int tvTimestampView = 2131625113;
+
+			public const int txt_contest_point_description = 2131625114;
+
+			public const int txt_contest_point_title = 2131625115;
+
+			public const int txtViewPeriodTitle = 2131625116;
+
+			public const int txtViewPointsScore = 2131625117;
+
+			public const int txtViewPosition = 2131625118;
+
+			public const int txtViewPrizeScore = 2131625119;
+
+			public const int txtViewSeeMore = 2131625120;
+
+			public const int txtViewTimeHistory = 2131625121;
+
+			public const int txtViewYourPosition = 2131625122;
+
+			public const int up_arrow_red = 2131625123;
+
+			public const int up_arrow_text_red = 2131625124;
+
+			public const int user_img = 2131625125;
+
+			public const int user_rank = 2131625126;
+
+			public const int user_score = 2131625127;
+
+			public const int user_score_slider = 2131625128;
+
+			public const int user_score_spinner = 2131625129;
+
+			public const int userempty_logo = 2131625130;
+
+			public const int userempty_logo_ring = 2131625131;
+
+			public const int webView = 2131625132;
+
+			public const int xp_label = 2131625133;
+
+			public const int xpIcon = 2131625134;
 		}
 	}
 }

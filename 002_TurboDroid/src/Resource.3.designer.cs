@@ -23,6 +23,234 @@ namespace Turbo.Droid
 			}
 		}
 
+		public class Color
+		{
+			// aapt resource value: 0x7f0b0070
+			public const int completeGray = 2131427440;
+
+			// aapt resource value: 0x7f0b0071
+			public const int currency_blue = 2131427441;
+
+			// aapt resource value: 0x7f0b0072
+			public const int fd_gameplay_yellow_color = 2131427442;
+
+			// aapt resource value: 0x7f0b0073
+			public const int FD_GN = 2131427443;
+
+			// aapt resource value: 0x7f0b0074
+			public const int fd_red_color = 2131427444;
+
+			// aapt resource value: 0x7f0b0075
+			public const int gameplay_turbo_bg_color = 2131427445;
+
+			// aapt resource value: 0x7f0b0076
+			public const int grayLight = 2131427446;
+
+			// aapt resource value: 0x7f0b0077
+			public const int hairlinecolor = 2131427447;
+
+			// aapt resource value: 0x7f0b0078
+			public const int ixredex_charcoal = 2131427448;
+
+			// aapt resource value: 0x7f0b0079
+			public const int ixredex_grey3 = 2131427449;
+
+			// aapt resource value: 0x7f0b007a
+			public const int ixredex_orange = 2131427450;
+
+			// aapt resource value: 0x7f0b007b
+			public const int ixredex_purple_early = 2131427451;
+
+			// aapt resource value: 0x7f0b007c
+			public const int ixredex_turbo_blue = 2131427452;
+
+			// aapt resource value: 0x7f0b007d
+			public const int LightBluishGrayColor = 2131427453;
+
+			// aapt resource value: 0x7f0b007e
+			public const int lightGray = 2131427454;
+
+			// aapt resource value: 0x7f0b007f
+			public const int lightRed = 2131427455;
+
+			// aapt resource value: 0x7f0b0080
+			public const int LineColor = 2131427456;
+
+			// aapt resource value: 0x7f0b0081
+			public const int mediumfontcolor = 2131427457;
+
+			// aapt resource value: 0x7f0b0082
+			public const int myentries_bright_orange = 2131427458;
+
+			// aapt resource value: 0x7f0b0083
+			public const int NotSoDarkGrey = 2131427459;
+
+			// aapt resource value: 0x7f0b0084
+			public const int onyx = 2131427460;
+
+			// aapt resource value: 0x7f0b0085
+			public const int Primary_Default = 2131427461;
+
+			// aapt resource value: 0x7f0b0086
+			public const int red = 2131427462;
+
+			// aapt resource value: 0x7f0b0087
+			public const int selector_production_text_primary = 2131427463;
+
+			// aapt resource value: 0x7f0b0088
+			public const int selector_production_text_primary_off = 2131427464;
+
+			// aapt resource value: 0x7f0b0089
+			public const int turbo_pusher_no_turbo = 2131427465;
+
+			// aapt resource value: 0x7f0b008a
+			public const int turbo_pusher_text_selector = 2131427466;
+
+			// aapt resource value: 0x7f0b008b
+			public const int TurboMediumDarkBackground = 2131427467;
+
+			// aapt resource value: 0x7f0b008c
+			public const int white = 2131427468;
+
+			// aapt resource value: 0x7f0b008d
+			public const int White = 2131427469;
+
+			// aapt resource value: 0x7f0b008e
+			public const int whitesmoke = 2131427470;
+
+			static Color()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Color()
+			{
+			}
+		}
+
+		public class Dimension
+		{
+			// aapt resource value: 0x7f0d0000
+			public const int font_large = 2131558400;
+
+			static Dimension()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Dimension()
+			{
+			}
+		}
+
+		public class Drawable
+		{
+			// aapt resource value: 0x7f02011b
+			public const int active_player_head = 2130837787;
+
+			// aapt resource value: 0x7f02011c
+			public const int background_blue = 2130837788;
+
+			// aapt resource value: 0x7f02011d
+			public const int background_orange = 2130837789;
+
+			// aapt resource value: 0x7f02011e
+			public const int background_purple = 2130837790;
+
+			// aapt resource value: 0x7f02011f
+			public const int border_blue = 2130837791;
+
+			// aapt resource value: 0x7f020120
+			public const int border_orange = 2130837792;
+
+			// aapt resource value: 0x7f020121
+			public const int border_purple = 2130837793;
+
+			// aapt resource value: 0x7f020122
+			public const int camera_flash = 2130837794;
+
+			// aapt resource value: 0x7f020123
+			public const int cancel_x = 2130837795;
+
+			// aapt resource value: 0x7f020124
+			public const int check = 2130837796;
+
+			// aapt resource value: 0x7f020125
+			public const int game_bg1 = 2130837797;
+
+			// aapt resource value: 0x7f020126
+			public const int game_on_fire = 2130837798;
+
+			// aapt resource value: 0x7f020127
+			public const int globalRectbutton = 2130837799;
+
+			// aapt resource value: 0x7f020128
+			public const int globalRectButtonSelected = 2130837800;
+
+			// aapt resource value: 0x7f020129
+			public const int icon_locked = 2130837801;
+
+			// aapt resource value: 0x7f02012a
+			public const int inactive_player_head = 2130837802;
+
+			// aapt resource value: 0x7f02012b
+			public const int interface_lineup_innerframe_normal = 2130837803;
+
+			// aapt resource value: 0x7f02012c
+			public const int interface_lineup_innerframe_off = 2130837804;
+
+			// aapt resource value: 0x7f02012d
+			public const int large_plus = 2130837805;
+
+			// aapt resource value: 0x7f02012e
+			public const int pagingDot = 2130837806;
+
+			// aapt resource value: 0x7f02012f
+			public const int player_face_bump_out = 2130837807;
+
+			// aapt resource value: 0x7f020130
+			public const int playerHighlight = 2130837808;
+
+			// aapt resource value: 0x7f020131
+			public const int presence_dot_gray = 2130837809;
+
+			// aapt resource value: 0x7f020132
+			public const int presence_dot_green = 2130837810;
+
+			// aapt resource value: 0x7f020133
+			public const int presence_dot_red = 2130837811;
+
+			// aapt resource value: 0x7f020134
+			public const int recycler_view_divider = 2130837812;
+
+			// aapt resource value: 0x7f020135
+			public const int sunburst_flash = 2130837813;
+
+			// aapt resource value: 0x7f020136
+			public const int ticket_one_slot_v2 = 2130837814;
+
+			// aapt resource value: 0x7f020137
+			public const int ticket_three_slot_v2 = 2130837815;
+
+			// aapt resource value: 0x7f020138
+			public const int ticket_two_slot_v2 = 2130837816;
+
+			// aapt resource value: 0x7f020139
+			public const int turbo_small_light = 2130837817;
+
+			// aapt resource value: 0x7f02013a
+			public const int turbo_small_light_off = 2130837818;
+
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+
+			private Drawable()
+			{
+			}
+		}
+
 		public class Integer
 		{
 			// aapt resource value: 0x7f090001
@@ -459,6 +687,123 @@ namespace Turbo.Droid
 			// aapt resource value: 0x7f040080
 			public const int TweakToolLayout = 2130968704;
 
+			// aapt resource value: 0x7f040081
+			public const int audio_sync_container = 2130968705;
+
+			// aapt resource value: 0x7f040082
+			public const int contests = 2130968706;
+
+			// aapt resource value: 0x7f040083
+			public const int contests_list_row = 2130968707;
+
+			// aapt resource value: 0x7f040084
+			public const int dialog_quickplay_endgame = 2130968708;
+
+			// aapt resource value: 0x7f040085
+			public const int Draft = 2130968709;
+
+			// aapt resource value: 0x7f040086
+			public const int facebook_login = 2130968710;
+
+			// aapt resource value: 0x7f040087
+			public const int FramesRow = 2130968711;
+
+			// aapt resource value: 0x7f040088
+			public const int home_contest_points = 2130968712;
+
+			// aapt resource value: 0x7f040089
+			public const int home_contest_points_row = 2130968713;
+
+			// aapt resource value: 0x7f04008a
+			public const int item_prize_matchup = 2130968714;
+
+			// aapt resource value: 0x7f04008b
+			public const int layout_settings_fragment = 2130968715;
+
+			// aapt resource value: 0x7f04008c
+			public const int layoutPrizeHistoryCell = 2130968716;
+
+			// aapt resource value: 0x7f04008d
+			public const int layoutPrizeHistoryGraphCell = 2130968717;
+
+			// aapt resource value: 0x7f04008e
+			public const int layoutProfileCell = 2130968718;
+
+			// aapt resource value: 0x7f04008f
+			public const int Leaderboard = 2130968719;
+
+			// aapt resource value: 0x7f040090
+			public const int LeaderboardRow = 2130968720;
+
+			// aapt resource value: 0x7f040091
+			public const int lineup_card_side_content = 2130968721;
+
+			// aapt resource value: 0x7f040092
+			public const int list_footer = 2130968722;
+
+			// aapt resource value: 0x7f040093
+			public const int long_term_contest_list_header_row = 2130968723;
+
+			// aapt resource value: 0x7f040094
+			public const int long_term_contest_list_row = 2130968724;
+
+			// aapt resource value: 0x7f040095
+			public const int long_term_contests = 2130968725;
+
+			// aapt resource value: 0x7f040096
+			public const int long_term_prize = 2130968726;
+
+			// aapt resource value: 0x7f040097
+			public const int meltania_login_modal_content_view = 2130968727;
+
+			// aapt resource value: 0x7f040098
+			public const int mobile_Game_InAppPurchases = 2130968728;
+
+			// aapt resource value: 0x7f040099
+			public const int modal_confirm = 2130968729;
+
+			// aapt resource value: 0x7f04009a
+			public const int modal_error = 2130968730;
+
+			// aapt resource value: 0x7f04009b
+			public const int prefs = 2130968731;
+
+			// aapt resource value: 0x7f04009c
+			public const int productRow = 2130968732;
+
+			// aapt resource value: 0x7f04009d
+			public const int profiles_page = 2130968733;
+
+			// aapt resource value: 0x7f04009e
+			public const int row_player_head = 2130968734;
+
+			// aapt resource value: 0x7f04009f
+			public const int schedule = 2130968735;
+
+			// aapt resource value: 0x7f0400a0
+			public const int ScheduleMatchup = 2130968736;
+
+			// aapt resource value: 0x7f0400a1
+			public const int testscreen = 2130968737;
+
+			// aapt resource value: 0x7f0400a2
+			public const int ticket_item = 2130968738;
+
+			// aapt resource value: 0x7f0400a3
+			public const int turbo_button_layout = 2130968739;
+
+			// aapt resource value: 0x7f0400a4
+			public const int turbo_layout = 2130968740;
+
+			// aapt resource value: 0x7f0400a5
+			public const int turbochart = 2130968741;
+
+			// aapt resource value: 0x7f0400a6
+			public const int TurboSideStats = 2130968742;
+
+			// aapt resource value: 0x7f0400a7
+			public const int TurboStripe = 2130968743;
+
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -507,6 +852,27 @@ namespace Turbo.Droid
 
 			// aapt resource value: 0x7f080006
 			public const int turbo_score = 2131230726;
+
+			// aapt resource value: 0x7f080007
+			public const int blank = 2131230727;
+
+			// aapt resource value: 0x7f080008
+			public const int boostActivate = 2131230728;
+
+			// aapt resource value: 0x7f080009
+			public const int boostCantActivate = 2131230729;
+
+			// aapt resource value: 0x7f08000a
+			public const int cheering = 2131230730;
+
+			// aapt resource value: 0x7f08000b
+			public const int rafale = 2131230731;
+
+			// aapt resource value: 0x7f08000c
+			public const int slot = 2131230732;
+
+			// aapt resource value: 0x7f08000d
+			public const int small_activate = 2131230733;
 
 			static Raw()
 			{
@@ -1722,6 +2088,48 @@ namespace Turbo.Droid
 
 			// aapt resource value: 0x7f0a0190
 			public const int schedule_select_game = 2131362192;
+
+			// aapt resource value: 0x7f0a0191
+			public const int are_you_sure = 2131362193;
+
+			// aapt resource value: 0x7f0a0192
+			public const int button_retry = 2131362194;
+
+			// aapt resource value: 0x7f0a0193
+			public const int forfeit_game_copy = 2131362195;
+
+			// aapt resource value: 0x7f0a0194
+			public const int forfeit_game_title = 2131362196;
+
+			// aapt resource value: 0x7f0a0195
+			public const int ganools_header = 2131362197;
+
+			// aapt resource value: 0x7f0a0196
+			public const int hockeyid = 2131362198;
+
+			// aapt resource value: 0x7f0a0197
+			public const int leaderboard_empty = 2131362199;
+
+			// aapt resource value: 0x7f0a0198
+			public const int Leave_Draft_Confirm = 2131362200;
+
+			// aapt resource value: 0x7f0a0199
+			public const int Leave_Draft_Message_reprint = 2131362201;
+
+			// aapt resource value: 0x7f0a019a
+			public const int modal_confirm_quickplay_leave_game_body = 2131362202;
+
+			// aapt resource value: 0x7f0a019b
+			public const int modal_confirm_quickplay_leave_game_title = 2131362203;
+
+			// aapt resource value: 0x7f0a019c
+			public const int modal_open_web_page = 2131362204;
+
+			// aapt resource value: 0x7f0a019d
+			public const int modal_open_web_page_message = 2131362205;
+
+			// aapt resource value: 0x7f0a019e
+			public const int XP_and_Ganools_header = 2131362206;
 
 			static String()
 			{

@@ -1,9 +1,20 @@
 #pragma warning disable 1591
 
 namespace Turbo.Droid {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		public partial class Style {
+			// aapt resource value: 0x7F0C019F
+			public const int DialogAnimationStyle = 2131493279;
+			
+			// aapt resource value: 0x7F0C01A0
+			public const int HorizontalSlideAnimation = 2131493280;
+			
+			// aapt resource value: 0x7F0C01A1
+			public const int HorizontalSlideDialog = 2131493281;
+			
+			// aapt resource value: 0x7F0C01A2
+			public const int settingsTheme = 2131493282;
+			
 			static Style() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -18,6 +29,9 @@ namespace Turbo.Droid {
 			
 			// aapt resource value: 0x7F070001
 			public const int network_security_config = 2131165185;
+			
+			// aapt resource value: 0x7F070002
+			public const int preferences = 2131165186;
 			
 			static Xml() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

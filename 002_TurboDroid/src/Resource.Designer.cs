@@ -180,6 +180,20 @@ namespace Turbo.Droid {
             public const int translate_bottom_up = 2131034145;
             public const int translate_left_side = 2131034146;
             public const int translate_right_side = 2131034147;
+            public const int ClockStoppedAnimation = 2131034148;
+            public const int clockwise_loading = 2131034149;
+            public const int fadeUpAndOutAnimation = 2131034150;
+            public const int image_animation = 2131034151;
+            public const int lensFlareRotateAnimation = 2131034152;
+            public const int loading_spin = 2131034153;
+            public const int pointsUpPulseAnimation = 2131034154;
+            public const int ppg = 2131034155;
+            public const int rotate_animator = 2131034156;
+            public const int rotate_around_center_point = 2131034157;
+            public const int Rotation = 2131034158;
+            public const int scoringLargePointsAnimation = 2131034159;
+            public const int spin = 2131034160;
+            public const int Zoomin = 2131034161;
 
             static Animation() { Android.Runtime.ResourceIdManager.UpdateIdValues(); }
 

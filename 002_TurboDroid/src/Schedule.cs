@@ -6,7 +6,6 @@ using Android.Support.V7.Widget;
 using Android.Content;
 using Android.Views.Animations;
 using Newtonsoft.Json.Linq;
-using Turbo.Shared;
 using Helpers = Turbo.Droid.Helpers;
 using ImageView = Android.Widget.ImageView;
 using Android.Views;
@@ -253,10 +252,10 @@ namespace Turbo.Droid
 			if(ApplicationState.TurboState.gameType == MELTANIAGameType.ADMIN)
 			{
 				FindViewById<TextView>(Resource.Id.seeAllGames).Visibility = ViewStates.Gone;
-				FindViewById<TextView>(Resource.Id.endOfSeasonMessage).Text = AndroidLocalizer.StringForKey(StringKey.NO_AVAILABLE_GAMES);
+				FindViewById<TextView>(Resource.Id.endOfSeasonMessage).Text = AndroidLocalizer.StringForKey(StringKey.team_select_no_games);
 				
-				var titleText = AndroidLocalizer.StringForKey(StringKey.ARE_YOU_SURE);
-				var bodyText = AndroidLocalizer.StringForKey(StringKey.NO_AVAILABLE_GAMES);
+				var titleText = AndroidLocalizer.StringForKey(StringKey.are_you_sure);
+				var bodyText = AndroidLocalizer.StringForKey(StringKey.team_select_no_games);
 
 				ModalDialog.ShowInformation(titleText, bodyText);
 			}

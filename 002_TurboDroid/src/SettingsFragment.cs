@@ -11,7 +11,6 @@ using FFImageLoading.Views;
 using Newtonsoft.Json.Linq;
 using PubSubLib;
 using Turbo.Droid.Extensions;
-using Turbo.Phone.Shared;
 using Xamarin.Facebook;
 
 namespace Turbo.Droid
@@ -60,9 +59,9 @@ namespace Turbo.Droid
 
                 // The third argument tells the confirm modal which action the user chose; leave
                 // and switch use the same copy but different localized keys.
-                ModalDialog.ShowConfirmModal(title, message, AndroidLocalizer.StringForKey(StringKey.LEAVE_GAME_TITLE));
+                ModalDialog.ShowConfirmModal(title, message, AndroidLocalizer.StringForKey(StringKey.leave_game));
 
-                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.LEAVE_GAME_TITLE));
+                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.leave_game));
 			};
 
 			view.FindViewById<TextView>(Resource.Id.settings_item_switch_games).Click += (sender, e) =>
@@ -70,9 +69,9 @@ namespace Turbo.Droid
 				string title = "MELTANIA InPlay Help";
 				string message = "You're leaving MELTANIA InPlay. Rejoin by launching the MELTANIA InPlay app.";
 
-				ModalDialog.ShowConfirmModal(title, message, AndroidLocalizer.StringForKey(StringKey.SWITCH_MATCH_TITLE));
+				ModalDialog.ShowConfirmModal(title, message, AndroidLocalizer.StringForKey(StringKey.menu_start_new_game));
                 
-                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.SWITCH_MATCH_TITLE));
+                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.menu_start_new_game));
 			};
 
 			view.FindViewById<TextView>(Resource.Id.settings_item_how_to).Click += (sender, e) =>
@@ -80,7 +79,7 @@ namespace Turbo.Droid
 				Intent intent = new Intent(DeviceState.currentActivity, typeof(HowTo));
 				this.StartActivity(intent);
 
-                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.SETTINGS_HOWTOPLAY));
+                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.menu_how_to_play));
 			};
 
 			view.FindViewById<TextView>(Resource.Id.settings_forfeit).Click += (sender, e) =>
@@ -92,7 +91,7 @@ namespace Turbo.Droid
 				// must match that exact string.
 				ModalDialog.ShowConfirmModal(title, message, "LeaveGame");
 
-                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.SETTINGS_FORFEIT));
+                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.leave_game));
 			};
 
 			// The returned Task is discarded, so exceptions in the share flow are not observed by
@@ -110,7 +109,7 @@ namespace Turbo.Droid
 				Intent intent = new Intent(DeviceState.currentActivity, typeof(LTContests));
 				this.StartActivity(intent);
 
-                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.LT_TITLE));
+                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.menu_tournaments));
 			};
 
 			view.FindViewById<TextView>(Resource.Id.settings_login_pro_account).Click += (sender, e) =>
@@ -119,7 +118,7 @@ namespace Turbo.Droid
 				this.StartActivity(intent);
 				Dismiss();
 
-				AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.SETTINGS_LOGIN_PRO));
+				AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.menu_meltania_account));
 			};
 
 			view.FindViewById<TextView>(Resource.Id.settings_login_pro_fb_account).Click += (sender, e) =>
@@ -127,7 +126,7 @@ namespace Turbo.Droid
                 Intent intent = new Intent(DeviceState.currentActivity, typeof(FacebookLogin));
                 this.StartActivity(intent);
                 Dismiss();
-                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.LOGIN_FD));
+                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.menu_facebook));
             };
 
       view.FindViewById<TextView>(Resource.Id.settings_item_help_and_settings).Click += (sender, e) =>
@@ -136,7 +135,7 @@ namespace Turbo.Droid
 				this.StartActivity(intent);
 				Dismiss();
 
-                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.HELP_AND_SETTNGS));
+                AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.menu_support));
       };
             // Shows the user id only when the debug record in the database enables it.
             if (Helpers.ShowDebugUserId())
@@ -242,12 +241,12 @@ namespace Turbo.Droid
             }
             else
             {
-                string title = AndroidLocalizer.StringForKey(StringKey.CREATE_PRIVATE_LEADERBOARD_ERROR);
-                string message = AndroidLocalizer.StringForKey(StringKey.ERROR_MESSAGE_RESPONSE);
+                string title = AndroidLocalizer.StringForKey(StringKey.dialog_title_default);
+                string message = AndroidLocalizer.StringForKey(StringKey.private_leaderboard_creation_failed_body);
                 ModalDialog.ShowInformation(title, message);
             }
 
-            AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.SETTINGS_PRIVATE));
+            AmplitudeEventProperties.ButtonPressed("Settings", AndroidLocalizer.StringForKey(StringKey.menu_private_leaderboard));
         }
 
         private void ShowActivity()
@@ -405,11 +404,11 @@ namespace Turbo.Droid
 		{			
             if (!Helpers.IsUserLoggedIn()) 
             {
-                return AndroidLocalizer.StringForKey(StringKey.LOGIN_PRO);
+                return AndroidLocalizer.StringForKey(StringKey.menu_account_header_not_logged_in);
             }
             else 
             {
-                return AndroidLocalizer.StringForKey(StringKey.LOGGED_PRO);
+                return AndroidLocalizer.StringForKey(StringKey.menu_account_header_logged_in);
             }
 		}
 

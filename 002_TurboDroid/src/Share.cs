@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
-using Turbo.Share;
 using Android.App;
 using Android.Content;
 using System.Net;
@@ -29,7 +28,7 @@ namespace Turbo.Droid
 
             // For the share ticket we need the user's real displayName
             if (subjectUser == "anonymous") { subjectUser = "me"; }
-            subjectString = string.Format(AndroidLocalizer.StringForKey(StringKey.ticketsInviteSubjectFormat), subjectUser);
+            subjectString = string.Format(AndroidLocalizer.StringForKey(StringKey.share_ticket_invite_from_user), subjectUser);
 
             // The path already contains "?", so the extra parameters below are joined with "&".
             string pathAndQuery = "/ticket_invite?invite_code=" + inviteCode;
@@ -58,14 +57,14 @@ namespace Turbo.Droid
             var pendingIntent = PendingIntent.GetBroadcast(context, 0, callbackIntent, PendingIntentFlags.UpdateCurrent);
 
             // Share it!
-            context.StartActivity(Intent.CreateChooser(intent, AndroidLocalizer.StringForKey(StringKey.ticketsInviteShareTitle), pendingIntent.IntentSender));
+            context.StartActivity(Intent.CreateChooser(intent, AndroidLocalizer.StringForKey(StringKey.share_ticket_action_sheet_title), pendingIntent.IntentSender));
         }
 
         internal static async Task ShareMyProfile(Context context)
         {
             Intent intent = new Intent(Intent.ActionSend);
 
-            var subject = AndroidLocalizer.StringForKey(StringKey.profileShareSubject);
+            var subject = AndroidLocalizer.StringForKey(StringKey.share_profile_subject);
 
             var turboState = ApplicationState.TurboState;
 
@@ -87,7 +86,7 @@ namespace Turbo.Droid
             rawUrl = await SharedShare.ShortenUrl(rawUrl);
 
             var bodyString = new System.Text.StringBuilder();
-            bodyString.AppendLine(AndroidLocalizer.StringForKey(StringKey.profileShareMessage));
+            bodyString.AppendLine(AndroidLocalizer.StringForKey(StringKey.share_profile_body));
             bodyString.AppendLine(rawUrl);
 
 
@@ -96,14 +95,14 @@ namespace Turbo.Droid
             intent.PutExtra(Intent.ExtraSubject, subject);
 
             // Share it!
-            context.StartActivity(Intent.CreateChooser(intent, AndroidLocalizer.StringForKey(StringKey.profileShareTitle)));
+            context.StartActivity(Intent.CreateChooser(intent, AndroidLocalizer.StringForKey(StringKey.share_profile_screen_title)));
         }
 
         internal static async Task SharePublicGameWithPrivateLeaderboard(Context context, string privateLeaderboardCode)
         {
             Intent intent = new Intent(Intent.ActionSend);
 
-            var subject = AndroidLocalizer.StringForKey(StringKey.sharePublicLeaderboardWithFriendsShareTitle);
+            var subject = AndroidLocalizer.StringForKey(StringKey.android_share_private_leaderboard_subject);
             var turboState = ApplicationState.TurboState;
 
             var userId = turboState.userInfo?.SelectToken("id")?.ToString();
@@ -113,7 +112,7 @@ namespace Turbo.Droid
             var fallback = Fallback();
 
             var path = "/";
-            var bodyString = AndroidLocalizer.StringForKey(StringKey.shareGenericMessage);
+            var bodyString = AndroidLocalizer.StringForKey(StringKey.share_public_game_body);
 
             // All three values are needed for the leaderboard path and matchup text; if any is
             // missing the link falls back to "/" with the generic message.
@@ -121,7 +120,7 @@ namespace Turbo.Droid
             {
                 path = "/invite/" + userId + "/game/" + gametableId + "/private_leaderboard/" + privateLeaderboardCode;
                 var matchup = SettingsShared.GetFormattedMatchup().ToUpper();
-                bodyString = string.Format(AndroidLocalizer.StringForKey(StringKey.shareInviteMessageFormat), matchup);
+                bodyString = string.Format(AndroidLocalizer.StringForKey(StringKey.share_private_leaderboard_body), matchup);
             }
 
             string rawUrl = "https://" + host + path + "?" + DeeplinkQuery(path) + "&" + fallback;
@@ -137,14 +136,14 @@ namespace Turbo.Droid
             intent.PutExtra(Intent.ExtraSubject, subject);
 
             // Share it!
-            context.StartActivity(Intent.CreateChooser(intent, AndroidLocalizer.StringForKey(StringKey.shareWithFriends)));
+            context.StartActivity(Intent.CreateChooser(intent, AndroidLocalizer.StringForKey(StringKey.android_share_private_leaderboard_title)));
         }
 
         internal static async Task SharePublicGame(Context context)
         {
             Intent intent = new Intent(Intent.ActionSend);
 
-            var subject = AndroidLocalizer.StringForKey(StringKey.shareFinalNationalLobbyTitle);
+            var subject = AndroidLocalizer.StringForKey(StringKey.android_share_public_game_subject);
             var turboState = ApplicationState.TurboState;
 
             var userId = turboState.userInfo?.SelectToken("id")?.ToString();
@@ -165,7 +164,7 @@ namespace Turbo.Droid
             rawUrl = await SharedShare.ShortenUrl(rawUrl);
 
             var bodyString = new System.Text.StringBuilder();
-            bodyString.AppendLine(AndroidLocalizer.StringForKey(StringKey.shareGenericMessage));
+            bodyString.AppendLine(AndroidLocalizer.StringForKey(StringKey.share_public_game_body));
             bodyString.AppendLine(rawUrl);
 
             intent.SetType("text/plain");
@@ -173,17 +172,17 @@ namespace Turbo.Droid
             intent.PutExtra(Intent.ExtraSubject, subject);
 
             // Share it!
-            context.StartActivity(Intent.CreateChooser(intent, AndroidLocalizer.StringForKey(StringKey.shareTitle)));
+            context.StartActivity(Intent.CreateChooser(intent, AndroidLocalizer.StringForKey(StringKey.android_share_public_game_title)));
         }
 
         private static string Host()
         {
-            return AndroidLocalizer.StringForKey(StringKey.shareHost);
+            return AndroidLocalizer.StringForKey(StringKey.share_profile_url_production);
         }
 
         private static string Fallback()
         {
-            return AndroidLocalizer.StringForKey(StringKey.shareFallback);
+            return AndroidLocalizer.StringForKey(StringKey.share_deeplink_fallback_production);
         }
 
         private static string DeeplinkQuery(string pathAndQuery)

@@ -12,8 +12,6 @@ using Android.Graphics;
 using Android.Util;
 
 
-using Android.Gms.Common.Apis;
-using Android.Gms.Common;
 using Android.Preferences;
 using Android.Support.V4.Content;
 using Android.Support.V7.Widget;
@@ -25,7 +23,7 @@ namespace Turbo.Droid
 {	
 	public class StatsChartView : RelativeLayout
 	{
-		private GameHistoryGraph gameHistoryGraph = null;
+		private GameHistoryGraph gameHistoryGraph;
 
 		public StatsChartView(Context context):base(context)
 		{

@@ -117,13 +117,13 @@ namespace Turbo.Droid
 
             switch (TicketsShared.GetTicketType(ticket))
             {
-                case TicketsShared.TicketType.OneSlot:
+                case TicketsShared.TicketType.ONE_SLOT:
                     ConfigureOneSlotTicket(ticketHolder, position);
                     break;
-                case TicketsShared.TicketType.TwoSlot:
+                case TicketsShared.TicketType.TWO_SLOT:
                     ConfigureTwoSlotTicket(ticketHolder, position);
                     break;
-                case TicketsShared.TicketType.ThreeSlot:
+                case TicketsShared.TicketType.THREE_SLOT:
                     ConfigureThreeSlotTicket(ticketHolder, position);
                     break;
                 // Ticket types other than these three leave all slot containers hidden.
@@ -269,11 +269,11 @@ namespace Turbo.Droid
             // Any unrecognised state falls back to the plus image, the same as Unsent.
             switch (TicketsShared.GetInviteState(invite))
             {
-                case TicketsShared.InviteState.Unsent:
+                case TicketsShared.InviteState.OPEN:
                     return Resource.Drawable.large_plus;
-                case TicketsShared.InviteState.Sent:
+                case TicketsShared.InviteState.PENDING:
                     return Resource.Drawable.cancel_x;
-                case TicketsShared.InviteState.Accepted:
+                case TicketsShared.InviteState.FULFILLED:
                     return Resource.Drawable.check;
                 default:
                     return Resource.Drawable.large_plus;
@@ -401,11 +401,11 @@ namespace Turbo.Droid
                     await this.ShareTicketInvite(newTicket, TicketsShared.GetInviteForTicketSlot(newTicket, inviteIndex));
                 }               
             }
-            else if (TicketsShared.GetInviteState(invite) == TicketsShared.InviteState.Unsent)
+            else if (TicketsShared.GetInviteState(invite) == TicketsShared.InviteState.OPEN)
             {
                 await this.ShareTicketInvite(ticket, invite);
             }
-            else if (TicketsShared.GetInviteState(invite) == TicketsShared.InviteState.Sent)
+            else if (TicketsShared.GetInviteState(invite) == TicketsShared.InviteState.PENDING)
             {
                 
                 await this.CancelTicketInvite(ticket, invite);

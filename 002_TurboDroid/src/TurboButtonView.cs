@@ -621,7 +621,7 @@ namespace Turbo.Droid
                     this.PlayNoTurboSound();
                     this.AnimatePress();
                     this.DelayedDeanimatePress();
-                    this.parent.GetTurboCls().DisplayCustomText(AndroidLocalizer.StringForKey(StringKey.TurboNone), Resource.Color.turbo_pusher_no_turbo);
+                    this.parent.GetTurboCls().DisplayCustomText(AndroidLocalizer.StringForKey(StringKey.no_remaining_turbos), Resource.Color.turbo_pusher_no_turbo);
                 } 
                 else if (!GameplayShared.HaveValidAudioSync(DeviceState._turboMain.audioSyncManager.audioSyncShared))
                 {

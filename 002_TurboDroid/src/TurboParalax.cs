@@ -3,7 +3,6 @@ using Android.Widget;
 using Android.OS;
 using Android.Animation;
 using Java.Lang;
-using Android.Support.V4.View;
 using Android.Views.Animations;
 using Android.Util;
 

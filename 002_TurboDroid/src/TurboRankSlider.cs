@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Views.Animations;
 using Android.Widget;
 using Newtonsoft.Json.Linq;
-using Turbo.Shared;
 using static Android.Views.View;
 using static Android.Widget.RelativeLayout;
 
@@ -63,7 +62,7 @@ namespace Turbo.Droid
 
         public async void PageLoader()
         {
-            JArray userItems = await GameplayShared.GetLeaderboardItems(ApplicationState.TurboState.gametableGameData.GetCurrentPeriod(), LeaderboardGroup.Current);
+            JArray userItems = await GameplayShared.GetLeaderboardItems(ApplicationState.TurboState.gametableGameData.GetCurrentPeriod(), LeaderboardGroup.GLOBAL);
 
             ManualSetRankSlider(userItems);
         }
@@ -88,7 +87,7 @@ namespace Turbo.Droid
         public async void AutoUpdateNewPeriod()
         {
             /// Period updated from events. Update leaderboard based on new period.
-            JArray leaderboardItems = await GameplayShared.GetLeaderboardItems(ApplicationState.TurboState.gametableGameData.GetCurrentPeriod(), LeaderboardGroup.Current);
+            JArray leaderboardItems = await GameplayShared.GetLeaderboardItems(ApplicationState.TurboState.gametableGameData.GetCurrentPeriod(), LeaderboardGroup.GLOBAL);
             ManualSetRankSlider(leaderboardItems);
         }
 

@@ -1,4 +1,3 @@
-using ApplicationState;
 using Android.Widget;
 using Turbo;
 using Android.Graphics;

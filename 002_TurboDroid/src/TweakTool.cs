@@ -10,11 +10,6 @@ using Android.Text;
 using Android.Content;
 using Java.Lang;
 using Turbo.AWS;
-using Turbo.Common;
-using Turbo.Constants;
-using Turbo.Helpers;
-using Turbo.Shared;
-using Trinity.Common.Localizations;
 using Newtonsoft.Json.Linq;
 using PubSubLib;
 using Newtonsoft.Json;
@@ -92,7 +87,7 @@ namespace Turbo.Droid
 
 		private void EmphasizePlusAndMinusInMessage()
 		{
-			string message = AndroidLocalizer.StringForKey(StringKey.AudioSyncTweakMessage);
+			string message = AndroidLocalizer.StringForKey(StringKey.tweak_tool_message);
 			TextView messagetext = FindViewById<TextView>(Resource.Id.messagetext);
 			messagetext.TextFormatted = Emphasize(message, new string[] { "-", "+" }, 28);
 		}

@@ -1,10 +1,8 @@
 using Android.App;
 using System;
 using System.Threading.Tasks;
-using ViewManagerShared;
-using static ViewManagerShared.ViewManagerSharedMain;
+using static Turbo.ViewManagerShared;
 using Android.Content;
-using ApplicationState;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Turbo.Database;
@@ -50,14 +48,14 @@ namespace Turbo.Droid
 		    DeviceState._turboMain.webSocket.RemoveChannelSubscriber("GameEntryChannelSubscriber");
 		    DeviceState._turboMain.webSocket.RemoveChannelSubscriber("GameTableChannelSubscriber");
             DeviceState._turboMain.audioSyncManager.audioSyncShared.ResetAudioSyncList();
-            TurboState.resetAll();
+            ApplicationState.TurboState.resetAll();
 			// ClearTop on the lobby intent removes the game screens above it from the back stack.
 			LoadLobbyView();
 		}
 
 		public static async Task RejoinGame()
 		{
-            Turbo.Database.RejoinGame game = DatabaseInterface.GetRejoinGame();
+            global::Turbo.Database.RejoinGame game = DatabaseInterface.GetRejoinGame();
 			// The stored rejoin token is restored before LoadView, because LoadView picks the view
 			// from that token.
 			DatabaseInterface.UpdateAuthToken(game.Token, true);

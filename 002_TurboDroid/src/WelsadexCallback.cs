@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Com.Welsadex.Sdk;
-using Com.Welsadex.Sdk.Transmitter;
 using Com.Welsadex.Sdk.Parser;
-using Com.Marktrace.Sdk;
-using Com.Marktrace.Sdk.Parser;
 using Newtonsoft.Json.Linq;
 
 namespace Turbo.Droid

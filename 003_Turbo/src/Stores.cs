@@ -252,6 +252,11 @@ namespace Turbo {
 		schedule_play_to_win,
 		schedule_tap_to_play,
 		schedule_select_game,
+		are_you_sure,
+		button_retry,
+		leaderboard_empty,
+		modal_open_web_page,
+		modal_open_web_page_message,
 	}
 
 	/// <summary>

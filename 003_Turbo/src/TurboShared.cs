@@ -24,6 +24,9 @@ namespace Turbo
 		/// </summary>
 		MELTANIA = 1,
 		WNBA = 2,
+		TEST = 3,
+		ADMIN = 4,
+		FALL_LEAGUE = 5,
 	}
 
 	public enum LeaderboardGroup

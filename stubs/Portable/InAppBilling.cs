@@ -89,6 +89,14 @@ namespace Plugin.InAppBilling
         private readonly Dictionary<string, string> approved = new Dictionary<string, string>();
         private readonly List<InAppBillingPurchase> owned = new List<InAppBillingPurchase>();
 
+        /// <summary>
+        /// The Android part hands the store activity's result to the plugin here (called from the app's
+        /// OnActivityResult with Android's result code and intent); no store activity runs, so there is nothing to take.
+        /// </summary>
+        public static void HandleActivityResult(int requestCode, object resultCode, object data)
+        {
+        }
+
         /// <summary>A test's call: the store sells this product.</summary>
         public void AddProduct(InAppBillingProduct product)
         {

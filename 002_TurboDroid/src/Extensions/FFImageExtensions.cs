@@ -5,7 +5,6 @@ using Android.Graphics.Drawables;
 using Android.Support.V4.Graphics.Drawable;
 using Android.Widget;
 using FFImageLoading;
-using FFImageLoading.Config;
 using FFImageLoading.Svg.Platform;
 using FFImageLoading.Transformations;
 using FFImageLoading.Views;
@@ -42,7 +41,7 @@ namespace Turbo.Droid.Extensions
             // Head images are cached for four hours, shorter than the two day CACHE_EXP used for
             // preloads.
             view.TryLoadRoundedFromUrl(ImageMgmtShared.GetAthleteHeadUrl(teamId, playerId), DefaultHeadImage(), DefaultImage("head"),
-                Shared.Helpers.GetTeamPrimaryColor(teamId), TimeSpan.FromHours(4), isPlayerActive);
+                Helpers.GetTeamPrimaryColor(teamId), TimeSpan.FromHours(4), isPlayerActive);
         }
 
         private static void LoadBlankPlayerHead(this ImageViewAsync view, bool isPlayerActive)
@@ -142,7 +141,7 @@ namespace Turbo.Droid.Extensions
             {
                 if (placeholderImagePath != null && placeholderImagePath.EndsWith(".svg", StringComparison.OrdinalIgnoreCase))
                 {
-                    taskParam.LoadingPlaceholder(placeholderImagePath, ImageSource.InternalSVG);
+                    taskParam.LoadingPlaceholder(placeholderImagePath, ImageSource.ApplicationBundle);
                 }
                 // Zero width and height are passed for both resolvers here, while the frame
                 // variant uses 220 by 250.
@@ -151,11 +150,11 @@ namespace Turbo.Droid.Extensions
             }
             else
             {
-                taskParam.LoadingPlaceholder(placeholderImagePath, ImageSource.InternalSVG);
+                taskParam.LoadingPlaceholder(placeholderImagePath, ImageSource.ApplicationBundle);
             }
 
             // Placeholder settings are applied in order, so this ApplicationBundle call comes
-            // after any InternalSVG call above.
+            // after any svg placeholder call above.
             taskParam.LoadingPlaceholder(placeholderImagePath, ImageSource.ApplicationBundle);
             // Fade of 150 ms is applied on both load and placeholder when enabled.
             taskParam.FadeAnimation(enableFade, enableFade, 150);

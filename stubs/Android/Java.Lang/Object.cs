@@ -84,6 +84,12 @@ namespace Java.Lang
                     peers.Remove(handle);
         }
 
+        /// <summary>An int handed to Java is boxed as a java.lang.Integer.</summary>
+        public static implicit operator Object(int value) => new Integer(value);
+
+        public static explicit operator int(Object value) =>
+            value is Integer integer ? integer.IntValue() : throw new InvalidCastException("Not a java.lang.Integer");
+
         public void Dispose()
         {
             Dispose(true);

@@ -18,7 +18,18 @@ namespace Java.Lang
                 Object.RegisterPeer(handle, this);
         }
 
+        Throwable(string message, System.Exception inner) : base(message, inner)
+        {
+            Handle = JNIEnv.StartCreateInstance(GetType(), "()V");
+            Object.RegisterPeer(Handle, this);
+        }
+
+        /// <summary>A Java exception standing for a .NET one: its message and, as inner exception, the .NET exception.</summary>
+        public static Throwable FromException(System.Exception e) => e as Throwable ?? new Throwable(e?.Message, e);
+
         public IntPtr Handle { get; private set; }
+
+        public override string ToString() => InnerException != null ? InnerException.ToString() : base.ToString();
 
         public void Dispose()
         {

@@ -85,12 +85,12 @@ namespace Turbo.AWS
             double ref_t = (double)obj.SelectToken("ref_t");
 
             DateTime time = DateTime.UtcNow - TimeSpan.FromDays(1);
-            Table table1 = Table.LoadTable(db, table);
+            Table table1 = (Table)Table.LoadTable(db, table);
             QueryFilter filter = new QueryFilter("channel_id", QueryOperator.Equal, channel_id);
             filter.AddCondition("channel_timestamp", QueryOperator.GreaterThan, time);
             filter.AddCondition("arena", QueryOperator.Equal, venue_id);
 
-            Search search = table1.Query(filter);
+            Search search = (Search)table1.Query(filter);
 
             List<Document> documentSet = new List<Document>();
             List<Turbo.Service.AWS.audio_sync_delays> delays = await ConvertQuery(documentSet, search);

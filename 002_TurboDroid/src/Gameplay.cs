@@ -1,0 +1,112 @@
+using Android.App;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using PubSubLib;
+
+namespace Turbo.Droid
+{
+    /// <summary>
+    /// The live-game screen: one horizontal strip, scrolled sideways, holding from left to right
+    /// the side stats, the turbo panel with its button, and the leaderboard, over the paralax
+    /// stripe, with the rank slider and the audio sync panel on top. The panels place themselves
+    /// relative to each other through the ids handed out here.
+    /// </summary>
+    [Activity(Label = "Gameplay", ScreenOrientation = ScreenOrientation.Portrait)]
+    public class Gameplay : FullscreenActivity
+    {
+        int statsLayoutId;
+        int turboLayoutId;
+        int lbLayoutId;
+
+        TurboParalax turboParalax;
+        TurboSideStats turboSideStats;
+        Turbo turbo;
+        TurboButtonView turboButtonView;
+        Leaderboard leaderboard;
+        TurboRankSlider turboRankSlider;
+        AudioSyncContainer audioSyncContainer;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.GameplayLayout);
+
+            statsLayoutId = View.GenerateViewId();
+            turboLayoutId = View.GenerateViewId();
+            lbLayoutId = View.GenerateViewId();
+
+            var layoutMetrics = Resources.DisplayMetrics;
+            HorizontalScrollView gameplayScrollView = FindViewById<HorizontalScrollView>(Resource.Id.gameplayScrollview);
+            RelativeLayout layout = FindViewById<RelativeLayout>(Resource.Id.relativeLayoutMain);
+
+            turboParalax = new TurboParalax(this);
+            turboSideStats = new TurboSideStats(this);
+            turbo = new Turbo(this);
+            turboButtonView = new TurboButtonView(this, this);
+            leaderboard = new Leaderboard(this);
+            turboRankSlider = new TurboRankSlider(this);
+            audioSyncContainer = new AudioSyncContainer(this, this);
+
+            // Added in drawing order: the stripe at the back, the sync panel in front. The side
+            // stats come before the panels placed to their right.
+            turboParalax.InflateToLayout(layout, layoutMetrics);
+            turboSideStats.InflateToLayout(layout, layoutMetrics);
+            turbo.InflateToLayout(layout, layoutMetrics);
+            turboButtonView.InflateToLayout(layout, layoutMetrics);
+            leaderboard.InflateToLayout(layout, layoutMetrics);
+            turboRankSlider.InflateToLayout(layout, layoutMetrics);
+            audioSyncContainer.InflateToLayout(layout, layoutMetrics);
+
+            turboParalax.PageLoader();
+            turboSideStats.PageLoader();
+            turbo.PageLoader();
+            turboButtonView.PageLoader();
+            leaderboard.PageLoader();
+            turboRankSlider.PageLoader();
+            audioSyncContainer.PageLoader();
+
+            // Gameplay can be reached without the draft (a rejoin), so the sync is started here
+            // too; the sync panel connects to the game once it succeeds.
+            var audioSync = DeviceState._turboMain.audioSyncManager.audioSyncShared;
+            if (!audioSync.ReceivedValidAudioSync() && !audioSync.BypassAudioSyncForDebug())
+            {
+                DeviceState._turboMain.audioSyncManager.StartAxe(this);
+            }
+
+            // The strip opens on the turbo panel, just right of the side stats.
+            float statsWidth = layoutMetrics.Density * 65;
+            gameplayScrollView.Post(() => gameplayScrollView.ScrollTo((int)statsWidth, 0));
+            TurboParalax.ShowSneakPeak(this, gameplayScrollView, statsWidth);
+        }
+
+        protected override void OnDestroy()
+        {
+            turboButtonView.UnsubscribeAll();
+            // The sync panel drops its subscription only after a success.
+            PubSub.Unsubscribe(audioSyncContainer);
+            base.OnDestroy();
+        }
+
+        public int GetStatsLayoutId()
+        {
+            return statsLayoutId;
+        }
+
+        public int GetTurboLayoutId()
+        {
+            return turboLayoutId;
+        }
+
+        public int GetLBLayoutId()
+        {
+            return lbLayoutId;
+        }
+
+        public Turbo GetTurboCls()
+        {
+            return turbo;
+        }
+    }
+}

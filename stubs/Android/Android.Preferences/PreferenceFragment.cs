@@ -1,0 +1,95 @@
+// Plain stand-in for Android's android.preference PreferenceFragment, PreferenceManager and Preference, written from their callers in 002: preference XML is not read; a preference is made for each key asked for, and the values live in one in-memory store.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Runtime;
+
+namespace Android.Preferences
+{
+    [Register("android/preference/PreferenceFragment", DoNotGenerateAcw = true)]
+    public abstract class PreferenceFragment : Android.App.Fragment
+    {
+        readonly Dictionary<string, Preference> preferences = new Dictionary<string, Preference>();
+
+        protected PreferenceFragment() { }
+
+        public PreferenceManager PreferenceManager { get; } = new PreferenceManager();
+
+        /// <summary>The preferences XML resource given (not read yet).</summary>
+        public int PreferencesResource { get; private set; }
+
+        public void AddPreferencesFromResource(int preferencesResId) => PreferencesResource = preferencesResId;
+
+        public Preference FindPreference(string key)
+        {
+            if (!preferences.TryGetValue(key, out var preference))
+                preferences[key] = preference = new Preference(key);
+            return preference;
+        }
+    }
+
+    [Register("android/preference/PreferenceManager", DoNotGenerateAcw = true)]
+    public class PreferenceManager : Java.Lang.Object
+    {
+        static readonly MemorySharedPreferences defaults = new MemorySharedPreferences();
+
+        internal PreferenceManager() { }
+
+        /// <summary>The app's default preferences: one store for the process.</summary>
+        public ISharedPreferences SharedPreferences => defaults;
+    }
+
+    [Register("android/preference/Preference", DoNotGenerateAcw = true)]
+    public class Preference : Java.Lang.Object
+    {
+        internal Preference(string key) { Key = key; }
+
+        public string Key { get; }
+
+        public string Summary { get; set; }
+
+        public event EventHandler<PreferenceChangeEventArgs> PreferenceChange;
+
+        public event EventHandler<PreferenceClickEventArgs> PreferenceClick;
+
+        /// <summary>Stand-in call, as a tap would: raises PreferenceClick.</summary>
+        public void PerformClick() => PreferenceClick?.Invoke(this, new PreferenceClickEventArgs(true, this));
+
+        /// <summary>As the user changing the value would: raises PreferenceChange; true when the change is to be kept.</summary>
+        public bool CallChangeListener(Java.Lang.Object newValue)
+        {
+            var args = new PreferenceChangeEventArgs(true, this, newValue);
+            PreferenceChange?.Invoke(this, args);
+            return args.Handled;
+        }
+
+        public class PreferenceChangeEventArgs : EventArgs
+        {
+            public PreferenceChangeEventArgs(bool handled, Preference preference, Java.Lang.Object newValue)
+            {
+                Handled = handled;
+                Preference = preference;
+                NewValue = newValue;
+            }
+
+            public bool Handled { get; set; }
+
+            public Preference Preference { get; }
+
+            public Java.Lang.Object NewValue { get; }
+        }
+
+        public class PreferenceClickEventArgs : EventArgs
+        {
+            public PreferenceClickEventArgs(bool handled, Preference preference)
+            {
+                Handled = handled;
+                Preference = preference;
+            }
+
+            public bool Handled { get; set; }
+
+            public Preference Preference { get; }
+        }
+    }
+}
