@@ -1,23 +1,28 @@
+using System.Collections.Generic;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using Android.Support.V4.Content;
-using static Turbo.ViewManagerShared;
+using Firebase.Iid;
+using Newtonsoft.Json.Linq;
+using PubSubLib;
+using Turbo.Database;
 
 namespace Turbo.Droid
 {
     /// <summary>
-    /// The launcher screen. It stays at the bottom of the stack for the whole session and owns the
+    /// The launcher screen. It stays at the bottom of the stack for the whole session, owns the
     /// websocket transport and the audio sync manager, which other screens reach through
-    /// DeviceState._turboMain.
+    /// DeviceState._turboMain, and handles the app-wide events that no single screen owns.
     /// </summary>
     [Activity(Label = "@string/app_name", MainLauncher = true, ScreenOrientation = ScreenOrientation.Portrait)]
     public class TurboMain : FullscreenActivity
     {
         public WebSocketInterface webSocket;
         public AudioSyncManager audioSyncManager;
+        CriticalConditionsShared criticalConditions;
 
-        protected override async void OnCreate(Bundle savedInstanceState)
+        protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.TurboMainLayout);
@@ -26,23 +31,67 @@ namespace Turbo.Droid
             // Screens started from here read currentActivity before the first OnResume.
             DeviceState.currentActivity = this;
 
-            // Runs before the sync manager exists; the manager reads the same debug record itself.
-            DebugOptions.SetDebugParameters();
+            SubscribeToAppEvents();
+
+            // The advertising id is the device id the server knows this player by; the rest of the
+            // start waits for it.
+            Helpers.BindDeviceId(this, id => RunOnUiThread(() => Start(id)));
+        }
+
+        async void Start(string deviceId)
+        {
+            TurboState state = ApplicationState.TurboState;
+            state.DeviceId = deviceId;
 
             webSocket = new WebSocketInterface();
             audioSyncManager = new AudioSyncManager(this);
+            // Applied after the sync manager exists, so its debug flags reach it too.
+            DebugOptions.SetDebugParameters();
 
-            // LoadView starts Draft and Gameplay itself; Onboarding and Lobby are started here.
-            DelegateView view = await ViewManager.LoadView();
-            switch (view)
+            var deviceProperties = new Dictionary<string, object>();
+            Helpers.ObtainNetworkInfo(deviceProperties);
+            state.InitAmplitude(deviceProperties);
+            AmplitudeEventProperties.SetAndroidGoogleAdID(deviceId);
+
+            if (!await MainShared.IsValidMinimumAppVersion("android", PackageManager.GetPackageInfo(PackageName, 0).VersionName))
             {
-                case DelegateView.Onboarding:
-                    StartActivity(typeof(Onboarding));
-                    break;
-                case DelegateView.Lobby:
-                    StartActivity(typeof(Schedule));
-                    break;
+                ModalDialog.ShowInformation(AndroidLocalizer.StringForKey(StringKey.dialog_title_default), AndroidLocalizer.StringForKey(StringKey.modal_update_meltania_inplay));
+                return;
             }
+            criticalConditions = new CriticalConditionsShared();
+
+            if (await UserShared.GetUser(FirebaseInstanceId.Instance.Token) != null)
+            {
+                webSocket.AddChannelSubscriber(new UserChannelSubscriber(webSocket));
+            }
+
+            await ViewManager.LoadView();
+        }
+
+        /// <summary>
+        /// Events published by the shared code and by screens, for the whole app; each runs on the
+        /// main thread.
+        /// </summary>
+        void SubscribeToAppEvents()
+        {
+            PubSub.SubscribeOnMainThread(this, "show_error_message", ModalDialog.ShowErrorModal);
+            PubSub.SubscribeOnMainThread(this, "show_modal", obj => ModalDialog.ShowModal(ModalContent.Localize(obj, AndroidLocalizer.StringForKey)));
+            PubSub.SubscribeOnMainThread(this, "show_deeplink_modal", obj => ModalDialog.ShowModal(ModalContent.Localize(obj, AndroidLocalizer.StringForKey)));
+            PubSub.SubscribeOnMainThread(this, "critical_condition", obj => {
+                if (obj.SelectToken("critical_condition.message") != null)
+                {
+                    ModalDialog.ShowInformation(AndroidLocalizer.StringForKey(StringKey.critical_condition_header), (string)obj.SelectToken("critical_condition.message"));
+                }
+            });
+            PubSub.SubscribeOnMainThread(this, "SaveAccessToken", obj => DatabaseInterface.UpdateAuthToken((string)obj["token"]));
+            PubSub.SubscribeOnMainThread(this, "rejoin_game", async obj => await ViewManager.RejoinGame());
+            PubSub.SubscribeOnMainThread(this, "LeaveGame", async obj => await ViewManager.LeaveGame());
+            PubSub.SubscribeOnMainThread(this, "show_user_profile", async obj => await ViewManager.ShowUserProfile(obj));
+            PubSub.SubscribeOnMainThread(this, "go_to_schedule", obj => DeviceState.currentActivity.StartActivity(typeof(Schedule)));
+            PubSub.SubscribeOnMainThread(this, "SubscribeGameWebsocketChannels", obj => {
+                webSocket.AddChannelSubscriber(new GameEntryChannelSubscriber(webSocket));
+                webSocket.AddChannelSubscriber(new GameTableChannelSubscriber(webSocket));
+            });
         }
 
         /// <summary>

@@ -17,14 +17,16 @@ namespace Turbo.Droid
     {
 		public static async Task<DelegateView> LoadView()
 		{
-			// The stored auth token decides the view; Draft and Gameplay load their data here,
-			// while Onboarding and Lobby start nothing from this method.
+			// The stored auth token decides the view; Draft and Gameplay load their data here
+			// before their screen starts.
 			DelegateView currentView = await DelegateWhichView(DatabaseInterface.GetAuthToken());
             switch (currentView)
 			{
                  case DelegateView.Onboarding:
+					LoadOnboardingView();
 					break;
 				case DelegateView.Lobby:
+					LoadLobbyView();
 					break;
 				case DelegateView.Draft:
 					await LoadDraftView();

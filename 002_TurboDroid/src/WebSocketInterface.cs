@@ -120,7 +120,10 @@ namespace Turbo.Droid {
                 // are not missed.
                 this.SocketEventListeners();
                 var secType = (System.Security.Authentication.SslProtocols) (SslProtocolsTls.Tls | SslProtocolsTls.Tls11 | SslProtocolsTls.Tls12);
-                this.sharp.SslConfiguration.EnabledSslProtocols = secType;
+                // Only a wss:// socket has an SSL configuration; a ws:// one (a debug server) throws on it.
+                if (this.sharp.IsSecure) {
+                    this.sharp.SslConfiguration.EnabledSslProtocols = secType;
+                }
                 var connectivityManager = (ConnectivityManager) Android.App.Application.Context.GetSystemService("connectivity");
                 if (connectivityManager.DefaultProxy != null) {
                     var proxyAddress = string.Format("http://{0}:{1}", connectivityManager.DefaultProxy.Host, connectivityManager.DefaultProxy.Port);

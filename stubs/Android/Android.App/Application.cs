@@ -15,7 +15,7 @@ namespace Android.App
         protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { Context = this; }
 
         /// <summary>The application of this process, from when it is made.</summary>
-        public static Context Context { get; private set; }
+        public static Context Context { get; internal set; }
 
         public virtual void OnCreate() { }
 

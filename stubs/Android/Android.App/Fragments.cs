@@ -1,4 +1,5 @@
-// Plain stand-in for Android's android.app.Fragment, DialogFragment, Dialog, FragmentManager and FragmentTransaction, written from their callers in 002.
+// Plain stand-in for Android's android.app.Fragment, DialogFragment, Dialog, FragmentManager and FragmentTransaction, written from their callers in 002: a committed transaction runs on the main looper, and an added fragment follows its activity's lifecycle.
+using System;
 using System.Collections.Generic;
 using Android.Content;
 using Android.Content.Res;
@@ -23,15 +24,20 @@ namespace Android.App
 
         public Bundle Arguments { get; set; }
 
-        /// <summary>The activity the fragment was shown in, once shown.</summary>
+        /// <summary>The activity the fragment was added to, once added.</summary>
         public Activity Activity { get; internal set; }
 
         public string Tag { get; internal set; }
 
-        /// <summary>The view OnCreateView made, once the fragment's lifecycle has made it.</summary>
+        /// <summary>The view OnCreateView made, from when the fragment is created until its view is destroyed.</summary>
         public View View { get; internal set; }
 
         public bool IsResumed { get; internal set; }
+
+        /// <summary>How far the lifecycle has brought it: 0 not created, 1 created (with its view), 2 started, 3 resumed.</summary>
+        internal int State;
+
+        internal ViewGroup Container;
 
         public Resources Resources => Activity != null ? Activity.Resources : Resources.System;
 
@@ -52,16 +58,57 @@ namespace Android.App
         public virtual void OnStop() { }
 
         public virtual void OnDestroyView() { }
+
+        /// <summary>Runs the lifecycle up or down to the state (-1: destroyed and detached).</summary>
+        internal void MoveTo(int target)
+        {
+            while (State < target && Activity != null)
+            {
+                if (State == 0)
+                {
+                    OnCreate(null);
+                    PerformCreateView();
+                }
+                else if (State == 1)
+                    OnStart();
+                else
+                {
+                    OnResume();
+                    IsResumed = true;
+                }
+                State++;
+            }
+            while (State > Math.Max(target, 0))
+            {
+                if (State == 3)
+                {
+                    IsResumed = false;
+                    OnPause();
+                }
+                else if (State == 2)
+                    OnStop();
+                else
+                {
+                    OnDestroyView();
+                    View = null;
+                }
+                State--;
+            }
+            if (target < 0)
+                Activity = null;
+        }
+
+        internal virtual void PerformCreateView() => View = OnCreateView(LayoutInflater.From(Activity), Container, null);
     }
 
+    /// <summary>Its dialog is made after OnCreate, holds the view of OnCreateView, shows on start and goes on dismiss.</summary>
     [Register("android/app/DialogFragment", DoNotGenerateAcw = true)]
     public class DialogFragment : Fragment
     {
-        Dialog dialog;
-
         public DialogFragment() { }
 
-        public Dialog Dialog => dialog ??= new Dialog(Activity);
+        /// <summary>The dialog OnCreateDialog made, once the fragment is created.</summary>
+        public Dialog Dialog { get; private set; }
 
         public bool Cancelable { get; set; } = true;
 
@@ -75,18 +122,40 @@ namespace Android.App
             Theme = theme;
         }
 
-        /// <summary>Adds the fragment to the transaction under the tag; the commit's id is returned.</summary>
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
+
+        internal override void PerformCreateView()
+        {
+            Dialog = OnCreateDialog(null);
+            base.PerformCreateView();
+            if (View != null)
+                Dialog.SetContentView(View);
+        }
+
+        public override void OnStart() => Dialog?.Show();
+
+        public override void OnStop() => Dialog?.Hide();
+
+        public override void OnDestroyView() => Dialog?.Dismiss();
+
+        /// <summary>Adds the fragment to the transaction under the tag and commits it; the commit's id is returned.</summary>
         public int Show(FragmentTransaction transaction, string tag)
         {
             transaction.Add(this, tag);
             return transaction.Commit();
         }
 
-        public void Dismiss() => Activity?.FragmentManager.Remove(this);
+        /// <summary>The dialog goes at once; the fragment is removed when the main looper next runs.</summary>
+        public void Dismiss()
+        {
+            Dialog?.Dismiss();
+            Activity?.FragmentManager.BeginTransaction().Remove(this).Commit();
+        }
 
         public void DismissAllowingStateLoss() => Dismiss();
     }
 
+    /// <summary>A dialog shows its window over its activity until dismissed (the host lists the texts of those showing).</summary>
     [Register("android/app/Dialog", DoNotGenerateAcw = true)]
     public class Dialog : Java.Lang.Object
     {
@@ -104,12 +173,22 @@ namespace Android.App
 
         public void SetContentView(View view) => Window.SetContentView(view);
 
-        public void Show() => IsShowing = true;
+        public void Show()
+        {
+            IsShowing = true;
+            AndroidHost.DialogShown(this);
+        }
 
-        public void Dismiss() => IsShowing = false;
+        public void Hide() => IsShowing = false;
+
+        public void Dismiss()
+        {
+            IsShowing = false;
+            AndroidHost.DialogDismissed(this);
+        }
     }
 
-    /// <summary>Keeps the fragments added to an activity; the stand-in's lifecycle does not run theirs yet.</summary>
+    /// <summary>Keeps the fragments added to an activity and brings each to its activity's state.</summary>
     [Register("android/app/FragmentManager", DoNotGenerateAcw = true)]
     public class FragmentManager : Java.Lang.Object
     {
@@ -124,37 +203,85 @@ namespace Android.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        internal void Add(Fragment fragment, string tag)
+        /// <summary>The fragment state that the activity's state allows.</summary>
+        int Target => activity.State switch
+        {
+            Activity.LifeState.Initialized => 0,
+            Activity.LifeState.Created or Activity.LifeState.Stopped => 1,
+            Activity.LifeState.Started or Activity.LifeState.Paused => 2,
+            Activity.LifeState.Resumed => 3,
+            _ => -1
+        };
+
+        internal void Run(List<(Fragment fragment, string tag, bool remove)> ops)
+        {
+            foreach (var (fragment, tag, remove) in ops)
+            {
+                if (remove)
+                {
+                    if (fragments.Remove(fragment))
+                        fragment.MoveTo(-1);
+                }
+                else if (activity.State != Activity.LifeState.Destroyed && !fragments.Contains(fragment))
+                {
+                    fragment.Activity = activity;
+                    fragment.Tag = tag;
+                    fragments.Add(fragment);
+                    fragment.MoveTo(Target);
+                }
+            }
+        }
+
+        /// <summary>A fragment of a layout: added, created and given its view at once; its view is returned.</summary>
+        internal View AddFromLayout(Fragment fragment, string tag, ViewGroup container)
         {
             fragment.Activity = activity;
             fragment.Tag = tag;
+            fragment.Container = container;
             fragments.Add(fragment);
+            fragment.MoveTo(Math.Max(1, Target));
+            return fragment.View;
         }
 
-        internal void Remove(Fragment fragment) => fragments.Remove(fragment);
+        /// <summary>Brings every fragment to the activity's state (from the activity's lifecycle).</summary>
+        internal void DispatchState()
+        {
+            var target = Target;
+            foreach (var fragment in fragments.ToArray())
+                fragment.MoveTo(target);
+            if (target < 0)
+                fragments.Clear();
+        }
 
         internal int NextCommit() => commits++;
     }
 
+    /// <summary>Its adds and removes run when the main looper next runs after the commit.</summary>
     [Register("android/app/FragmentTransaction", DoNotGenerateAcw = true)]
     public class FragmentTransaction : Java.Lang.Object
     {
         readonly FragmentManager manager;
-        readonly List<(Fragment fragment, string tag)> added = new List<(Fragment, string)>();
+        readonly List<(Fragment fragment, string tag, bool remove)> ops = new List<(Fragment, string, bool)>();
 
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
 
         public FragmentTransaction Add(Fragment fragment, string tag)
         {
-            added.Add((fragment, tag));
+            ops.Add((fragment, tag, false));
+            return this;
+        }
+
+        public FragmentTransaction Remove(Fragment fragment)
+        {
+            ops.Add((fragment, null, true));
             return this;
         }
 
         public int Commit()
         {
-            foreach (var (fragment, tag) in added)
-                manager.Add(fragment, tag);
-            added.Clear();
+            var run = new List<(Fragment, string, bool)>(ops);
+            ops.Clear();
+            Looper.MainLooper.Enqueue(manager, null, () => manager.Run(run), 0);
             return manager.NextCommit();
         }
     }

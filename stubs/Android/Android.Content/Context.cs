@@ -20,8 +20,8 @@ namespace Android.Content
         protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         /// <summary>
-        /// Host call: the intents that StartActivity was asked to start, oldest first. Until the activity lifecycle of
-        /// the stand-in comes, starting an activity only records its intent here.
+        /// Host call: the intents that StartActivity was asked to start, oldest first, those that name no activity
+        /// of the app (a view or share intent for another app) too.
         /// </summary>
         public static IReadOnlyList<Intent> StartedIntents { get { lock (started) return started.ToArray(); } }
 
@@ -31,12 +31,25 @@ namespace Android.Content
 
         public virtual string PackageName => "com.turbo.droid";
 
+        public virtual Android.Content.PM.PackageManager PackageManager => packageManager;
+
+        static readonly Android.Content.PM.PackageManager packageManager = new Android.Content.PM.PackageManager();
+
         public string GetString(int resId) => Resources.GetString(resId);
 
+        /// <summary>An explicit intent to an activity of the app starts it through AndroidHost; any intent is recorded.</summary>
         public virtual void StartActivity(Intent intent)
         {
             lock (started)
                 started.Add(intent);
+            Android.App.AndroidHost.StartActivity(intent);
+        }
+
+        /// <summary>Host call: forgets the intents recorded.</summary>
+        internal static void ClearStartedIntents()
+        {
+            lock (started)
+                started.Clear();
         }
 
         /// <summary>Mono.Android's shorthand for an explicit intent to the activity type.</summary>

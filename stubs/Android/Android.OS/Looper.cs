@@ -9,7 +9,8 @@ namespace Android.OS
     /// <summary>
     /// The one main looper: a queue of work, each item due at an uptime in milliseconds. Nothing runs it on its own:
     /// the host (the launcher or a test) calls <see cref="Pump"/> or <see cref="RunUntilIdle"/> on the thread it
-    /// treats as the main thread. Work may be posted from any thread.
+    /// treats as the main thread. Work may be posted from any thread. While an item runs, the synchronization context
+    /// is the looper's (as Xamarin's on Android's main thread), so an await in it comes back on the looper.
     /// </summary>
     [Register("android/os/Looper", DoNotGenerateAcw = true)]
     public sealed class Looper : Java.Lang.Object
@@ -19,7 +20,9 @@ namespace Android.OS
         readonly List<(long due, long seq, object owner, object key, Action work)> queue = new List<(long, long, object, object, Action)>();
         long seq;
 
-        Looper() { }
+        Looper() { context = new LooperSynchronizationContext(this); }
+
+        readonly LooperSynchronizationContext context;
 
         public static Looper MainLooper { get; } = new Looper();
 
@@ -76,8 +79,49 @@ namespace Android.OS
                 work = queue[best].work;
                 queue.RemoveAt(best);
             }
-            work();
+            var outer = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                work();
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(outer);
+            }
             return true;
+        }
+
+        /// <summary>Host call: drops every item that waits (for a host that starts the app again).</summary>
+        public void Clear()
+        {
+            lock (gate)
+                queue.Clear();
+        }
+
+        /// <summary>Posts to the looper: what an await on the main thread resumes through.</summary>
+        sealed class LooperSynchronizationContext : System.Threading.SynchronizationContext
+        {
+            readonly Looper looper;
+
+            public LooperSynchronizationContext(Looper looper) { this.looper = looper; }
+
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => looper.Enqueue(looper, d, () => d(state), 0);
+
+            /// <summary>Runs at once when called from work of the looper, else waits until the looper has run it.</summary>
+            public override void Send(System.Threading.SendOrPostCallback d, object state)
+            {
+                if (Current == this)
+                {
+                    d(state);
+                    return;
+                }
+                using var done = new System.Threading.ManualResetEventSlim();
+                looper.Enqueue(looper, d, () => { try { d(state); } finally { done.Set(); } }, 0);
+                done.Wait();
+            }
+
+            public override System.Threading.SynchronizationContext CreateCopy() => this;
         }
 
         /// <summary>Host call: runs the items that are due now, and those they post that are due at once. Returns how many ran.</summary>

@@ -20,6 +20,10 @@ namespace Android.Preferences
 
         public void AddPreferencesFromResource(int preferencesResId) => PreferencesResource = preferencesResId;
 
+        /// <summary>The list the preferences would be shown in (empty: preferences are not shown).</summary>
+        public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState) =>
+            new Android.Widget.ListView(inflater.Context);
+
         public Preference FindPreference(string key)
         {
             if (!preferences.TryGetValue(key, out var preference))

@@ -25,10 +25,18 @@ namespace Android.Util
         Sp = 2
     }
 
-    /// <summary>The attributes a layout gives a view; none are read yet.</summary>
+    /// <summary>The attributes of a view's element in a layout file.</summary>
     [Register("android/util/AttributeSet", DoNotGenerateAcw = true)]
     public interface IAttributeSet : IJavaObject
     {
+        int AttributeCount { get; }
+
+        string GetAttributeName(int index);
+
+        string GetAttributeValue(int index);
+
+        /// <summary>The value of the attribute of that namespace (null: none) and name, or null.</summary>
+        string GetAttributeValue(string namespaceUri, string name);
     }
 }
 

@@ -20,9 +20,18 @@ namespace Android.Views
 
         public View(Context context) { Context = context; }
 
-        public View(Context context, IAttributeSet attrs) : this(context) { }
+        /// <summary>Reads android:id and android:visibility of the layout.</summary>
+        public View(Context context, IAttributeSet attrs) : this(context) { ReadAttributes(attrs); }
 
-        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) { }
+        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) { ReadAttributes(attrs); }
+
+        void ReadAttributes(IAttributeSet attrs)
+        {
+            if (attrs?.GetAttributeValue(Android.Views.LayoutInflater.AndroidNs.NamespaceName, "id") is { } id)
+                Id = Android.Views.LayoutInflater.ResolveId(id);
+            if (attrs?.GetAttributeValue(Android.Views.LayoutInflater.AndroidNs.NamespaceName, "visibility") is { } visibility)
+                Visibility = Android.Views.LayoutInflater.VisibilityOf(visibility);
+        }
 
         protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 

@@ -41,10 +41,12 @@ namespace Android.Views
 
         public void SetBackgroundDrawableResource(int resId) => DecorView.SetBackgroundResource(resId);
 
+        /// <summary>The view fills the window unless it has layout params of its own.</summary>
         internal void SetContentView(View view)
         {
             var decor = (ViewGroup) DecorView;
             decor.RemoveAllViews();
+            view.LayoutParameters ??= new ViewGroup.MarginLayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
             decor.AddView(view);
         }
     }

@@ -1,4 +1,4 @@
-// Plain stand-in for Android's android.widget FrameLayout, RelativeLayout, LinearLayout and HorizontalScrollView with their LayoutParams, written from their callers in 002: layouts keep their children and settings; nothing is measured.
+// Plain stand-in for Android's android.widget FrameLayout, RelativeLayout, LinearLayout, ScrollView and HorizontalScrollView with their LayoutParams, written from their callers in 002: layouts keep their children and settings; nothing is measured.
 using System.Collections.Generic;
 using Android.Content;
 using Android.Runtime;
@@ -92,5 +92,13 @@ namespace Android.Widget
         public HorizontalScrollView(Context context) : base(context) { }
 
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
+    [Register("android/widget/ScrollView", DoNotGenerateAcw = true)]
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context) { }
+
+        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

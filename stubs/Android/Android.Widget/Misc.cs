@@ -1,4 +1,4 @@
-// Plain stand-in for Android's android.widget Toast and VideoView, written from their callers in 002: a toast goes to the log; a video view keeps its video, and a video that does not loop ends at once (its Completion is queued on the main looper).
+// Plain stand-in for Android's android.widget Toast, VideoView and ProgressBar, written from their callers in 002 and the widget names its layouts use: a toast goes to the log; a video view keeps its video, and a video that does not loop ends at once (its Completion is queued on the main looper).
 using System;
 using Android.Content;
 using Android.Media;
@@ -67,5 +67,14 @@ namespace Android.Widget
         }
 
         public void SeekTo(int msec) { }
+    }
+
+    /// <summary>A progress bar of a layout; it shows nothing.</summary>
+    [Register("android/widget/ProgressBar", DoNotGenerateAcw = true)]
+    public class ProgressBar : View
+    {
+        public ProgressBar(Context context) : base(context) { }
+
+        public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -19,9 +19,25 @@ namespace Android.Widget
 
         public TextView(Context context) : base(context) { }
 
-        public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        /// <summary>Reads android:text of the layout, literal or @string/name.</summary>
+        public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { ReadText(attrs); }
 
-        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { ReadText(attrs); }
+
+        void ReadText(IAttributeSet attrs)
+        {
+            var value = attrs?.GetAttributeValue("http://schemas.android.com/apk/res/android", "text");
+            if (value == null)
+                return;
+            if (value.StartsWith("@string/"))
+            {
+                var id = Resources.GetIdentifier(value.Substring(8), "string", null);
+                if (id == 0)
+                    throw new InflateException("No string " + value.Substring(8) + " for android:text");
+                value = Resources.GetString(id);
+            }
+            Text = value.StartsWith("\\@") ? value.Substring(1) : value;
+        }
 
         public string Text
         {

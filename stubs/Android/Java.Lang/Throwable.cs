@@ -18,6 +18,9 @@ namespace Java.Lang
                 Object.RegisterPeer(handle, this);
         }
 
+        /// <summary>A Java exception made from C# with its message.</summary>
+        protected Throwable(string message) : this(message, null) { }
+
         Throwable(string message, System.Exception inner) : base(message, inner)
         {
             Handle = JNIEnv.StartCreateInstance(GetType(), "()V");

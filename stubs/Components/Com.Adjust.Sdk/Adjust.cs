@@ -18,6 +18,11 @@ namespace Com.Adjust.Sdk
         /// <summary>True between an OnResume and the next OnPause.</summary>
         public static bool IsResumed { get; private set; }
 
+        /// <summary>The configuration the app started the SDK with.</summary>
+        public static AdjustConfig Config { get; private set; }
+
+        public static void OnCreate(AdjustConfig config) => Config = config;
+
         public static void TrackEvent(AdjustEvent @event)
         {
             lock (tracked)
@@ -27,6 +32,28 @@ namespace Com.Adjust.Sdk
         public static void OnResume() => IsResumed = true;
 
         public static void OnPause() => IsResumed = false;
+    }
+
+    [Register("com/adjust/sdk/AdjustConfig", DoNotGenerateAcw = true)]
+    public class AdjustConfig : Java.Lang.Object
+    {
+        public const string EnvironmentSandbox = "sandbox";
+        public const string EnvironmentProduction = "production";
+
+        public AdjustConfig(Android.Content.Context context, string appToken, string environment)
+        {
+            AppToken = appToken;
+            Environment = environment;
+        }
+
+        public string AppToken { get; }
+        public string Environment { get; }
+        public IOnAttributionChangedListener AttributionChangedListener { get; private set; }
+        public IOnDeeplinkResponseListener DeeplinkResponseListener { get; private set; }
+
+        public void SetOnAttributionChangedListener(IOnAttributionChangedListener listener) => AttributionChangedListener = listener;
+
+        public void SetOnDeeplinkResponseListener(IOnDeeplinkResponseListener listener) => DeeplinkResponseListener = listener;
     }
 
     [Register("com/adjust/sdk/AdjustEvent", DoNotGenerateAcw = true)]

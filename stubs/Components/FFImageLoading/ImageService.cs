@@ -15,6 +15,8 @@ namespace FFImageLoading
         TaskParameter LoadUrl(string url, TimeSpan? cacheDuration = null);
 
         TaskParameter LoadFileFromApplicationBundle(string filepath);
+
+        void Initialize(Config.Configuration configuration);
     }
 
     public sealed class ImageService : IImageService
@@ -26,12 +28,25 @@ namespace FFImageLoading
         public TaskParameter LoadUrl(string url, TimeSpan? cacheDuration = null) => new TaskParameter(ImageSource.Url, url);
 
         public TaskParameter LoadFileFromApplicationBundle(string filepath) => new TaskParameter(ImageSource.ApplicationBundle, filepath);
+
+        /// <summary>The configuration the app initialized the service with.</summary>
+        public Config.Configuration Configuration { get; private set; } = new Config.Configuration();
+
+        public void Initialize(Config.Configuration configuration) => Configuration = configuration;
     }
 
     [AttributeUsage(AttributeTargets.All)]
     public sealed class PreserveAttribute : Attribute
     {
         public bool AllMembers;
+    }
+}
+
+namespace FFImageLoading.Config
+{
+    public class Configuration
+    {
+        public Helpers.IMiniLogger Logger { get; set; }
     }
 }
 

@@ -1,0 +1,42 @@
+// Plain stand-in for Android's android.content.pm.PackageManager and PackageInfo, written from their callers in 002: the app's own package, as its manifest (Properties/AndroidManifest.xml beside Resources/) declares it.
+using System.IO;
+using System.Xml.Linq;
+using Android.Runtime;
+
+namespace Android.Content.PM
+{
+    [Register("android/content/pm/PackageManager", DoNotGenerateAcw = true)]
+    public class PackageManager : Java.Lang.Object
+    {
+        internal PackageManager() { }
+
+        /// <summary>The version of the app's manifest (versionName "1.0" and versionCode 1 when there is none), whatever the package named.</summary>
+        public PackageInfo GetPackageInfo(string packageName, int flags)
+        {
+            var info = new PackageInfo { PackageName = packageName, VersionName = "1.0", VersionCode = 1 };
+            var dir = Android.Content.Res.ResourceTable.Dir;
+            var manifest = dir == null ? null : Path.Combine(dir, "..", "Properties", "AndroidManifest.xml");
+            if (manifest != null && File.Exists(manifest))
+            {
+                XNamespace android = "http://schemas.android.com/apk/res/android";
+                var root = XDocument.Load(manifest).Root;
+                info.VersionName = (string) root.Attribute(android + "versionName") ?? info.VersionName;
+                if (int.TryParse((string) root.Attribute(android + "versionCode"), out var code))
+                    info.VersionCode = code;
+            }
+            return info;
+        }
+    }
+
+    [Register("android/content/pm/PackageInfo", DoNotGenerateAcw = true)]
+    public class PackageInfo : Java.Lang.Object
+    {
+        public PackageInfo() { }
+
+        public string PackageName { get; set; }
+
+        public string VersionName { get; set; }
+
+        public int VersionCode { get; set; }
+    }
+}
