@@ -44,22 +44,43 @@ namespace Turbo.Tests
             Assert.NotNull(GameServerHost.Store(server.App).FindUserByVendorId(AdvertisingId(home)));
         }
 
+        /// <summary>The player joined a game on this device before: its entry's token is in the app's database.</summary>
+        async Task<JObject> StoreEntry(string home, string externalGameId, bool quickPlay)
+        {
+            Launch("--server", server.Address);
+            var state = TestState.Fresh(server.Address);
+            state.DeviceId = AdvertisingId(home);
+            var entry = await CreatePlayerNameShared.OnCreatePublicGameEntry(new JObject { { "id", externalGameId } });
+            state.access_token = (string)entry["access_token"];
+            if (quickPlay)
+            {
+                await QuickPlayShared.UpdateQuickplayGameEntry(true);
+            }
+            DatabaseInterface.UpdateAuthToken((string)entry["access_token"], true);
+            return entry;
+        }
+
         [Fact]
         public async Task StoredEntryInDraft_ComesToDraftWithItsGame()
         {
-            var home = DroidRulesTests.TemporaryHome();
-            Launch("--server", server.Address);
-            // The player joined a game on this device before: its entry's token is in the app's database.
-            var state = TestState.Fresh(server.Address);
-            state.DeviceId = AdvertisingId(home);
-            var entry = await CreatePlayerNameShared.OnCreatePublicGameEntry(new JObject { { "id", "0021900102" } });
-            DatabaseInterface.UpdateAuthToken((string)entry["access_token"], true);
+            var entry = await StoreEntry(DroidRulesTests.TemporaryHome(), "0021900102", false);
 
             var output = Launch("--server", server.Address, "--print-views");
 
             Assert.Contains("activity: Draft", output);
             Assert.DoesNotContain("activity: Onboarding", output);
             Assert.Equal((int)entry["game_table_id"], (int)ApplicationState.TurboState.audioSync.GetStaticGameTable()["id"]);
+        }
+
+        [Fact]
+        public async Task StoredEntryInPlay_ComesToGameplayWithItsLeaderboard()
+        {
+            await StoreEntry(DroidRulesTests.TemporaryHome(), "0021900101", true);
+
+            var output = Launch("--server", server.Address, "--print-views");
+
+            Assert.Contains("activity: Gameplay", output);
+            Assert.Contains("leaderboard_row_user: you", output);
         }
 
         [Fact]

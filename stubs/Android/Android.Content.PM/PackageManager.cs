@@ -10,7 +10,7 @@ namespace Android.Content.PM
     {
         internal PackageManager() { }
 
-        /// <summary>The version of the app's manifest (versionName "1.0" and versionCode 1 when there is none), whatever the package named.</summary>
+        /// <summary>The package and version of the app's manifest (versionName "1.0" and versionCode 1 when there is none), whatever the package named.</summary>
         public PackageInfo GetPackageInfo(string packageName, int flags)
         {
             var info = new PackageInfo { PackageName = packageName, VersionName = "1.0", VersionCode = 1 };
@@ -20,6 +20,7 @@ namespace Android.Content.PM
             {
                 XNamespace android = "http://schemas.android.com/apk/res/android";
                 var root = XDocument.Load(manifest).Root;
+                info.PackageName = (string) root.Attribute("package") ?? info.PackageName;
                 info.VersionName = (string) root.Attribute(android + "versionName") ?? info.VersionName;
                 if (int.TryParse((string) root.Attribute(android + "versionCode"), out var code))
                     info.VersionCode = code;

@@ -130,8 +130,17 @@ namespace Android.Content.Res
             public NotFoundException(string name) : base(name) { }
         }
 
-        /// <summary>Images are not read: a drawable resource gives a bitmap drawable of a 1 x 1 bitmap.</summary>
-        public Drawable GetDrawable(int id, Theme theme) => new BitmapDrawable(this, BitmapFactory.DecodeResource(this, id));
+        /// <summary>
+        /// Images are not read: a drawable resource gives a bitmap drawable of a 1 x 1 bitmap, except a
+        /// drawable/&lt;name&gt;.xml whose root is &lt;shape&gt;, which gives a GradientDrawable.
+        /// </summary>
+        public Drawable GetDrawable(int id, Theme theme)
+        {
+            var file = ResourceTable.NameOf(id, "drawable") is { } name ? ResourceTable.FileOf("drawable", name) : null;
+            if (file != null && file.EndsWith(".xml") && global::System.Xml.Linq.XDocument.Load(file).Root.Name.LocalName == "shape")
+                return new GradientDrawable();
+            return new BitmapDrawable(this, BitmapFactory.DecodeResource(this, id));
+        }
 
         public XmlReader GetXml(int id) => XmlReader.Create(new StringReader("<shape/>"));
 

@@ -29,7 +29,7 @@ namespace Android.Content
 
         public virtual AssetManager Assets => resources.Assets;
 
-        public virtual string PackageName => "com.turbo.droid";
+        public virtual string PackageName => PackageManager.GetPackageInfo(null, 0).PackageName ?? "com.turbo.droid";
 
         public virtual Android.Content.PM.PackageManager PackageManager => packageManager;
 

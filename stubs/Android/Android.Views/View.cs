@@ -20,7 +20,7 @@ namespace Android.Views
 
         public View(Context context) { Context = context; }
 
-        /// <summary>Reads android:id and android:visibility of the layout.</summary>
+        /// <summary>Reads android:id, android:visibility and a drawable android:background of the layout.</summary>
         public View(Context context, IAttributeSet attrs) : this(context) { ReadAttributes(attrs); }
 
         public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context) { ReadAttributes(attrs); }
@@ -31,6 +31,8 @@ namespace Android.Views
                 Id = Android.Views.LayoutInflater.ResolveId(id);
             if (attrs?.GetAttributeValue(Android.Views.LayoutInflater.AndroidNs.NamespaceName, "visibility") is { } visibility)
                 Visibility = Android.Views.LayoutInflater.VisibilityOf(visibility);
+            if (attrs?.GetAttributeValue(Android.Views.LayoutInflater.AndroidNs.NamespaceName, "background") is { } background && background.StartsWith("@drawable/"))
+                SetBackgroundResource(ResourceTable.IdOf("drawable", background.Substring("@drawable/".Length)));
         }
 
         protected View(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -158,7 +160,7 @@ namespace Android.Views
         public void SetBackgroundResource(int resid)
         {
             BackgroundResource = resid;
-            Background = null;
+            Background = resid != 0 && ResourceTable.Configured ? Resources.GetDrawable(resid, null) : null;
         }
 
         public virtual void SetBackgroundColor(Color color)
