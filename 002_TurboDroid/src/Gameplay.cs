@@ -3,6 +3,7 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using Newtonsoft.Json.Linq;
 using PubSubLib;
 
 namespace Turbo.Droid
@@ -67,6 +68,8 @@ namespace Turbo.Droid
             turboRankSlider.PageLoader();
             audioSyncContainer.PageLoader();
 
+            SubscribeToGameEvents();
+
             // Gameplay can be reached without the draft (a rejoin), so the sync is started here
             // too; the sync panel connects to the game once it succeeds.
             var audioSync = DeviceState._turboMain.audioSyncManager.audioSyncShared;
@@ -81,8 +84,48 @@ namespace Turbo.Droid
             TurboParalax.ShowSneakPeak(this, gameplayScrollView, statsWidth);
         }
 
+        /// <summary>
+        /// The live game data reaches the panels through these events, published as the websocket
+        /// updates are released by the audio sync.
+        /// </summary>
+        void SubscribeToGameEvents()
+        {
+            PubSub.SubscribeOnMainThread(this, "gametableGameDataUpdate", obj => turbo.AutoUpdateGameTable());
+            PubSub.SubscribeOnMainThread(this, "gametableNewPeriodUpdate", obj => {
+                turbo.AutoUpdateNewPeriod();
+                leaderboard.AutoUpdateNewPeriod();
+                turboRankSlider.AutoUpdateNewPeriod();
+            });
+            PubSub.SubscribeOnMainThread(this, "setOnFire", obj => turbo.AutoSetOnFire());
+            PubSub.SubscribeOnMainThread(this, "updatePoints", obj => leaderboard.AutoUpdatePoints());
+            PubSub.SubscribeOnMainThread(this, "athletesGameDataUpdate", obj => turboSideStats.AutoUpdateAthleteStats());
+            PubSub.SubscribeOnMainThread(this, "updateTopLeaderboard", obj => leaderboard.AutoUpdateTopLeaderboardItems((JArray)obj["leaderboard"]));
+            PubSub.SubscribeOnMainThread(this, "updateMyLeaderboard", obj => {
+                var items = (JArray)obj["leaderboard"];
+                leaderboard.AutoUpdateMyLeaderboardItems(items);
+                leaderboard.AutoUpdateRank(items);
+                turboRankSlider.AutoUpdateRankSlider(items);
+            });
+            PubSub.SubscribeOnMainThread(this, "updateFollowingLeaderboard", obj => leaderboard.AutoUpdateFollowingLeaderboardItems((JArray)obj["leaderboard"]));
+            PubSub.SubscribeOnMainThread(this, "updateTopPrivateLeaderboard", obj => leaderboard.AutoUpdateTopPrivateLeaderboardItems((JArray)obj["leaderboard"]));
+            PubSub.SubscribeOnMainThread(this, "updateMyPrivateLeaderboard", obj => leaderboard.AutoUpdateMyPrivateLeaderboardItems((JArray)obj["leaderboard"]));
+            PubSub.SubscribeOnMainThread(this, "show_refreshed_leaderboard", obj => leaderboard.Reload());
+            PubSub.SubscribeOnMainThread(this, "QuickPlayCountdownClock", turbo.AutoUpdateQuickPlayClock);
+            PubSub.SubscribeOnMainThread(this, "showQuarterlyStats", obj => {
+                if (ApplicationState.TurboState.gametableGameData.GetIsGameOver())
+                {
+                    turbo.GameOver();
+                }
+                else
+                {
+                    turbo.QuarterOver();
+                }
+            });
+        }
+
         protected override void OnDestroy()
         {
+            PubSub.Unsubscribe(this);
             turboButtonView.UnsubscribeAll();
             // The sync panel drops its subscription only after a success.
             PubSub.Unsubscribe(audioSyncContainer);

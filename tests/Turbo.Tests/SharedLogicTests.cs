@@ -127,15 +127,20 @@ namespace Turbo.Tests
             public void Cancel(CancellationTokenSource cancelTokenSource) { }
         }
 
-        [Fact]
-        public void AudioSync_HoldsAnUpdateUntilItsTimePlusTheAudioDelay()
+        static (TurboState, ManualTimer, ManualScheduler, AudioSync) AudioSyncWithTwoSecondsDelay()
         {
             var state = TestState.Fresh();
             LoadGame(state);
             state.AudioDelay = 2;
             var timer = new ManualTimer { Now = 50000000 };
             var scheduler = new ManualScheduler();
-            var audioSync = new AudioSync(state, timer, scheduler);
+            return (state, timer, scheduler, new AudioSync(state, timer, scheduler));
+        }
+
+        [Fact]
+        public void AudioSync_HoldsAnUpdateUntilItsTimePlusTheAudioDelay()
+        {
+            var (state, timer, scheduler, audioSync) = AudioSyncWithTwoSecondsDelay();
 
             audioSync.PutMessage(Update("/game_tables/3", JObject.Parse("{\"current_period\":3,\"current_clock\":100}"), 1000000), false);
 
@@ -151,12 +156,7 @@ namespace Turbo.Tests
         [Fact]
         public void AudioSync_ScoreRewriteReplacesTheQueuedCopyInItsSlot()
         {
-            var state = TestState.Fresh();
-            LoadGame(state);
-            state.AudioDelay = 2;
-            var timer = new ManualTimer { Now = 50000000 };
-            var scheduler = new ManualScheduler();
-            var audioSync = new AudioSync(state, timer, scheduler);
+            var (state, timer, scheduler, audioSync) = AudioSyncWithTwoSecondsDelay();
             var score = "{\"type\":\"score\",\"data\":{\"id\":\"s1\",\"points\":POINTS,\"wall_clock\":1000000}}";
 
             audioSync.PutMessage(Update("/messages/7", JObject.Parse(score.Replace("POINTS", "2")), 1000000), false);

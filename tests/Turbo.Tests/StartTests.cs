@@ -81,6 +81,13 @@ namespace Turbo.Tests
 
             Assert.Contains("activity: Gameplay", output);
             Assert.Contains("leaderboard_row_user: you", output);
+
+            // A game table update as the websocket delivers it reaches the turbo panel's clock.
+            ApplicationState.TurboState.websocket.ReceivedMessage(JObject.Parse(
+                "{\"topic\":\"game_tables:1\",\"event\":\"update\",\"payload\":{\"rewrite\":false,\"updates\":[{\"path\":\"/game_tables/1\"," +
+                "\"timestamp\":" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() * 1000 + ",\"body\":{\"current_period\":2,\"current_clock\":300.0,\"clock_ticking\":true}}]}}"));
+            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(5));
+            Assert.Contains(("turbo_clock", "05:00"), Android.App.AndroidHost.VisibleTexts());
         }
 
         [Fact]
