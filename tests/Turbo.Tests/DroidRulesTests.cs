@@ -18,6 +18,27 @@ namespace Turbo.Tests
         }
 
         [Fact]
+        public void Localizer_GivesEveryStringKeyItsString()
+        {
+            TemporaryHome();
+            var dir = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "002_TurboDroid")))
+            {
+                dir = dir.Parent;
+            }
+            Android.App.AndroidHost.Reset();
+            Android.App.AndroidHost.Configure(Path.Combine(dir.FullName, "002_TurboDroid", "Resources"), Path.Combine(dir.FullName, "002_TurboDroid", "Assets"), typeof(Turbo.Droid.Resource));
+            Android.App.AndroidHost.StartApplication(typeof(Turbo.Droid.MainApplication));
+
+            foreach (StringKey key in Enum.GetValues(typeof(StringKey)))
+            {
+                Assert.NotEqual(key.ToString(), Turbo.Droid.AndroidLocalizer.StringForKey(key));
+            }
+            Assert.Equal("5 days ago", string.Format(Turbo.Droid.AndroidLocalizer.StringForKey(StringKey.profile_last_active_days_ago), 5));
+            Assert.Equal("You have no turbos left.", ErrorHandling.ReturnErrorMessage(Newtonsoft.Json.Linq.JObject.Parse("{\"statusCode\":422,\"body\":{\"errors\":{\"remaining_turbos\":[\"x\"]}}}")));
+        }
+
+        [Fact]
         public void Database_KeepsTheAuthTokenAndTheDebugRecord()
         {
             TemporaryHome();
