@@ -5,6 +5,7 @@ using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json.Linq;
 using PubSubLib;
+using Turbo.Droid.Extensions;
 
 namespace Turbo.Droid
 {
@@ -97,6 +98,13 @@ namespace Turbo.Droid
                 turboRankSlider.AutoUpdateNewPeriod();
             });
             PubSub.SubscribeOnMainThread(this, "setOnFire", obj => turbo.AutoSetOnFire());
+            // The scoring athlete's action image is loaded before the on-fire animation shows it.
+            PubSub.SubscribeOnMainThread(this, "preloadAthleteActionImage", obj => {
+                if (obj != null)
+                {
+                    FFImageExtensions.PreloadAthleteAction(obj.SelectToken("external_team_id").ToString(), obj.SelectToken("external_athlete_id").ToString());
+                }
+            });
             PubSub.SubscribeOnMainThread(this, "updatePoints", obj => leaderboard.AutoUpdatePoints());
             PubSub.SubscribeOnMainThread(this, "athletesGameDataUpdate", obj => turboSideStats.AutoUpdateAthleteStats());
             PubSub.SubscribeOnMainThread(this, "updateTopLeaderboard", obj => leaderboard.AutoUpdateTopLeaderboardItems((JArray)obj["leaderboard"]));

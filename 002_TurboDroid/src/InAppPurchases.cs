@@ -280,6 +280,11 @@ namespace Turbo.Droid
 				await ReloadHeader();
 				PubSub.Publish ("reload_local_profile_header");
 			});
+			// A purchase error's modal closes the purchase screen with it.
+			PubSub.SubscribeOnMainThread(this, "close_in_app_purchases", delegate(JObject arg)
+			{
+				Finish();
+			});
 		}
 		#endregion
 
