@@ -240,6 +240,30 @@ namespace Turbo.Droid
 
 			// aapt resource value: 0x7f02013a
 			public const int turbo_small_light_off = 2130837818;
+			
+			// aapt resource value: 0x7f02013b
+			public const int logo1610612738 = 2130837819;
+			
+			// aapt resource value: 0x7f02013c
+			public const int ghostlogo1610612738 = 2130837820;
+			
+			// aapt resource value: 0x7f02013d
+			public const int logo1610612741 = 2130837821;
+			
+			// aapt resource value: 0x7f02013e
+			public const int ghostlogo1610612741 = 2130837822;
+			
+			// aapt resource value: 0x7f02013f
+			public const int logo1610612744 = 2130837823;
+			
+			// aapt resource value: 0x7f020140
+			public const int ghostlogo1610612744 = 2130837824;
+			
+			// aapt resource value: 0x7f020141
+			public const int logo1610612748 = 2130837825;
+			
+			// aapt resource value: 0x7f020142
+			public const int ghostlogo1610612748 = 2130837826;
 
 			static Drawable()
 			{

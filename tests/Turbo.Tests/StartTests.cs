@@ -44,6 +44,27 @@ namespace Turbo.Tests
             Assert.NotNull(GameServerHost.Store(server.App).FindUserByVendorId(AdvertisingId(home)));
         }
 
+        static void Tap(int id)
+        {
+            Android.App.AndroidHost.FrontActivity.FindViewById<Android.Widget.TextView>(id).PerformClick();
+            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
+        }
+
+        [Fact]
+        public void PlayNow_ListsTheGames_AndJoiningOneComesToDraft()
+        {
+            DroidRulesTests.TemporaryHome();
+            Launch("--server", server.Address);
+
+            Tap(Turbo.Droid.Resource.Id.play);
+            Assert.Contains(("scheduleHome2", "Gulls"), Android.App.AndroidHost.VisibleTexts());
+            Assert.Contains(("scheduleAway2", "Flares"), Android.App.AndroidHost.VisibleTexts());
+
+            Tap(Turbo.Droid.Resource.Id.fullgame_button_text);
+            Assert.Contains(Android.App.AndroidHost.Activities, activity => activity is Turbo.Droid.Draft);
+            Assert.Equal(DatabaseInterface.GetAuthToken(), GameServerHost.Store(server.App).FindEntryByToken(DatabaseInterface.GetAuthToken())["access_token"].ToString());
+        }
+
         /// <summary>The player joined a game on this device before: its entry's token is in the app's database.</summary>
         async Task<JObject> StoreEntry(string home, string externalGameId, bool quickPlay)
         {
