@@ -19,11 +19,21 @@ namespace Turbo.Tests
             this.server = server;
         }
 
+        /// <summary>
+        /// Runs the launcher; its app's websocket is then closed, as it would be when the app's
+        /// process ends, so that no earlier run's socket delivers frames during a later test.
+        /// </summary>
         static string Launch(params string[] args)
         {
             var output = new StringWriter();
             Assert.Equal(0, AndroidHost.Launcher.Run(args, output));
+            CloseAppSocket();
             return output.ToString();
+        }
+
+        static void CloseAppSocket()
+        {
+            Turbo.Droid.DeviceState._turboMain?.webSocket?.Disconnect();
         }
 
         static string AdvertisingId(string home)
@@ -63,6 +73,7 @@ namespace Turbo.Tests
             Tap(Turbo.Droid.Resource.Id.fullgame_button_text);
             Assert.Contains(Android.App.AndroidHost.Activities, activity => activity is Turbo.Droid.Draft);
             Assert.Equal(DatabaseInterface.GetAuthToken(), GameServerHost.Store(server.App).FindEntryByToken(DatabaseInterface.GetAuthToken())["access_token"].ToString());
+            CloseAppSocket();
         }
 
         /// <summary>The player joined a game on this device before: its entry's token is in the app's database.</summary>
