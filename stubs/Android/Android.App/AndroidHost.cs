@@ -264,7 +264,6 @@ namespace Android.App
                 lastFront = null;
             }
             Looper.MainLooper.Clear();
-            Context.ClearStartedIntents();
             Application = null;
             Application.Context = null;
         }

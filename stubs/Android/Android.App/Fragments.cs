@@ -198,9 +198,6 @@ namespace Android.App
 
         internal FragmentManager(Activity activity) { this.activity = activity; }
 
-        /// <summary>The fragments added and not removed, oldest first.</summary>
-        public IReadOnlyList<Fragment> Fragments => fragments;
-
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         /// <summary>The fragment state that the activity's state allows.</summary>

@@ -13,17 +13,10 @@ namespace Android.Content
         public const string ConnectivityService = "connectivity";
 
         static readonly Resources resources = new Resources();
-        static readonly List<Intent> started = new List<Intent>();
 
         protected Context() { }
 
         protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        /// <summary>
-        /// Host call: the intents that StartActivity was asked to start, oldest first, those that name no activity
-        /// of the app (a view or share intent for another app) too.
-        /// </summary>
-        public static IReadOnlyList<Intent> StartedIntents { get { lock (started) return started.ToArray(); } }
 
         public virtual Resources Resources => resources;
 
@@ -37,20 +30,8 @@ namespace Android.Content
 
         public string GetString(int resId) => Resources.GetString(resId);
 
-        /// <summary>An explicit intent to an activity of the app starts it through AndroidHost; any intent is recorded.</summary>
-        public virtual void StartActivity(Intent intent)
-        {
-            lock (started)
-                started.Add(intent);
-            Android.App.AndroidHost.StartActivity(intent);
-        }
-
-        /// <summary>Host call: forgets the intents recorded.</summary>
-        internal static void ClearStartedIntents()
-        {
-            lock (started)
-                started.Clear();
-        }
+        /// <summary>An explicit intent to an activity of the app starts it through AndroidHost.</summary>
+        public virtual void StartActivity(Intent intent) => Android.App.AndroidHost.StartActivity(intent);
 
         /// <summary>Mono.Android's shorthand for an explicit intent to the activity type.</summary>
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));

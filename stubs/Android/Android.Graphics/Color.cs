@@ -38,8 +38,6 @@ namespace Android.Graphics
             set => argb = (int) (argb & 0xffffff00) | value;
         }
 
-        public int ToArgb() => argb;
-
         public static implicit operator int(Color c) => c.argb;
 
         public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);

@@ -29,8 +29,6 @@ namespace Android.Graphics
 
         public void SetStyle(Style style) => this.style = style;
 
-        public Style GetStyle() => style;
-
         public Typeface SetTypeface(Typeface typeface) => Typeface = typeface;
 
         public Shader SetShader(Shader shader) => shader;

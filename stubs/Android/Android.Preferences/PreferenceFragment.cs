@@ -59,14 +59,6 @@ namespace Android.Preferences
         /// <summary>Stand-in call, as a tap would: raises PreferenceClick.</summary>
         public void PerformClick() => PreferenceClick?.Invoke(this, new PreferenceClickEventArgs(true, this));
 
-        /// <summary>As the user changing the value would: raises PreferenceChange; true when the change is to be kept.</summary>
-        public bool CallChangeListener(Java.Lang.Object newValue)
-        {
-            var args = new PreferenceChangeEventArgs(true, this, newValue);
-            PreferenceChange?.Invoke(this, args);
-            return args.Handled;
-        }
-
         public class PreferenceChangeEventArgs : EventArgs
         {
             public PreferenceChangeEventArgs(bool handled, Preference preference, Java.Lang.Object newValue)

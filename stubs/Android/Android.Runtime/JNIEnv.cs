@@ -47,13 +47,6 @@ namespace Android.Runtime
         /// <summary>A copy of the call log, oldest first.</summary>
         public static IReadOnlyList<JniCall> Calls { get { lock (gate) return log.ToArray(); } }
 
-        /// <summary>The latest call of the given Java member (JNI class name, member name, JNI signature), or null.</summary>
-        public static JniCall LastCall(string className, string name, string signature)
-        {
-            lock (gate)
-                return log.LastOrDefault(c => c.Class == className && c.Name == name && c.Signature == signature);
-        }
-
         /// <summary>The class, name and signature a method or field id stands for, or null.</summary>
         public static JavaMember MemberOf(IntPtr id)
         {

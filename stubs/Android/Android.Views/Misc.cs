@@ -17,8 +17,6 @@ namespace Android.Views
 
         public event EventHandler GlobalLayout;
 
-        /// <summary>Raises GlobalLayout, as a layout pass of the tree would.</summary>
-        public void DispatchOnGlobalLayout() => GlobalLayout?.Invoke(this, EventArgs.Empty);
     }
 
     /// <summary>Keeps the last two movements and gives the speed between them.</summary>

@@ -130,22 +130,6 @@ namespace Android.Views
             return handlers != null;
         }
 
-        /// <summary>Stand-in call, as a touch would: raises Touch. True when a handler marked it handled.</summary>
-        public bool DispatchTouchEvent(MotionEvent e)
-        {
-            var args = new TouchEventArgs(true, e);
-            Touch?.Invoke(this, args);
-            return Touch != null && args.Handled;
-        }
-
-        /// <summary>Stand-in call, as a drag would: raises Drag. True when a handler marked it handled.</summary>
-        public virtual bool DispatchDragEvent(DragEvent e)
-        {
-            var args = new DragEventArgs(true, e);
-            Drag?.Invoke(this, args);
-            return Drag != null && args.Handled;
-        }
-
         public virtual float GetX() => x + TranslationX;
 
         public virtual void SetX(float value) => x = value - TranslationX;

@@ -37,7 +37,6 @@ namespace Com.Adjust.Sdk
     [Register("com/adjust/sdk/AdjustConfig", DoNotGenerateAcw = true)]
     public class AdjustConfig : Java.Lang.Object
     {
-        public const string EnvironmentSandbox = "sandbox";
         public const string EnvironmentProduction = "production";
 
         public AdjustConfig(Android.Content.Context context, string appToken, string environment)
