@@ -24,9 +24,9 @@ public static class GameServerHost
     /// Builds and starts a server in-process (port 0 picks a free port). Address(app) gives the
     /// bound address; app.StopAsync() / DisposeAsync() ends it.
     /// </summary>
-    public static WebApplication Start(string url = "http://127.0.0.1:0", string seedPath = null)
+    public static WebApplication Start(string url = "http://127.0.0.1:0")
     {
-        var app = Build(Array.Empty<string>(), url, seedPath);
+        var app = Build(Array.Empty<string>(), url);
         app.Start();
         return app;
     }
@@ -37,11 +37,8 @@ public static class GameServerHost
     /// <summary>The app's store: MarkPaid, FindUserByVendorId, FindEntryByToken.</summary>
     public static GameStore Store(WebApplication app) => app.Services.GetRequiredService<GameStore>();
 
-    /// <summary>The app's websocket hub: Push from C#, JoinedCount.</summary>
-    public static SocketHub Hub(WebApplication app) => app.Services.GetRequiredService<SocketHub>();
-
     /// <summary>url wins over --urls / ASPNETCORE_URLS, which win over DefaultUrl; every address must be on 127.0.0.1.</summary>
-    public static WebApplication Build(string[] args, string url = null, string seedPath = null)
+    public static WebApplication Build(string[] args, string url = null)
     {
         var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
         string urls = url ?? builder.Configuration["urls"] ?? DefaultUrl;
@@ -54,7 +51,7 @@ public static class GameServerHost
         }
         builder.WebHost.UseUrls(urls);
         builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
-        var store = new GameStore(seedPath);
+        var store = new GameStore();
         var hub = new SocketHub(store);
         builder.Services.AddSingleton(store);
         builder.Services.AddSingleton(hub);

@@ -50,9 +50,9 @@ public sealed class GameStore
     readonly Dictionary<string, JsonObject> verifiedReceipts = new();
     int nextId = 1000;
 
-    public GameStore(string seedPath = null)
+    public GameStore()
     {
-        seed = ReadSeed(seedPath);
+        seed = ReadSeed();
         DateTime now = DateTime.UtcNow;
         var teams = seed["teams"].AsArray().Select(t => t.AsObject()).ToDictionary(t => (long)Num(t["id"]));
         foreach (JsonObject game in seed["games"].AsArray())
@@ -943,19 +943,9 @@ public sealed class GameStore
     internal static string Str(JsonNode n) => n is JsonValue v ? (v.TryGetValue(out string s) ? s : v.ToJsonString()) : null;
     internal static bool Bool(JsonNode n) => n is JsonValue v && v.TryGetValue(out bool b) && b;
 
-    static JsonObject ReadSeed(string path)
+    static JsonObject ReadSeed()
     {
-        path ??= Path.Combine(AppContext.BaseDirectory, "seed.json");
-        string text;
-        if (File.Exists(path))
-        {
-            text = File.ReadAllText(path);
-        }
-        else
-        {
-            using var reader = new StreamReader(typeof(GameStore).Assembly.GetManifestResourceStream("GameServer.seed.json"));
-            text = reader.ReadToEnd();
-        }
+        string text = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json"));
         var options = new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true };
         return JsonNode.Parse(text, null, options).AsObject();
     }

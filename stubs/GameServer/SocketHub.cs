@@ -37,15 +37,6 @@ public sealed class SocketHub
         this.store = store;
     }
 
-    /// <summary>How many sockets are joined on the topic right now.</summary>
-    public int JoinedCount(string topic)
-    {
-        lock (gate)
-        {
-            return connections.Count(c => c.Topics.Contains(topic));
-        }
-    }
-
     /// <summary>Sends {topic, event, payload, ref:null} to every socket joined on the topic; returns how many.</summary>
     public async Task<int> Push(string topic, string eventName, JsonNode payload)
     {
