@@ -10,16 +10,30 @@ namespace Android.Content.PM
     {
         internal PackageManager() { }
 
+        static string manifestDir;
+        static XElement manifest;
+
+        /// <summary>The app's manifest, read once for each configured resources folder; null when there is none.</summary>
+        static XElement Manifest()
+        {
+            var dir = Android.Content.Res.ResourceTable.Dir;
+            if (dir != manifestDir)
+            {
+                var path = dir == null ? null : Path.Combine(dir, "..", "Properties", "AndroidManifest.xml");
+                manifest = path != null && File.Exists(path) ? XDocument.Load(path).Root : null;
+                manifestDir = dir;
+            }
+            return manifest;
+        }
+
         /// <summary>The package and version of the app's manifest (versionName "1.0" and versionCode 1 when there is none), whatever the package named.</summary>
         public PackageInfo GetPackageInfo(string packageName, int flags)
         {
             var info = new PackageInfo { PackageName = packageName, VersionName = "1.0", VersionCode = 1 };
-            var dir = Android.Content.Res.ResourceTable.Dir;
-            var manifest = dir == null ? null : Path.Combine(dir, "..", "Properties", "AndroidManifest.xml");
-            if (manifest != null && File.Exists(manifest))
+            var root = Manifest();
+            if (root != null)
             {
                 XNamespace android = "http://schemas.android.com/apk/res/android";
-                var root = XDocument.Load(manifest).Root;
                 info.PackageName = (string) root.Attribute("package") ?? info.PackageName;
                 info.VersionName = (string) root.Attribute(android + "versionName") ?? info.VersionName;
                 if (int.TryParse((string) root.Attribute(android + "versionCode"), out var code))
