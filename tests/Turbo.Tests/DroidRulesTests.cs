@@ -21,13 +21,7 @@ namespace Turbo.Tests
         public void Localizer_GivesEveryStringKeyItsString()
         {
             TemporaryHome();
-            var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "002_TurboDroid")))
-            {
-                dir = dir.Parent;
-            }
-            Android.App.AndroidHost.Reset();
-            Android.App.AndroidHost.Configure(Path.Combine(dir.FullName, "002_TurboDroid", "Resources"), Path.Combine(dir.FullName, "002_TurboDroid", "Assets"), typeof(Turbo.Droid.Resource));
+            AndroidHost.Launcher.ConfigureHost();
             Android.App.AndroidHost.StartApplication(typeof(Turbo.Droid.MainApplication));
 
             foreach (StringKey key in Enum.GetValues(typeof(StringKey)))

@@ -264,6 +264,7 @@ namespace Android.App
                 lastFront = null;
             }
             Looper.MainLooper.Clear();
+            FrontActivityChanged = null;
             Application = null;
             Application.Context = null;
         }
