@@ -10,30 +10,10 @@ using Xunit;
 namespace Turbo.Tests
 {
     /// <summary>The program's start through the launcher's own entry, as `dotnet run --project stubs/AndroidHost` does.</summary>
-    public class StartTests : IClassFixture<GameServerFixture>
+    public class StartTests : AppTests
     {
-        readonly GameServerFixture server;
-
-        public StartTests(GameServerFixture server)
+        public StartTests(GameServerFixture server) : base(server)
         {
-            this.server = server;
-        }
-
-        /// <summary>
-        /// Runs the launcher; its app's websocket is then closed, as it would be when the app's
-        /// process ends, so that no earlier run's socket delivers frames during a later test.
-        /// </summary>
-        static string Launch(params string[] args)
-        {
-            var output = new StringWriter();
-            Assert.Equal(0, AndroidHost.Launcher.Run(args, output));
-            CloseAppSocket();
-            return output.ToString();
-        }
-
-        static void CloseAppSocket()
-        {
-            Turbo.Droid.DeviceState._turboMain?.webSocket?.Disconnect();
         }
 
         static string AdvertisingId(string home)
@@ -51,20 +31,13 @@ namespace Turbo.Tests
             Assert.Contains("activity: TurboMain", output);
             Assert.Contains("activity: Onboarding", output);
             Assert.Contains("play: Play now", output);
-            Assert.NotNull(GameServerHost.Store(server.App).FindUserByVendorId(AdvertisingId(home)));
-        }
-
-        static void Tap(int id)
-        {
-            Android.App.AndroidHost.FrontActivity.FindViewById<Android.Widget.TextView>(id).PerformClick();
-            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
+            Assert.NotNull(Store().FindUserByVendorId(AdvertisingId(home)));
         }
 
         [Fact]
         public void PlayNow_ListsTheGames_AndJoiningOneComesToDraft()
         {
-            DroidRulesTests.TemporaryHome();
-            Launch("--server", server.Address);
+            LaunchNewPlayer();
 
             Tap(Turbo.Droid.Resource.Id.play);
             Assert.Contains(("scheduleHome2", "Gulls"), Android.App.AndroidHost.VisibleTexts());
@@ -72,14 +45,14 @@ namespace Turbo.Tests
 
             Tap(Turbo.Droid.Resource.Id.fullgame_button_text);
             Assert.Contains(Android.App.AndroidHost.Activities, activity => activity is Turbo.Droid.Draft);
-            Assert.Equal(DatabaseInterface.GetAuthToken(), GameServerHost.Store(server.App).FindEntryByToken(DatabaseInterface.GetAuthToken())["access_token"].ToString());
-            CloseAppSocket();
+            Assert.Equal(DatabaseInterface.GetAuthToken(), Store().FindEntryByToken(DatabaseInterface.GetAuthToken())["access_token"].ToString());
         }
 
         /// <summary>The player joined a game on this device before: its entry's token is in the app's database.</summary>
         async Task<JObject> StoreEntry(string home, string externalGameId, bool quickPlay)
         {
             Launch("--server", server.Address);
+            CloseAppSocket();
             var state = TestState.Fresh(server.Address);
             state.DeviceId = AdvertisingId(home);
             var entry = await CreatePlayerNameShared.OnCreatePublicGameEntry(new JObject { { "id", externalGameId } });

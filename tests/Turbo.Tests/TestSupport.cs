@@ -41,6 +41,80 @@ namespace Turbo.Tests
         }
     }
 
+    /// <summary>
+    /// Drives the app as the program joins it: the launcher's own entry, taps by id on the front
+    /// activity and the dialogs over it, and what the screen shows. The app's websocket is closed
+    /// when the test ends, as it would be when the app's process ends, so that no earlier run's
+    /// socket delivers frames during a later test.
+    /// </summary>
+    public abstract class AppTests : IClassFixture<GameServerFixture>, IDisposable
+    {
+        protected readonly GameServerFixture server;
+
+        protected AppTests(GameServerFixture server)
+        {
+            this.server = server;
+        }
+
+        /// <summary>Runs the launcher, as `dotnet run --project stubs/AndroidHost` does, and gives what it printed.</summary>
+        protected static string Launch(params string[] args)
+        {
+            var output = new System.IO.StringWriter();
+            Assert.Equal(0, AndroidHost.Launcher.Run(args, output));
+            return output.ToString();
+        }
+
+        /// <summary>A new player's device (HOME at a new folder), started against the test's server.</summary>
+        protected string LaunchNewPlayer(params string[] args)
+        {
+            DroidRulesTests.TemporaryHome();
+            var all = new List<string> { "--server", server.Address };
+            all.AddRange(args);
+            return Launch(all.ToArray());
+        }
+
+        /// <summary>The view with the id on the front activity, or else on the newest dialog over it that has one.</summary>
+        protected static Android.Views.View Find(int id)
+        {
+            var view = Android.App.AndroidHost.FrontActivity.FindViewById<Android.Views.View>(id);
+            var dialogs = Android.App.AndroidHost.Dialogs;
+            for (int i = dialogs.Count - 1; view == null && i >= 0; i--)
+            {
+                view = dialogs[i].Window.DecorView.FindViewById<Android.Views.View>(id);
+            }
+            Assert.True(view != null, "no view " + Android.App.AndroidHost.IdName(id) + " on " + Android.App.AndroidHost.FrontActivity.GetType().Name);
+            return view;
+        }
+
+        /// <summary>Taps the view and runs the main looper until the app is idle.</summary>
+        protected static void Tap(int id)
+        {
+            Find(id).PerformClick();
+            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
+        }
+
+        protected static IReadOnlyList<(string Id, string Text)> Texts()
+        {
+            return Android.App.AndroidHost.VisibleTexts();
+        }
+
+        protected GameServer.GameStore Store()
+        {
+            return GameServer.GameServerHost.Store(server.App);
+        }
+
+        /// <summary>Closes the app's websocket, as the end of the app's process would.</summary>
+        protected static void CloseAppSocket()
+        {
+            Turbo.Droid.DeviceState._turboMain?.webSocket?.Disconnect();
+        }
+
+        public virtual void Dispose()
+        {
+            CloseAppSocket();
+        }
+    }
+
     /// <summary>Records what is published on the given channels until disposed.</summary>
     sealed class Published : IDisposable
     {

@@ -27,6 +27,7 @@ namespace Android.App
         static readonly object gate = new object();
         static readonly List<Activity> stack = new List<Activity>();
         static readonly List<Dialog> dialogs = new List<Dialog>();
+        static readonly List<Intent> sent = new List<Intent>();
         static readonly object owner = new object();
         static Activity lastFront;
         static int generation;
@@ -78,19 +79,26 @@ namespace Android.App
         /// <summary>
         /// Starts the activity an explicit intent names: it is made now (through its parameterless constructor, given
         /// the intent) and returned; its lifecycle runs when the main looper next runs. An intent that names no
-        /// activity (a view or share intent for another app) starts nothing: null.
+        /// activity (a view or share intent for another app) starts nothing: it is kept in SentIntents, and null.
         /// </summary>
         public static Activity StartActivity(Intent intent)
         {
             var type = intent?.ComponentType;
             if (type == null || !typeof(Activity).IsAssignableFrom(type))
+            {
+                lock (gate)
+                    sent.Add(intent);
                 return null;
+            }
             var activity = (Activity) Invoke(() => Activator.CreateInstance(type));
             activity.Intent = intent;
             int at = generation;
             Looper.MainLooper.Enqueue(owner, null, () => { if (at == generation) Launch(activity, intent); }, 0);
             return activity;
         }
+
+        /// <summary>The intents for other apps (the browser, the share sheet) that the app started, oldest first.</summary>
+        public static IReadOnlyList<Intent> SentIntents { get { lock (gate) return sent.ToArray(); } }
 
         /// <summary>Starts the activity type with an explicit intent from the application.</summary>
         public static Activity StartActivity(Type activityType) => StartActivity(new Intent(Application, activityType));
@@ -261,6 +269,7 @@ namespace Android.App
                 generation++;
                 stack.Clear();
                 dialogs.Clear();
+                sent.Clear();
                 lastFront = null;
             }
             Looper.MainLooper.Clear();
