@@ -116,6 +116,9 @@ namespace Turbo.Droid
 			// receipt from an empty product list.
 			SubscribeEvents ();
 
+			// A pack bought earlier whose receipt the server could not check is checked again now.
+			await DroidVerifyPurchase.VerifyFailedPurchases();
+
 			HideActivity();
 		}
 

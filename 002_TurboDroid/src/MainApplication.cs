@@ -54,7 +54,7 @@ namespace Turbo.Droid
 
             Amplitude.Instance = new AmplitudeDroid(this);
             InAppPurchasesShared.Billing = CrossInAppBilling.Current;
-            InAppPurchasesShared.VerifyPurchase = new GooglePlayVerifyPurchase();
+            InAppPurchasesShared.VerifyPurchase = new DroidVerifyPurchase(new GooglePlayVerifyPurchase());
             ImageService.Instance.Initialize(new Configuration { Logger = new FFImageCustomLogger() });
 
             var adjustConfig = new AdjustConfig(this, AdjustConstants.APIToken(), AdjustConfig.EnvironmentProduction);
