@@ -100,6 +100,23 @@ namespace Android.App
         /// <summary>The intents for other apps (the browser, the share sheet) that the app started, oldest first.</summary>
         public static IReadOnlyList<Intent> SentIntents { get { lock (gate) return sent.ToArray(); } }
 
+        /// <summary>
+        /// The user picks an app in a chooser the app started: the chooser's IntentSender, if it has one, sends its
+        /// intent as a broadcast to the receiver class it names, on the main looper.
+        /// </summary>
+        public static void PickChooserTarget(Intent chooser)
+        {
+            var intent = chooser.ChooserSender?.Intent;
+            if (intent?.ComponentType == null || !typeof(BroadcastReceiver).IsAssignableFrom(intent.ComponentType))
+                return;
+            int at = generation;
+            Looper.MainLooper.Enqueue(owner, null, () =>
+            {
+                if (at == generation)
+                    ((BroadcastReceiver) Invoke(() => Activator.CreateInstance(intent.ComponentType))).OnReceive(Application, intent);
+            }, 0);
+        }
+
         /// <summary>Starts the activity type with an explicit intent from the application.</summary>
         public static Activity StartActivity(Type activityType) => StartActivity(new Intent(Application, activityType));
 
