@@ -22,35 +22,12 @@ namespace Turbo.Tests
         {
         }
 
-        /// <summary>Runs the main looper until the condition holds (the store's clock ticks every second, so it is never idle).</summary>
-        static void RunUntil(Func<bool> done)
-        {
-            var end = DateTime.UtcNow.AddSeconds(15);
-            while (!done() && DateTime.UtcNow < end)
-            {
-                Looper.MainLooper.Pump();
-                Thread.Sleep(20);
-            }
-            Assert.True(done(), "the app did not get there: " + Host.DescribeVisibleTexts());
-        }
-
         static bool Loaded() => Host.FrontActivity is InAppPurchases && Find(Resource.Id.loadingView).Visibility == Android.Views.ViewStates.Gone;
 
         static void OpenStore()
         {
             Host.StartActivity(typeof(InAppPurchases));
             RunUntil(() => Loaded() && Texts().Any(t => t.Id == "tv_productName"));
-        }
-
-        static void TapUntil(int id, Func<bool> done)
-        {
-            TapUntil(Find(id), done);
-        }
-
-        static void TapUntil(Android.Views.View view, Func<bool> done)
-        {
-            view.PerformClick();
-            RunUntil(done);
         }
 
         /// <summary>The view with the id in the store's row at this position.</summary>

@@ -93,6 +93,33 @@ namespace Turbo.Tests
             AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
         }
 
+        /// <summary>
+        /// Runs the main looper until the condition holds. Quicker than waiting for the app to be
+        /// idle, and the only way on a screen whose clock ticks every second (the lobby, the store).
+        /// </summary>
+        protected static void RunUntil(Func<bool> done)
+        {
+            var end = DateTime.UtcNow.AddSeconds(15);
+            while (!done() && DateTime.UtcNow < end)
+            {
+                Android.OS.Looper.MainLooper.Pump();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(done(), "the app did not get there: " + Android.App.AndroidHost.DescribeVisibleTexts());
+        }
+
+        /// <summary>Taps the view with the id and runs the main looper until the condition holds.</summary>
+        protected static void TapUntil(int id, Func<bool> done)
+        {
+            TapUntil(Find(id), done);
+        }
+
+        protected static void TapUntil(Android.Views.View view, Func<bool> done)
+        {
+            view.PerformClick();
+            RunUntil(done);
+        }
+
         protected static IReadOnlyList<(string Id, string Text)> Texts()
         {
             return Android.App.AndroidHost.VisibleTexts();
