@@ -175,7 +175,16 @@ namespace Android.App
                 if (top.State == Activity.LifeState.Created || top.State == Activity.LifeState.Stopped)
                     top.PerformStart(top.State == Activity.LifeState.Stopped);
                 if (top.State == Activity.LifeState.Started || top.State == Activity.LifeState.Paused)
+                {
                     top.PerformResume();
+                    // The window's layout pass after the activity comes to the front.
+                    var window = top.Window.DecorView;
+                    Looper.MainLooper.Enqueue(owner, null, () =>
+                    {
+                        foreach (var view in Tree(window).ToArray())
+                            view.ViewTreeObserver.DispatchOnGlobalLayout();
+                    }, 0);
+                }
                 break;
             }
             foreach (var a in dying)
@@ -220,6 +229,63 @@ namespace Android.App
                 var front = FrontActivity;
                 lock (gate)
                     return dialogs.Where(d => d.IsShowing && LayoutInflater.ActivityOf(d.Context) == front).ToArray();
+            }
+        }
+
+        static List<View> dragTargets;
+        static Java.Lang.Object dragState;
+
+        /// <summary>
+        /// From View.StartDragAndDrop: a drag starts over the view's window (one at a time). When the main looper next
+        /// runs, each view of that window with a Drag handler gets Started; those that take it get the rest.
+        /// </summary>
+        internal static bool StartDrag(View source, Java.Lang.Object localState)
+        {
+            if (dragTargets != null)
+                return false;
+            var root = source;
+            while (root.Parent is View parent)
+                root = parent;
+            var targets = dragTargets = new List<View>();
+            dragState = localState;
+            Looper.MainLooper.Enqueue(owner, null, () =>
+            {
+                foreach (var view in Tree(root).ToArray())
+                    if (view.DispatchDragEvent(new DragEvent(DragAction.Started, 0, 0, localState)))
+                        targets.Add(view);
+            }, 0);
+            return true;
+        }
+
+        static IEnumerable<View> Tree(View view)
+        {
+            yield return view;
+            if (view is ViewGroup group)
+                for (int i = 0; i < group.ChildCount; i++)
+                    foreach (var child in Tree(group.GetChildAt(i)))
+                        yield return child;
+        }
+
+        /// <summary>Host call, as the finger would: moves the drag to (x, y) of the window; the views that took it get Location there, in their own coordinates.</summary>
+        public static void DragTo(float x, float y) => DispatchDrag(DragAction.Location, x, y);
+
+        /// <summary>Host call: lets go of the drag at (x, y) of the window: the views that took it get Drop, then Ended, and the drag is over.</summary>
+        public static void Drop(float x, float y)
+        {
+            DispatchDrag(DragAction.Drop, x, y);
+            var targets = dragTargets;
+            dragTargets = null;
+            foreach (var view in targets ?? new List<View>())
+                view.DispatchDragEvent(new DragEvent(DragAction.Ended, 0, 0, dragState));
+        }
+
+        static void DispatchDrag(DragAction action, float x, float y)
+        {
+            var location = new int[2];
+            foreach (var view in dragTargets?.ToArray() ?? new View[0])
+            {
+                view.GetLocationInWindow(location);
+                view.DispatchDragEvent(new DragEvent(action, x - location[0], y - location[1], dragState));
             }
         }
 
@@ -271,6 +337,7 @@ namespace Android.App
                 dialogs.Clear();
                 sent.Clear();
                 lastFront = null;
+                dragTargets = null;
             }
             Looper.MainLooper.Clear();
             FrontActivityChanged = null;

@@ -1,4 +1,4 @@
-// Plain stand-in for the support library's android.support.v7.widget.RecyclerView with its Adapter, ViewHolder, LayoutManager, OnScrollListener, ItemDecoration and State, written from their callers in 002: a recycler view makes and binds a holder for every item of its adapter when the main looper next runs, as a layout pass would.
+// Plain stand-in for the support library's android.support.v7.widget.RecyclerView with its Adapter, ViewHolder, LayoutManager, OnScrollListener, ItemDecoration and State, written from their callers in 002: a recycler view makes, binds and places a holder for every item of its adapter when the main looper next runs, as a layout pass would.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -86,6 +86,8 @@ namespace Android.Support.V7.Widget
                 holder.Position = -1;
             holders.Clear();
             RemoveAllViews();
+            bool vertical = (layoutManager as LinearLayoutManager)?.Orientation == LinearLayoutManager.Vertical;
+            int offset = 0;
             for (int i = 0; adapter != null && i < adapter.ItemCount; i++)
             {
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(i));
@@ -93,6 +95,13 @@ namespace Android.Support.V7.Widget
                 adapter.OnBindViewHolder(holder, i);
                 holders.Add(holder);
                 AddView(holder.ItemView);
+                // One after the other along the layout manager's orientation, each at the size its layout params
+                // give (0 for wrap_content or match_parent: nothing is measured).
+                int width = Math.Max(0, holder.ItemView.LayoutParameters?.Width ?? 0), height = Math.Max(0, holder.ItemView.LayoutParameters?.Height ?? 0);
+                if (vertical)
+                    holder.ItemView.Layout(0, offset, width, offset += height);
+                else
+                    holder.ItemView.Layout(offset, 0, offset += width, height);
             }
         }
 

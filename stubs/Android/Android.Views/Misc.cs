@@ -17,9 +17,12 @@ namespace Android.Views
 
         public event EventHandler GlobalLayout;
 
+        /// <summary>From the host, after a layout pass of the window: raises GlobalLayout.</summary>
+        internal void DispatchOnGlobalLayout() => GlobalLayout?.Invoke(this, EventArgs.Empty);
+
     }
 
-    /// <summary>Keeps the last two movements and gives the speed between them.</summary>
+    /// <summary>Keeps the last two movements and gives the speed between them, by their event times.</summary>
     [Register("android/view/VelocityTracker", DoNotGenerateAcw = true)]
     public sealed class VelocityTracker : Java.Lang.Object
     {
@@ -35,7 +38,7 @@ namespace Android.Views
         public void AddMovement(MotionEvent e)
         {
             previous = last;
-            last = (e.GetX(), e.GetY(), Android.OS.Looper.UptimeMillis);
+            last = (e.GetX(), e.GetY(), e.EventTime);
         }
 
         public void ComputeCurrentVelocity(int units)

@@ -16,8 +16,9 @@ namespace Android.Views
     {
         readonly float x, y;
 
-        MotionEvent(MotionEventActions action, float x, float y)
+        MotionEvent(long eventTime, MotionEventActions action, float x, float y)
         {
+            EventTime = eventTime;
             Action = action;
             this.x = x;
             this.y = y;
@@ -25,7 +26,10 @@ namespace Android.Views
 
         /// <summary>A one-pointer event, as Android's MotionEvent.obtain makes it.</summary>
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) =>
-            new MotionEvent(action, x, y);
+            new MotionEvent(eventTime, action, x, y);
+
+        /// <summary>When the event happened, in uptime milliseconds.</summary>
+        public long EventTime { get; }
 
         public MotionEventActions Action { get; }
 

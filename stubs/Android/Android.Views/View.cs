@@ -130,6 +130,28 @@ namespace Android.Views
             return handlers != null;
         }
 
+        /// <summary>As the system hands a touch to the view: raises Touch. True when a handler took it.</summary>
+        public bool DispatchTouchEvent(MotionEvent e)
+        {
+            var handlers = Touch;
+            if (handlers == null)
+                return false;
+            var args = new TouchEventArgs(true, e);
+            handlers(this, args);
+            return args.Handled;
+        }
+
+        /// <summary>As the system hands a drag event to the view: raises Drag. True when a handler took it.</summary>
+        public bool DispatchDragEvent(DragEvent e)
+        {
+            var handlers = Drag;
+            if (handlers == null)
+                return false;
+            var args = new DragEventArgs(true, e);
+            handlers(this, args);
+            return args.Handled;
+        }
+
         public virtual float GetX() => x + TranslationX;
 
         public virtual void SetX(float value) => x = value - TranslationX;
@@ -273,10 +295,12 @@ namespace Android.Views
             return Visibility == ViewStates.Visible && Width > 0 && Height > 0;
         }
 
-        /// <summary>No drag runs here: the drag is not started.</summary>
-        public bool StartDrag(ClipData data, DragShadowBuilder shadowBuilder, Java.Lang.Object myLocalState, int flags) => false;
+        /// <summary>Starts a drag over this view's window; the host moves and drops it (AndroidHost.DragTo, AndroidHost.Drop).</summary>
+        public bool StartDrag(ClipData data, DragShadowBuilder shadowBuilder, Java.Lang.Object myLocalState, int flags) =>
+            StartDragAndDrop(data, shadowBuilder, myLocalState, flags);
 
-        public bool StartDragAndDrop(ClipData data, DragShadowBuilder shadowBuilder, Java.Lang.Object myLocalState, int flags) => false;
+        public bool StartDragAndDrop(ClipData data, DragShadowBuilder shadowBuilder, Java.Lang.Object myLocalState, int flags) =>
+            Android.App.AndroidHost.StartDrag(this, myLocalState);
 
         [Register("android/view/View$DragShadowBuilder", DoNotGenerateAcw = true)]
         public class DragShadowBuilder : Java.Lang.Object
