@@ -67,7 +67,7 @@ namespace Turbo.Droid
                 case DragAction.Drop:
                     // Unsubscribed first so no further drag events reach this handler after the
                     // drop.
-                    content.Drag -= OnDrag;
+                    v.Drag -= OnDrag;
                     evt.Handled = true;
                     // Even when drafting is not allowed, the clone still animates back.
                     if (!DraftShared.CanUserDraft())

@@ -109,8 +109,15 @@ namespace Turbo.Tests
             Turbo.Droid.DeviceState._turboMain?.webSocket?.Disconnect();
         }
 
+        /// <summary>Ends the app's screens (so no timer of theirs ticks into a later test) and closes its websocket.</summary>
         public virtual void Dispose()
         {
+            // Bottom first, so that no screen below comes back to the front on the way.
+            foreach (var activity in Android.App.AndroidHost.Activities)
+            {
+                activity.Finish();
+            }
+            Android.OS.Looper.MainLooper.Pump();
             CloseAppSocket();
         }
     }
