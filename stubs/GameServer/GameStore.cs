@@ -463,7 +463,10 @@ public sealed class GameStore
 
     // ---------------------------------------------------------------- contests and prizes
 
-    internal Reply Contests(JsonObject user) => Reply.Ok(new JsonArray(contests.Select(c => (JsonNode)ContestView(c, user)).ToArray()));
+    /// <summary>The contests that have not ended (the ended ones the user won come with contest_prizes).</summary>
+    internal Reply Contests(JsonObject user) => Reply.Ok(new JsonArray(contests.Where(c => !Ended(c)).Select(c => (JsonNode)ContestView(c, user)).ToArray()));
+
+    static bool Ended(JsonObject contest) => string.CompareOrdinal(Str(contest["end_time"]), Iso(DateTime.UtcNow)) < 0;
 
     /// <summary>Prizes the user's entries won in finished games: [{prize:{id, type game|period, ...}, game_table}].</summary>
     internal Reply Prizes(JsonObject user)
@@ -475,18 +478,18 @@ public sealed class GameStore
             {
                 var prize = won.DeepClone().AsObject();
                 prize["type"] = Str(won["type"]) == "total" ? "game" : "period";
-                prize["id"] = $"{Int(e["id"])}-{Str(prize["type"])}-{Int(won["period"])}";
+                prize["id"] = Int(e["id"]) * 10 + Int(won["period"]);
                 list.Add(new JsonObject { ["prize"] = prize, ["game_table"] = GameHeader(tables[Int(e["game_table_id"])]) });
             }
         }
         return Reply.Ok(list);
     }
 
-    /// <summary>Prizes the user won in contests that have ended: [{contest, prize}].</summary>
+    /// <summary>The contests that have ended and gave the user a prize: each contest's view with its prize.</summary>
     internal Reply ContestPrizes(JsonObject user)
     {
         var list = new JsonArray();
-        foreach (var contest in contests.Where(c => string.CompareOrdinal(Str(c["end_time"]), Iso(DateTime.UtcNow)) < 0))
+        foreach (var contest in contests.Where(Ended))
         {
             var view = ContestView(contest, user);
             int rank = Int(view["user_status"]["rank"]);
@@ -496,7 +499,8 @@ public sealed class GameStore
                 var won = prize.DeepClone().AsObject();
                 won["id"] = $"contest-{Int(contest["id"])}-{Int(prize["index"])}";
                 won["type"] = Str(contest["game_type"]);
-                list.Add(new JsonObject { ["contest"] = view["contest"].DeepClone(), ["prize"] = won });
+                view["prize"] = won;
+                list.Add(view);
             }
         }
         return Reply.Ok(list);
