@@ -7,6 +7,7 @@ using Android.Widget;
 using Android.Views;
 using Newtonsoft.Json.Linq;
 using Android.Graphics.Drawables;
+using Turbo.Database;
 
 namespace Turbo.Droid {
     [Activity(Label = "LTContests", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
@@ -80,6 +81,8 @@ namespace Turbo.Droid {
             contestsListView.ItemClick += OnRowSelected;
 
             FindViewById<RelativeLayout>(Resource.Id.loading_overlay).Visibility = ViewStates.Gone;
+            // The prizes are in front of the user now: the settings menu's badge stops counting them.
+            DatabaseInterface.SetPrizesViewed();
         }
 
         private void OnRowSelected(object sender, AdapterView.ItemClickEventArgs e) {

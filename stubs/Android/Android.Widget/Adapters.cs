@@ -71,6 +71,14 @@ namespace Android.Widget
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
+        /// <summary>Stand-in call, as a tap on a row would: raises ItemClick. True when a handler took it.</summary>
+        public bool PerformItemClick(View view, int position, long id)
+        {
+            var handlers = ItemClick;
+            handlers?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
+            return handlers != null;
+        }
+
         public class ItemClickEventArgs : EventArgs
         {
             public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
