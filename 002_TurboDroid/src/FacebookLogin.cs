@@ -101,8 +101,8 @@ namespace Turbo.Droid
             var termsOfUseButton = FindViewById<TextView>(Resource.Id.facebook_terms);
             termsOfUseButton.Click += (a, c) =>
            {
-               String termsOfUseUrl = AndroidLocalizer.StringForKey(StringKey.landing_terms_and_conditions);
-               String termsOfUseText = AndroidLocalizer.StringForKey(StringKey.landing_terms_and_conditions);
+               String termsOfUseUrl = AndroidLocalizer.StringForKey(StringKey.terms_of_use_url);
+               String termsOfUseText = AndroidLocalizer.StringForKey(StringKey.terms_of_use_url);
                ModalDialog.ShowConfirmModal(termsOfUseUrl, termsOfUseText, "TermsOfUse");
                AmplitudeEventProperties.ButtonPressed("FBLogin", AndroidLocalizer.StringForKey(StringKey.landing_terms_of_use));
            };
@@ -110,8 +110,8 @@ namespace Turbo.Droid
             var privacyButton = FindViewById<TextView>(Resource.Id.facebook_privacy);
             privacyButton.Click += (a, c) =>
             {
-                String privacyUrl = AndroidLocalizer.StringForKey(StringKey.landing_terms_and_conditions);
-                String privacyText = AndroidLocalizer.StringForKey(StringKey.landing_terms_and_conditions);
+                String privacyUrl = AndroidLocalizer.StringForKey(StringKey.terms_of_use_url);
+                String privacyText = AndroidLocalizer.StringForKey(StringKey.terms_of_use_url);
                 ModalDialog.ShowConfirmModal(privacyUrl, privacyText, "PrivacyPolicy");
                 AmplitudeEventProperties.ButtonPressed("FBLogin", AndroidLocalizer.StringForKey(StringKey.landing_privacy_policy));
             };

@@ -2155,6 +2155,12 @@ namespace Turbo.Droid
 			// aapt resource value: 0x7f0a019e
 			public const int XP_and_Ganools_header = 2131362206;
 
+			// aapt resource value: 0x7f0a019f
+			public const int terms_of_use_url = 2131362207;
+
+			// aapt resource value: 0x7f0a01a0
+			public const int privacy_policy_url = 2131362208;
+
 			static String()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -328,6 +328,7 @@ namespace Turbo.Droid
 					headerAwayTeamScoreLayout.Visibility = ViewStates.Gone;
 					headerLeftSpacer.Visibility = ViewStates.Visible;
 					headerRightSpacer.Visibility = ViewStates.Visible;
+					headerClock.Visibility = ViewStates.Visible;
 
 					headerGameTime.Text = string.Format("{0} - {1}", ScheduleShared.GetGameStartTime(matchup), ScheduleShared.GetBroadcaster(matchup));
 						

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Android.App;
+using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Support.V4.Content;
@@ -65,7 +66,13 @@ namespace Turbo.Droid
                 webSocket.AddChannelSubscriber(new UserChannelSubscriber(webSocket));
             }
 
-            await ViewManager.LoadView();
+            // A player who left a game is offered to go back to it, once the landing screen is up.
+            var view = await ViewManager.LoadView();
+            var rejoin = DatabaseInterface.GetRejoinGame();
+            if (view == ViewManagerShared.DelegateView.Onboarding && rejoin != null)
+            {
+                new Handler(Looper.MainLooper).Post(() => ModalDialog.ShowRejoinModal(new JObject { { "homeTeam", rejoin.HomeTeam }, { "awayTeam", rejoin.AwayTeam } }));
+            }
         }
 
         /// <summary>
@@ -86,6 +93,12 @@ namespace Turbo.Droid
             PubSub.SubscribeOnMainThread(this, "SaveAccessToken", obj => DatabaseInterface.UpdateAuthToken((string)obj["token"]));
             PubSub.SubscribeOnMainThread(this, "rejoin_game", async obj => await ViewManager.RejoinGame());
             PubSub.SubscribeOnMainThread(this, "LeaveGame", async obj => await ViewManager.LeaveGame());
+            // The settings menu's leave and switch confirmations publish under their localized titles.
+            PubSub.SubscribeOnMainThread(this, AndroidLocalizer.StringForKey(StringKey.leave_game), async obj => await ViewManager.LeaveGame());
+            PubSub.SubscribeOnMainThread(this, AndroidLocalizer.StringForKey(StringKey.menu_start_new_game), async obj => await ViewManager.LeaveGame());
+            // The legal pages open in the browser.
+            PubSub.SubscribeOnMainThread(this, "TermsOfUse", obj => OpenWebPage(StringKey.terms_of_use_url));
+            PubSub.SubscribeOnMainThread(this, "PrivacyPolicy", obj => OpenWebPage(StringKey.privacy_policy_url));
             PubSub.SubscribeOnMainThread(this, "show_user_profile", async obj => await ViewManager.ShowUserProfile(obj));
             PubSub.SubscribeOnMainThread(this, "go_to_schedule", obj => DeviceState.currentActivity.StartActivity(typeof(Schedule)));
             PubSub.SubscribeOnMainThread(this, "showTweakTool", obj => DeviceState.currentActivity.StartActivity(typeof(TweakTool)));
@@ -93,6 +106,14 @@ namespace Turbo.Droid
                 webSocket.AddChannelSubscriber(new GameEntryChannelSubscriber(webSocket));
                 webSocket.AddChannelSubscriber(new GameTableChannelSubscriber(webSocket));
             });
+        }
+
+        /// <summary>
+        /// Opens the page whose address is the string of the key.
+        /// </summary>
+        static void OpenWebPage(StringKey address)
+        {
+            DeviceState.currentActivity.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(AndroidLocalizer.StringForKey(address))));
         }
 
         /// <summary>

@@ -257,6 +257,8 @@ namespace Turbo {
 		leaderboard_empty,
 		modal_open_web_page,
 		modal_open_web_page_message,
+		terms_of_use_url,
+		privacy_policy_url,
 	}
 
 	/// <summary>

@@ -73,6 +73,8 @@ namespace Android.Content
 
         public string GetStringExtra(string name) => Extras.Get(name) as string;
 
+        public Java.Lang.Object GetParcelableExtra(string name) => Extras.Get(name) as Java.Lang.Object;
+
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras.Get(name) is bool value ? value : defaultValue;
 
         public static Intent CreateChooser(Intent target, string title) => CreateChooser(target, title, null);
