@@ -141,9 +141,7 @@ namespace Turbo.Droid
 				string title = AndroidLocalizer.StringForKey(StringKey.modal_open_web_page);
 				string body = AndroidLocalizer.StringForKey(StringKey.modal_open_web_page_message);
 
-				// The tag passed here is the terms-of-use one although this is the privacy link;
-				// the handler below uses the reverse.
-				ModalDialog.ShowConfirmModal(title, body, "TermsOfUse");
+				ModalDialog.ShowConfirmModal(title, body, "PrivacyPolicy");
 
 				AmplitudeEventProperties.ButtonPressed("MELTANIALogin", AndroidLocalizer.StringForKey(StringKey.landing_privacy_policy));
 			};
@@ -156,7 +154,7 @@ namespace Turbo.Droid
 				string title = AndroidLocalizer.StringForKey(StringKey.modal_open_web_page);
 				string body = AndroidLocalizer.StringForKey(StringKey.modal_open_web_page_message);
 
-				ModalDialog.ShowConfirmModal(title, body, "PrivacyPolicy");
+				ModalDialog.ShowConfirmModal(title, body, "TermsOfUse");
 
 				AmplitudeEventProperties.ButtonPressed("MELTANIALogin", AndroidLocalizer.StringForKey(StringKey.landing_terms_of_use));
 			};

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Android.App;
+using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Support.V4.Content;
@@ -7,6 +8,7 @@ using Firebase.Iid;
 using Newtonsoft.Json.Linq;
 using PubSubLib;
 using Turbo.Database;
+using Xamarin.Facebook;
 
 namespace Turbo.Droid
 {
@@ -89,6 +91,15 @@ namespace Turbo.Droid
             PubSub.SubscribeOnMainThread(this, "show_user_profile", async obj => await ViewManager.ShowUserProfile(obj));
             PubSub.SubscribeOnMainThread(this, "go_to_schedule", obj => DeviceState.currentActivity.StartActivity(typeof(Schedule)));
             PubSub.SubscribeOnMainThread(this, "showTweakTool", obj => DeviceState.currentActivity.StartActivity(typeof(TweakTool)));
+            // A new user on a device that still holds a Facebook token: FacebookLogin connects it at once.
+            PubSub.SubscribeOnMainThread(this, "CheckFacebookAccount", obj => {
+                if (AccessToken.CurrentAccessToken != null)
+                {
+                    var intent = new Intent(DeviceState.currentActivity, typeof(FacebookLogin));
+                    intent.PutExtra("preload", true);
+                    DeviceState.currentActivity.StartActivity(intent);
+                }
+            });
             PubSub.SubscribeOnMainThread(this, "SubscribeGameWebsocketChannels", obj => {
                 webSocket.AddChannelSubscriber(new GameEntryChannelSubscriber(webSocket));
                 webSocket.AddChannelSubscriber(new GameTableChannelSubscriber(webSocket));

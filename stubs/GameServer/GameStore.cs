@@ -158,11 +158,22 @@ public sealed class GameStore
 
     internal Reply GetUser(int id, JsonObject viewer) => UserById(id) is JsonObject user ? Reply.Ok(PublicUser(user, viewer)) : Missing("user");
 
-    /// <summary>Sets push_token, device_os, facebook_access_token (422 when another user holds that account).</summary>
+    /// <summary>
+    /// Sets push_token, device_os, facebook_access_token. A Facebook token connects the account Facebook tells for it
+    /// (the seed's facebook_accounts stand in for Facebook): 401 for a token it doesn't know, 422 when another user
+    /// holds that account.
+    /// </summary>
     internal Reply UpdateUser(JsonObject user, JsonObject body)
     {
         string fbToken = Str(body["facebook_access_token"]);
-        if (fbToken != null && users.Any(u => u != user && Str(u["facebook_access_token"]) == fbToken)) return Reply.Error(422, "facebook_access_token", "account already in use");
+        if (fbToken != null)
+        {
+            var fb = seed["facebook_accounts"].AsArray().FirstOrDefault(a => Str(a["access_token"]) == fbToken);
+            if (fb == null) return Reply.Error(401, "facebook_access_token", "invalid token");
+            if (users.Any(u => u != user && Str(u["facebook_id"]) == Str(fb["id"]))) return Reply.Error(422, "facebook_access_token", "account already in use");
+            user["facebook_id"] = Str(fb["id"]);
+            user["facebook_info"] = new JsonObject { ["first_name"] = Str(fb["first_name"]), ["last_name"] = Str(fb["last_name"]), ["name"] = Str(fb["first_name"]) + " " + Str(fb["last_name"]), ["picture_url"] = "" };
+        }
         foreach (var key in new[] { "push_token", "device_os", "facebook_access_token" }.Where(body.ContainsKey))
         {
             user[key] = Clone(body[key]);
@@ -172,7 +183,7 @@ public sealed class GameStore
 
     internal Reply ClearExternalAuth(JsonObject user)
     {
-        foreach (var key in new[] { "facebook_access_token", "facebook_id", "facebook_info", "meltania_info" })
+        foreach (var key in new[] { "facebook_access_token", "facebook_id", "facebook_info", "meltania_info", "auth_token" })
         {
             user.Remove(key);
         }
@@ -205,6 +216,7 @@ public sealed class GameStore
         MoveDevice(vendorId, user);
         accountUsers[principal] = Int(user["id"]);
         user["meltania_info"] = new JsonObject { ["principal"] = principal, ["display_name"] = Str(account["display_name"]), ["identity_type"] = Str(body["identityType"]) };
+        user["auth_token"] = Guid.NewGuid().ToString("N");
         return Ok(user);
     }
 

@@ -103,6 +103,10 @@ namespace Android.App
         /// <summary>Starts the activity type with an explicit intent from the application.</summary>
         public static Activity StartActivity(Type activityType) => StartActivity(new Intent(Application, activityType));
 
+        /// <summary>An activity that another app's screen (a sign-in dialog) answers: its OnActivityResult runs when the main looper next runs.</summary>
+        public static void ReturnResult(Activity activity, int requestCode, Result resultCode, Intent data) =>
+            Looper.MainLooper.Enqueue(owner, null, () => activity.PerformActivityResult(requestCode, resultCode, data), 0);
+
         static void Launch(Activity activity, Intent intent)
         {
             if (activity.IsFinishing)

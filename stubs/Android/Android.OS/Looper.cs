@@ -85,6 +85,12 @@ namespace Android.OS
             {
                 work();
             }
+            catch (Exception e)
+            {
+                // Uncaught on the main thread: the app's crash handlers hear of it, then it ends the run.
+                AndroidEnvironment.RaiseUnhandled(e);
+                throw;
+            }
             finally
             {
                 System.Threading.SynchronizationContext.SetSynchronizationContext(outer);

@@ -1,6 +1,11 @@
 // Plain stand-in for the Firebase components (Firebase.FirebaseApp, Firebase.Iid, Firebase.Messaging), written from their callers in 002.
-// No Firebase service is reached: no Firebase app is initialised, there is no instance token, and no message arrives.
+// No Firebase service is reached: the device has a token and a message arrives only when a test's own call hands them
+// over (FirebaseInstanceId.Refresh, FirebaseMessaging.Deliver); the app's service registered for the event then gets it,
+// as Android hands it on. Topics subscribed to are kept.
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using Android.App;
 using Android.Content;
 using Android.Runtime;
@@ -12,8 +17,15 @@ namespace Firebase
     {
         FirebaseApp() { }
 
-        /// <summary>No Firebase app is initialised here: the list is empty.</summary>
-        public static IList<FirebaseApp> GetApps(Context context) => new List<FirebaseApp>();
+        static readonly FirebaseApp defaultApp = new FirebaseApp();
+
+        /// <summary>The process's default app, made when the process starts (as Firebase's own start-up does).</summary>
+        public static IList<FirebaseApp> GetApps(Context context) => new List<FirebaseApp> { defaultApp };
+
+        /// <summary>The app's service whose intent filter takes the action, made as Android makes it for an event.</summary>
+        internal static T AppService<T>(string action) where T : Service =>
+            (T) Activator.CreateInstance(Application.Context.GetType().Assembly.GetTypes().Single(t => typeof(T).IsAssignableFrom(t)
+                && t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains(action))));
     }
 }
 
@@ -26,8 +38,18 @@ namespace Firebase.Iid
 
         public static FirebaseInstanceId Instance { get; } = new FirebaseInstanceId();
 
-        /// <summary>No token is issued here: null, as before registration completes.</summary>
-        public string Token => null;
+        /// <summary>Null until a token is issued.</summary>
+        public string Token { get; private set; }
+
+        /// <summary>
+        /// Host call (a test's own, as Firebase would): issues the token to the device, and the app's service for
+        /// INSTANCE_ID_EVENT gets OnTokenRefresh, on the caller's thread (Firebase's worker, not the main thread).
+        /// </summary>
+        public void Refresh(string token)
+        {
+            Token = token;
+            FirebaseApp.AppService<FirebaseInstanceIdService>("com.google.firebase.INSTANCE_ID_EVENT").OnTokenRefresh();
+        }
     }
 
     [Register("com/google/firebase/iid/FirebaseInstanceIdService", DoNotGenerateAcw = true)]
@@ -54,6 +76,13 @@ namespace Firebase.Messaging
         public IReadOnlyList<string> Topics => topics;
 
         public void SubscribeToTopic(string topic) => topics.Add(topic);
+
+        /// <summary>
+        /// Host call (a test's own, as Firebase would): a message for the device; the app's service for MESSAGING_EVENT
+        /// gets OnMessageReceived, on the caller's thread (Firebase's worker, not the main thread).
+        /// </summary>
+        public void Deliver(RemoteMessage message) =>
+            FirebaseApp.AppService<FirebaseMessagingService>("com.google.firebase.MESSAGING_EVENT").OnMessageReceived(message);
     }
 
     [Register("com/google/firebase/messaging/FirebaseMessagingService", DoNotGenerateAcw = true)]

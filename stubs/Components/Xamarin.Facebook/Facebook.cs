@@ -1,10 +1,10 @@
 // Plain stand-in for the Xamarin.Facebook component (the Facebook sign-in service: AccessToken, LoginManager, callback manager), written from its callers in 002.
-// It never signs in: there is no access token, and a login started is cancelled when the main looper next runs, as if the user closed the dialog.
+// No sign-in service is reached: a login started is cancelled, as if the user closed the dialog, unless a token is on the
+// device, which only a test's own call puts there (AccessToken.CurrentAccessToken); then it signs in with that token.
 using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using Android.OS;
 using Android.Runtime;
 
 namespace Xamarin.Facebook
@@ -12,10 +12,15 @@ namespace Xamarin.Facebook
     [Register("com/facebook/AccessToken", DoNotGenerateAcw = true)]
     public sealed class AccessToken : Java.Lang.Object
     {
-        AccessToken() { }
+        /// <summary>Host call: a token as Facebook issues it to this app for the user.</summary>
+        public AccessToken(string token, string userId)
+        {
+            Token = token;
+            UserId = userId;
+        }
 
-        /// <summary>Nobody is signed in: always null.</summary>
-        public static AccessToken CurrentAccessToken => null;
+        /// <summary>The token on the device: null unless a test's own call puts one there; null again after LogOut.</summary>
+        public static AccessToken CurrentAccessToken { get; set; }
 
         public string Token { get; private set; }
 
@@ -46,12 +51,15 @@ namespace Xamarin.Facebook
     public static class CallbackManagerFactory
     {
         public static ICallbackManager Create() => new CallbackManager();
+    }
 
-        sealed class CallbackManager : Java.Lang.Object, ICallbackManager
-        {
-            /// <summary>No Facebook activity ever returns a result to route.</summary>
-            public bool OnActivityResult(int requestCode, int resultCode, Intent data) => false;
-        }
+    /// <summary>Routes the login's activity result, which the activity forwards to it, to the callback registered on it.</summary>
+    sealed class CallbackManager : Java.Lang.Object, ICallbackManager
+    {
+        internal IFacebookCallback Callback { get; set; }
+
+        public bool OnActivityResult(int requestCode, int resultCode, Intent data) =>
+            requestCode == Login.LoginManager.RequestCode && Login.LoginManager.Instance.Deliver(resultCode, Callback);
     }
 }
 
@@ -60,30 +68,53 @@ namespace Xamarin.Facebook.Login
     [Register("com/facebook/login/LoginResult", DoNotGenerateAcw = true)]
     public class LoginResult : Java.Lang.Object
     {
-        LoginResult() { }
+        internal LoginResult(AccessToken accessToken) { AccessToken = accessToken; }
 
-        public AccessToken AccessToken { get; private set; }
+        public AccessToken AccessToken { get; }
     }
 
     [Register("com/facebook/login/LoginManager", DoNotGenerateAcw = true)]
     public class LoginManager : Java.Lang.Object
     {
-        readonly List<IFacebookCallback> callbacks = new List<IFacebookCallback>();
+        /// <summary>The request code of the login's activity result.</summary>
+        internal const int RequestCode = 1;
+
+        AccessToken signingIn;
 
         LoginManager() { }
 
         public static LoginManager Instance { get; } = new LoginManager();
 
-        public void RegisterCallback(ICallbackManager callbackManager, IFacebookCallback callback) => callbacks.Add(callback);
+        public void RegisterCallback(ICallbackManager callbackManager, IFacebookCallback callback) => ((CallbackManager) callbackManager).Callback = callback;
 
-        /// <summary>No sign-in service is reached: each registered callback gets OnCancel when the main looper next runs.</summary>
-        public void LogInWithReadPermissions(Activity activity, ICollection<string> permissions) =>
-            new Handler(Looper.MainLooper).Post(() =>
+        /// <summary>
+        /// The login's dialog ends at once: the activity gets its result when the main looper next runs, OK with the
+        /// token on the device, else cancelled.
+        /// </summary>
+        public void LogInWithReadPermissions(Activity activity, ICollection<string> permissions)
+        {
+            signingIn = AccessToken.CurrentAccessToken;
+            AndroidHost.ReturnResult(activity, RequestCode, signingIn != null ? Result.Ok : Result.Canceled, null);
+        }
+
+        /// <summary>The login's result reaches the callback.</summary>
+        internal bool Deliver(int resultCode, IFacebookCallback callback)
+        {
+            var token = signingIn;
+            signingIn = null;
+            if (callback == null)
+                return false;
+            if (resultCode == (int) Result.Ok && token != null)
             {
-                foreach (var callback in callbacks.ToArray())
-                    callback.OnCancel();
-            });
+                callback.OnSuccess(new LoginResult(token));
+            }
+            else
+            {
+                callback.OnCancel();
+            }
+            return true;
+        }
 
-        public void LogOut() { }
+        public void LogOut() => AccessToken.CurrentAccessToken = null;
     }
 }
