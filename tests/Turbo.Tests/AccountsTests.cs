@@ -17,6 +17,9 @@ namespace Turbo.Tests
     {
         public AccountsTests(GameServerFixture server) : base(server)
         {
+            // Each launch stands for a new process of the app, where no error modal is open yet; an earlier test's
+            // run (the server-down start) leaves ModalDialog's static flag set behind a screen that covers its modal.
+            typeof(ModalDialog).GetField("errorModalCurrentlyOpen", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         }
 
         static string DeviceId => ApplicationState.TurboState.DeviceId;
