@@ -59,6 +59,9 @@ namespace Turbo.Tests
         /// <summary>Runs the launcher, as `dotnet run --project stubs/AndroidHost` does, and gives what it printed.</summary>
         protected static string Launch(params string[] args)
         {
+            // A launch stands for a new process of the app, where no error modal is open yet; a run that
+            // ends with one behind a later screen (the server-down start) leaves ModalDialog's static flag set.
+            typeof(Turbo.Droid.ModalDialog).GetField("errorModalCurrentlyOpen", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             var output = new System.IO.StringWriter();
             Assert.Equal(0, AndroidHost.Launcher.Run(args, output));
             return output.ToString();
