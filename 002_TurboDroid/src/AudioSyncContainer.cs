@@ -75,13 +75,13 @@ namespace Turbo.Droid
 
 		/// <summary>
 		/// Subscribing before the check means a success published in between is still caught. A
-		/// sync received earlier completes immediately.
+		/// sync received earlier, or the debug bypass, completes immediately.
 		/// </summary>
 		private void ManageAudioSyncContainer () {
 			AddAudioSync();
 			AddSubscribe();
 
-			if (DeviceState._turboMain.audioSyncManager.audioSyncShared.ReceivedValidAudioSync()) {
+			if (GameplayShared.HaveValidAudioSync(DeviceState._turboMain.audioSyncManager.audioSyncShared)) {
 				ValidAudioSync ();
 			}
 		}

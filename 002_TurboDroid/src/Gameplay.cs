@@ -72,7 +72,8 @@ namespace Turbo.Droid
             SubscribeToGameEvents();
 
             // Gameplay can be reached without the draft (a rejoin), so the sync is started here
-            // too; the sync panel connects to the game once it succeeds.
+            // too; the sync panel connects to the game once it succeeds, or at once with the
+            // debug bypass.
             var audioSync = DeviceState._turboMain.audioSyncManager.audioSyncShared;
             if (!audioSync.ReceivedValidAudioSync() && !audioSync.BypassAudioSyncForDebug())
             {
