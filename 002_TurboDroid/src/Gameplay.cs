@@ -29,6 +29,7 @@ namespace Turbo.Droid
         Leaderboard leaderboard;
         TurboRankSlider turboRankSlider;
         AudioSyncContainer audioSyncContainer;
+        QuickPlayGame quickPlayGame;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -120,6 +121,15 @@ namespace Turbo.Droid
             PubSub.SubscribeOnMainThread(this, "updateMyPrivateLeaderboard", obj => leaderboard.AutoUpdateMyPrivateLeaderboardItems((JArray)obj["leaderboard"]));
             PubSub.SubscribeOnMainThread(this, "show_refreshed_leaderboard", obj => leaderboard.Reload());
             PubSub.SubscribeOnMainThread(this, "QuickPlayCountdownClock", turbo.AutoUpdateQuickPlayClock);
+            // A quick-play round counts the points scored once the game is joined, so it starts then.
+            PubSub.SubscribeOnMainThread(this, "SubscribeGameWebsocketChannels", obj => {
+                if (ApplicationState.TurboState.entriesGameData.IsQuickPlayGame() && quickPlayGame == null)
+                {
+                    quickPlayGame = new QuickPlayGame();
+                    quickPlayGame.StartQuickplayGame();
+                }
+            });
+            PubSub.SubscribeOnMainThread(this, "QuickPlayGameOver", obj => QuickPlayGameOver.ShowGameOver(quickPlayGame));
             PubSub.SubscribeOnMainThread(this, "showQuarterlyStats", obj => {
                 if (ApplicationState.TurboState.gametableGameData.GetIsGameOver())
                 {
@@ -132,8 +142,21 @@ namespace Turbo.Droid
             });
         }
 
+        protected override void OnResume()
+        {
+            base.OnResume();
+            quickPlayGame?.GameplayDidResume();
+        }
+
+        /// <summary>Leaving the live game is confirmed first; the modal publishes "LeaveGame".</summary>
+        public override void OnBackPressed()
+        {
+            ModalDialog.ShowLeaveGameModal(AndroidLocalizer.StringForKey(StringKey.leave_game), AndroidLocalizer.StringForKey(StringKey.leave_game_message), "LeaveGame");
+        }
+
         protected override void OnDestroy()
         {
+            quickPlayGame?.StopQuickplayGame();
             PubSub.Unsubscribe(this);
             turboButtonView.UnsubscribeAll();
             // The sync panel drops its subscription only after a success.

@@ -89,6 +89,7 @@ namespace Turbo.Droid
             PubSub.SubscribeOnMainThread(this, "show_user_profile", async obj => await ViewManager.ShowUserProfile(obj));
             PubSub.SubscribeOnMainThread(this, "go_to_schedule", obj => DeviceState.currentActivity.StartActivity(typeof(Schedule)));
             PubSub.SubscribeOnMainThread(this, "showTweakTool", obj => DeviceState.currentActivity.StartActivity(typeof(TweakTool)));
+            PubSub.SubscribeOnMainThread(this, "updateNewLevel", LevelUpFragment.ShowLevelUp);
             PubSub.SubscribeOnMainThread(this, "SubscribeGameWebsocketChannels", obj => {
                 webSocket.AddChannelSubscriber(new GameEntryChannelSubscriber(webSocket));
                 webSocket.AddChannelSubscriber(new GameTableChannelSubscriber(webSocket));
