@@ -407,17 +407,20 @@ public sealed class GameStore
         return Ok(entry);
     }
 
-    /// <summary>Spends one team turbo (turbo_cost units) at the table's game clock and records it in used_turbos.</summary>
+    /// <summary>
+    /// Spends one team turbo (turbo_cost units) at the table's game clock and records it in used_turbos.
+    /// Refused under the fields the app's error messages read: game_clock_activate_time while the
+    /// clock doesn't run, remaining_turbos when none is left.
+    /// </summary>
     internal Reply Turbo(JsonObject entry, string kind, JsonObject body)
     {
         var table = tables[Int(entry["game_table_id"])];
         var gameType = table["game_type"];
         int period = Int(table["current_period"]), clock = (int)Num(table["current_clock"]);
         int cost = Math.Max(1, Int(gameType["turbo_cost"])), remaining = Int(entry["remaining_turbos"]["team"]);
-        string problem = kind != "team" ? "unknown turbo type"
-            : Bool(table["done"]) || period < 1 || clock <= 0 ? "game is not in play"
-            : remaining < cost ? "no turbos left" : null;
-        if (problem != null) return Reply.Error(422, "turbo", problem);
+        if (kind != "team") return Reply.Error(422, "turbo", "unknown turbo type");
+        if (Bool(table["done"]) || period < 1 || clock <= 0 || !Bool(table["clock_ticking"])) return Reply.Error(422, "game_clock_activate_time", "game clock not active");
+        if (remaining < cost) return Reply.Error(422, "remaining_turbos", "no turbos left");
         entry["remaining_turbos"]["team"] = remaining - cost;
         entry["used_turbos"].AsArray().Add(new JsonObject
         {
