@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading.Tasks;
 using GameServer;
 using Newtonsoft.Json.Linq;
@@ -14,11 +13,6 @@ namespace Turbo.Tests
     {
         public StartTests(GameServerFixture server) : base(server)
         {
-        }
-
-        static string AdvertisingId(string home)
-        {
-            return File.ReadAllText(Path.Combine(home, "Documents", ".advertising_id")).Trim();
         }
 
         [Fact]
@@ -46,23 +40,6 @@ namespace Turbo.Tests
             Tap(Turbo.Droid.Resource.Id.fullgame_button_text);
             Assert.Contains(Android.App.AndroidHost.Activities, activity => activity is Turbo.Droid.Draft);
             Assert.Equal(DatabaseInterface.GetAuthToken(), Store().FindEntryByToken(DatabaseInterface.GetAuthToken())["access_token"].ToString());
-        }
-
-        /// <summary>The player joined a game on this device before: its entry's token is in the app's database.</summary>
-        async Task<JObject> StoreEntry(string home, string externalGameId, bool quickPlay)
-        {
-            Launch("--server", server.Address);
-            CloseAppSocket();
-            var state = TestState.Fresh(server.Address);
-            state.DeviceId = AdvertisingId(home);
-            var entry = await CreatePlayerNameShared.OnCreatePublicGameEntry(new JObject { { "id", externalGameId } });
-            state.access_token = (string)entry["access_token"];
-            if (quickPlay)
-            {
-                await QuickPlayShared.UpdateQuickplayGameEntry(true);
-            }
-            DatabaseInterface.UpdateAuthToken((string)entry["access_token"], true);
-            return entry;
         }
 
         [Fact]

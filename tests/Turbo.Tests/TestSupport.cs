@@ -43,9 +43,9 @@ namespace Turbo.Tests
 
     /// <summary>
     /// Drives the app as the program joins it: the launcher's own entry, taps by id on the front
-    /// activity and the dialogs over it, and what the screen shows. The app's websocket is closed
-    /// when the test ends, as it would be when the app's process ends, so that no earlier run's
-    /// socket delivers frames during a later test.
+    /// activity and the dialogs over it, and what the screen shows. The app ends when the test
+    /// ends (EndApp), as it would when the app's process ends, so that no earlier run's screens or
+    /// socket act during a later test.
     /// </summary>
     public abstract class AppTests : IClassFixture<GameServerFixture>, IDisposable
     {
@@ -71,6 +71,28 @@ namespace Turbo.Tests
             var all = new List<string> { "--server", server.Address };
             all.AddRange(args);
             return Launch(all.ToArray());
+        }
+
+        protected static string AdvertisingId(string home)
+        {
+            return System.IO.File.ReadAllText(System.IO.Path.Combine(home, "Documents", ".advertising_id")).Trim();
+        }
+
+        /// <summary>The player joined a game on this device before: its entry's token is in the app's database.</summary>
+        protected async System.Threading.Tasks.Task<JObject> StoreEntry(string home, string externalGameId, bool quickPlay)
+        {
+            Launch("--server", server.Address);
+            EndApp();
+            var state = TestState.Fresh(server.Address);
+            state.DeviceId = AdvertisingId(home);
+            var entry = await CreatePlayerNameShared.OnCreatePublicGameEntry(new JObject { { "id", externalGameId } });
+            state.access_token = (string)entry["access_token"];
+            if (quickPlay)
+            {
+                await QuickPlayShared.UpdateQuickplayGameEntry(true);
+            }
+            Turbo.Database.DatabaseInterface.UpdateAuthToken((string)entry["access_token"], true);
+            return entry;
         }
 
         /// <summary>The view with the id on the front activity, or else on the newest dialog over it that has one.</summary>
@@ -103,15 +125,34 @@ namespace Turbo.Tests
             return GameServer.GameServerHost.Store(server.App);
         }
 
-        /// <summary>Closes the app's websocket, as the end of the app's process would.</summary>
+        /// <summary>Closes the app's websocket and drops its app-wide event handlers, as the end of the app's process would.</summary>
         protected static void CloseAppSocket()
         {
-            Turbo.Droid.DeviceState._turboMain?.webSocket?.Disconnect();
+            var main = Turbo.Droid.DeviceState._turboMain;
+            if (main != null)
+            {
+                main.webSocket?.Disconnect();
+                PubSub.Unsubscribe(main);
+            }
+        }
+
+        /// <summary>
+        /// Ends the app as the end of its process would: its activities finish, top first, so that
+        /// no timer of theirs goes on and none hears later events; then its websocket closes.
+        /// </summary>
+        protected static void EndApp()
+        {
+            foreach (var activity in System.Linq.Enumerable.Reverse(Android.App.AndroidHost.Activities))
+            {
+                activity.Finish();
+            }
+            Android.OS.Looper.MainLooper.Pump();
+            CloseAppSocket();
         }
 
         public virtual void Dispose()
         {
-            CloseAppSocket();
+            EndApp();
         }
     }
 
