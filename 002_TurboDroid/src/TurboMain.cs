@@ -112,6 +112,7 @@ namespace Turbo.Droid
                     DeviceState.currentActivity.StartActivity(intent);
                 }
             });
+            PubSub.SubscribeOnMainThread(this, "updateNewLevel", LevelUpFragment.ShowLevelUp);
             PubSub.SubscribeOnMainThread(this, "SubscribeGameWebsocketChannels", obj => {
                 webSocket.AddChannelSubscriber(new GameEntryChannelSubscriber(webSocket));
                 webSocket.AddChannelSubscriber(new GameTableChannelSubscriber(webSocket));
