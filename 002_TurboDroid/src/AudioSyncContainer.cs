@@ -111,6 +111,10 @@ namespace Turbo.Droid
 			HideViews ();
 
 			ConnectToAGame.ConnectToGameplay ();
+			// An entry that the server lets adjust the sync is offered the tweak tool.
+			if (ApplicationState.TurboState.entriesGameData.IsTweakToolEnabled ()) {
+				PubSub.Publish ("showTweakToolOffer", null);
+			}
 
 			// Without this, a later success event would run the connect and the animation again.
 			PubSub.Unsubscribe (this);

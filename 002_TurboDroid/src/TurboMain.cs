@@ -76,6 +76,16 @@ namespace Turbo.Droid
         }
 
         /// <summary>
+        /// A TurboMain made again (the app started anew in the same process) subscribes again, so
+        /// the one that ends drops its subscriptions.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            PubSub.Unsubscribe(this);
+            base.OnDestroy();
+        }
+
+        /// <summary>
         /// Events published by the shared code and by screens, for the whole app; each runs on the
         /// main thread.
         /// </summary>
@@ -90,7 +100,8 @@ namespace Turbo.Droid
                     ModalDialog.ShowInformation(AndroidLocalizer.StringForKey(StringKey.critical_condition_header), (string)obj.SelectToken("critical_condition.message"));
                 }
             });
-            PubSub.SubscribeOnMainThread(this, "SaveAccessToken", obj => DatabaseInterface.UpdateAuthToken((string)obj["token"]));
+            // Stored as it is published, so the caller that made the entry goes on with its token.
+            PubSub.Subscribe(this, "SaveAccessToken", obj => DatabaseInterface.UpdateAuthToken((string)obj["token"]));
             PubSub.SubscribeOnMainThread(this, "rejoin_game", async obj => await ViewManager.RejoinGame());
             PubSub.SubscribeOnMainThread(this, "LeaveGame", async obj => await ViewManager.LeaveGame());
             // The settings menu's leave and switch confirmations publish under their localized titles.
@@ -102,6 +113,11 @@ namespace Turbo.Droid
             PubSub.SubscribeOnMainThread(this, "show_user_profile", async obj => await ViewManager.ShowUserProfile(obj));
             PubSub.SubscribeOnMainThread(this, "go_to_schedule", obj => DeviceState.currentActivity.StartActivity(typeof(Schedule)));
             PubSub.SubscribeOnMainThread(this, "showTweakTool", obj => DeviceState.currentActivity.StartActivity(typeof(TweakTool)));
+            // A link to the game and leaderboard the player is in already: the app's current screen comes to the front.
+            PubSub.SubscribeOnMainThread(this, "bring_android_app_to_front", obj => {
+                var current = DeviceState.currentActivity;
+                current.StartActivity(new Intent(current, current.GetType()).AddFlags(ActivityFlags.ReorderToFront));
+            });
             PubSub.SubscribeOnMainThread(this, "SubscribeGameWebsocketChannels", obj => {
                 webSocket.AddChannelSubscriber(new GameEntryChannelSubscriber(webSocket));
                 webSocket.AddChannelSubscriber(new GameTableChannelSubscriber(webSocket));

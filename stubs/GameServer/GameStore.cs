@@ -393,7 +393,8 @@ public sealed class GameStore
             var ids = body["athlete_ids"] as JsonArray;
             string bad = ids == null || ids.Count > 4 ? "must be a list of at most 4 athletes" : CheckAthletes(Int(entry["game_table_id"]), ids);
             if (bad != null) return Reply.Error(422, "athlete_ids", bad);
-            entry["athlete_ids"] = ids.DeepClone();
+            // Ids are stored as numbers, as the server's id columns keep them, whether sent as numbers or text.
+            entry["athlete_ids"] = new JsonArray(ids.Select(id => id == null ? null : (JsonNode)Int(id)).ToArray());
         }
         if (body.ContainsKey("is_quickplay"))
         {

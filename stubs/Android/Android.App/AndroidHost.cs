@@ -18,9 +18,10 @@ namespace Android.App
     /// the main looper: the front one is paused, the new one created, started and resumed, then the one below
     /// stopped. ActivityFlags.ClearTop with an instance of the same type in the stack finishes that instance and all
     /// above it, and the new instance takes its place (an activity of the standard launch mode is made again, as on
-    /// Android). Finish pauses the activity, brings the one below back (restart, start, resume), then stops and
-    /// destroys it. Everything here is called on the thread that pumps the main looper, except StartActivity and
-    /// Finish, which may come from any thread.
+    /// Android); ActivityFlags.ReorderToFront brings the running instance of the type to the top instead. Finish
+    /// pauses the activity, brings the one below back (restart, start, resume), then stops and destroys it.
+    /// Everything here is called on the thread that pumps the main looper, except StartActivity and Finish, which may
+    /// come from any thread.
     /// </summary>
     public static class AndroidHost
     {
@@ -134,6 +135,16 @@ namespace Android.App
                     {
                         dying.AddRange(stack.GetRange(i, stack.Count - i));
                         stack.RemoveRange(i, stack.Count - i);
+                    }
+                }
+                if ((intent.Flags & ActivityFlags.ReorderToFront) != 0)
+                {
+                    // The running instance of that type comes to the top instead of a new one.
+                    int i = stack.FindLastIndex(a => a.GetType() == activity.GetType());
+                    if (i >= 0)
+                    {
+                        activity = stack[i];
+                        stack.RemoveAt(i);
                     }
                 }
                 stack.Add(activity);

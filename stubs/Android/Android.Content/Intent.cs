@@ -8,7 +8,8 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
-        ClearTop = 0x04000000
+        ClearTop = 0x04000000,
+        ReorderToFront = 0x00020000
     }
 
     [Register("android/content/Intent", DoNotGenerateAcw = true)]

@@ -41,6 +41,9 @@ namespace Android.Preferences
 
         /// <summary>The app's default preferences: one store for the process.</summary>
         public ISharedPreferences SharedPreferences => defaults;
+
+        /// <summary>The same store, as the host (a tester editing the preference screen) reaches it.</summary>
+        public static ISharedPreferences GetDefaultSharedPreferences(Context context) => defaults;
     }
 
     [Register("android/preference/Preference", DoNotGenerateAcw = true)]

@@ -1,5 +1,6 @@
 // Plain stand-in for the Adjust SDK binding (Com.Adjust.Sdk: attribution and event tracking), written from its callers in 002.
-// No attribution service is reached: tracked events are kept, pauses and resumes are counted, and no attribution or deep link comes back.
+// No attribution service is reached: tracked events are kept, pauses and resumes are counted, and no attribution comes back; a
+// deferred deep link comes back only when a caller's own call gives one.
 using System.Collections.Generic;
 using Android.Runtime;
 
@@ -21,7 +22,12 @@ namespace Com.Adjust.Sdk
         /// <summary>The configuration the app started the SDK with.</summary>
         public static AdjustConfig Config { get; private set; }
 
-        public static void OnCreate(AdjustConfig config) => Config = config;
+        /// <summary>The SDK's start in a new process: no session runs yet.</summary>
+        public static void OnCreate(AdjustConfig config)
+        {
+            Config = config;
+            IsResumed = false;
+        }
 
         public static void TrackEvent(AdjustEvent @event)
         {
@@ -29,7 +35,37 @@ namespace Com.Adjust.Sdk
                 tracked.Add(@event);
         }
 
-        public static void OnResume() => IsResumed = true;
+        static Android.Net.Uri deferredDeeplink;
+
+        /// <summary>
+        /// The service's answer of a deferred deep link for this install (a tracker link followed before the install):
+        /// only a caller's own call gives one. It reaches the app's listener once, on the main looper, as soon as a
+        /// session runs (at once, or at the next OnResume). The SDK would then launch the link if the listener says so;
+        /// the app declares no activity for links.
+        /// </summary>
+        public static void AnswerDeferredDeeplink(Android.Net.Uri deeplink)
+        {
+            deferredDeeplink = deeplink;
+            if (IsResumed)
+                HandOnDeferredDeeplink();
+        }
+
+        static void HandOnDeferredDeeplink()
+        {
+            var deeplink = deferredDeeplink;
+            var listener = Config?.DeeplinkResponseListener;
+            if (deeplink != null && listener != null)
+            {
+                deferredDeeplink = null;
+                new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => listener.LaunchReceivedDeeplink(deeplink));
+            }
+        }
+
+        public static void OnResume()
+        {
+            IsResumed = true;
+            HandOnDeferredDeeplink();
+        }
 
         public static void OnPause() => IsResumed = false;
     }
