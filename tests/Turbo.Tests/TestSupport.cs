@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Net.Sockets;
+using System.Text;
 using Newtonsoft.Json.Linq;
 using PubSubLib;
 using Turbo;
@@ -56,9 +59,15 @@ namespace Turbo.Tests
             this.server = server;
         }
 
-        /// <summary>Runs the launcher, as `dotnet run --project stubs/AndroidHost` does, and gives what it printed.</summary>
+        /// <summary>
+        /// Runs the launcher, as `dotnet run --project stubs/AndroidHost` does, and gives what it printed. An app that
+        /// an earlier run started ends first, as its process would: the work waiting on its looper is dropped, and its
+        /// screens end, so that none of its subscriptions answers in this run.
+        /// </summary>
         protected static string Launch(params string[] args)
         {
+            Android.OS.Looper.MainLooper.Clear();
+            EndApp();
             var output = new System.IO.StringWriter();
             Assert.Equal(0, AndroidHost.Launcher.Run(args, output));
             return output.ToString();
@@ -130,14 +139,37 @@ namespace Turbo.Tests
             return GameServer.GameServerHost.Store(server.App);
         }
 
+        /// <summary>A call to the server as the given device (its vendor id is the bearer).</summary>
+        protected JToken Call(HttpMethod method, string path, string device, JObject body = null)
+        {
+            using (var client = new HttpClient())
+            {
+                var request = new HttpRequestMessage(method, server.Address + path);
+                request.Headers.Authorization = new AuthenticationHeaderValue("bearer", device);
+                if (body != null)
+                {
+                    request.Content = new StringContent(body.ToString(), Encoding.UTF8, "application/json");
+                }
+                var response = client.SendAsync(request).Result;
+                Assert.True(response.IsSuccessStatusCode, path + ": " + response.StatusCode);
+                return JToken.Parse(response.Content.ReadAsStringAsync().Result);
+            }
+        }
+
         /// <summary>Closes the app's websocket, as the end of the app's process would.</summary>
         protected static void CloseAppSocket()
         {
             Turbo.Droid.DeviceState._turboMain?.webSocket?.Disconnect();
         }
 
-        /// <summary>Ends the app's screens (so no timer of theirs ticks into a later test) and closes its websocket.</summary>
+        /// <summary>Ends the app's screens and closes its websocket.</summary>
         public virtual void Dispose()
+        {
+            EndApp();
+        }
+
+        /// <summary>Ends the app's screens (so no timer or subscription of theirs reaches a later run) and closes its websocket.</summary>
+        protected static void EndApp()
         {
             // Bottom first, so that no screen below comes back to the front on the way.
             foreach (var activity in Android.App.AndroidHost.Activities)

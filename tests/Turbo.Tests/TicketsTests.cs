@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
 using Host = Android.App.AndroidHost;
 using Android.Content;
 using Android.Views;
@@ -57,23 +55,6 @@ namespace Turbo.Tests
             Host.PickChooserTarget(chooser);
             AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
             return chooser;
-        }
-
-        /// <summary>A call to the server as the given device (its vendor id is the bearer).</summary>
-        JToken Call(HttpMethod method, string path, string device, JObject body = null)
-        {
-            using (var client = new HttpClient())
-            {
-                var request = new HttpRequestMessage(method, server.Address + path);
-                request.Headers.Authorization = new AuthenticationHeaderValue("bearer", device);
-                if (body != null)
-                {
-                    request.Content = new StringContent(body.ToString(), Encoding.UTF8, "application/json");
-                }
-                var response = client.SendAsync(request).Result;
-                Assert.True(response.IsSuccessStatusCode, path + ": " + response.StatusCode);
-                return JToken.Parse(response.Content.ReadAsStringAsync().Result);
-            }
         }
 
         static string Device()
