@@ -135,9 +135,9 @@ namespace Turbo.Droid
 
                 switch (ProfilesShared.GetUserPresence(item))
                 {
-                    // Presence.OnlineRecently gets the green dot and counts as on the friend list, which
+                    // Presence.OnlineNow gets the green dot and counts as on the friend list, which
                     // keeps the last-active timestamp hidden further down.
-                    case Presence.OnlineRecently:
+                    case Presence.OnlineNow:
                         onFriendList = true;
                         presenceDot.SetBackgroundResource(Resource.Drawable.presence_dot_green);
                         break;
@@ -146,7 +146,7 @@ namespace Turbo.Droid
                         presenceDot.SetBackgroundResource(Resource.Drawable.presence_dot_red);
                         break;
 
-                    case Presence.OnlineNow:
+                    case Presence.OnlineRecently:
                         presenceDot.SetBackgroundResource(Resource.Drawable.presence_dot_gray);
                         break;
                 }

@@ -431,10 +431,10 @@ public sealed class GameStore
     }
 
     /// <summary>
-    /// Rows {id, user_id, rank, score, name, drafted_athlete_id} of the bearer entry's table,
+    /// Rows {id, user_id, rank, score, name, drafted_athlete_id, user} of the bearer entry's table,
     /// ranked by total score (game) or by period N's score (period). top: first 10; me: up to 5
-    /// either side of the bearer; following: the bearer's user and those it follows; *_private:
-    /// only entries with the bearer's private_leaderboard_code.
+    /// either side of the bearer; following: the bearer's user and those it follows, none when no
+    /// one it follows plays this game; *_private: only entries with the bearer's private_leaderboard_code.
     /// </summary>
     internal Reply Leaderboard(JsonObject me, string scope, string location, string periodText)
     {
@@ -448,6 +448,7 @@ public sealed class GameStore
         int at = ranked.IndexOf(me), myUser = Int(me["user_id"]);
         var rows = location.StartsWith("top") ? ranked.Take(10)
             : location.StartsWith("me") ? (at < 0 ? ranked.Take(0) : ranked.Skip(Math.Max(0, at - 5)).Take(11))
+            : !ranked.Any(e => follows.Contains((myUser, Int(e["user_id"])))) ? ranked.Take(0)
             : ranked.Where(e => Int(e["user_id"]) == myUser || follows.Contains((myUser, Int(e["user_id"]))));
         int slot = scope == "period" ? period : Math.Clamp(Int(table["current_period"]), 1, 4);
         return Reply.Ok(new JsonArray(rows.Select(e => (JsonNode)new JsonObject
@@ -458,6 +459,7 @@ public sealed class GameStore
             ["score"] = score(e),
             ["name"] = Clone(e["name"]),
             ["drafted_athlete_id"] = e["athlete_ids"] is JsonArray a && slot >= 1 && slot <= a.Count ? Clone(a[slot - 1]) : null,
+            ["user"] = PublicUser(UserById(Int(e["user_id"])), null),
         }).ToArray()));
     }
 
