@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.WebSockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -43,13 +44,16 @@ namespace Turbo.Tests
                 File.WriteAllText(idFile, deviceId);
             }
             Launch("--server", server.Address);
-            CloseAppSocket();
+            // That run of the app ends, as its process would.
+            Dispose();
             var state = TestState.Fresh(server.Address);
             state.DeviceId = File.ReadAllText(idFile).Trim();
             var entry = await CreatePlayerNameShared.OnCreatePublicGameEntry(new JObject { { "id", externalGameId } });
             state.access_token = (string)entry["access_token"];
             await QuickPlayShared.UpdateQuickplayGameEntry(true);
             DatabaseInterface.UpdateAuthToken(state.access_token, true);
+            // A new process of the app knows of no follows yet; other tests' runs may have left some.
+            ((System.Collections.Generic.HashSet<int>)typeof(ProfilesShared).GetField("peopleIAmFollowing", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             Launch("--server", server.Address);
             Assert.IsType<Gameplay>(Front);
         }
@@ -342,14 +346,20 @@ namespace Turbo.Tests
         {
             await OpenGameplay("seed-device-3");
             TapUntil(Resource.Id.signupBtn, () => Front is FacebookLogin);
-            Front.Finish();
+            Back(() => Front is Gameplay);
             TapUntil(Resource.Id.loginBtnSocial, () => Front is MELTANIALogin);
-            Front.Finish();
+            Back(() => Front is Gameplay);
 
             TapRow(Resource.Id.leaderboardListview, Resource.Id.leaderboard_row_user, "you");
             TapUntil(Resource.Id.facebookbtn, () => Front is FacebookLogin);
-            Front.Finish();
+            Back(() => Front is Profiles);
             TapUntil(Resource.Id.nbabtn, () => Front is MELTANIALogin);
+        }
+
+        static void Back(Func<bool> done)
+        {
+            Front.Finish();
+            RunUntil(done);
         }
 
         /// <summary>A request to the game server as the device with the vendor id; gives the body.</summary>
