@@ -69,6 +69,8 @@ namespace Turbo.Tests
             // A launch stands for a new process of the app, where no error modal is open yet; a run that
             // ends with one behind a later screen (the server-down start) leaves ModalDialog's static flag set.
             typeof(Turbo.Droid.ModalDialog).GetField("errorModalCurrentlyOpen", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+            // Nor does it know of any follows yet.
+            ((HashSet<int>)typeof(ProfilesShared).GetField("peopleIAmFollowing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             Android.OS.Looper.MainLooper.Clear();
             EndApp();
             var output = new System.IO.StringWriter();
