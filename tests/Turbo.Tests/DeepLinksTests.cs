@@ -89,5 +89,17 @@ namespace Turbo.Tests
 
             RunUntil(() => Following(3));
         }
+
+        [Fact]
+        public void AProfileLink_FollowsThatUser_AndOpensTheirProfile()
+        {
+            LaunchNewPlayer();
+
+            Answer("com.meltania.inplay://profile/3/follow");
+
+            RunUntil(() => Host.FrontActivity is Profiles);
+            Assert.Equal(3, (int)JObject.Parse(Host.FrontActivity.Intent.GetStringExtra("userJsonStr"))["user_id"]);
+            Assert.True(Following(3));
+        }
     }
 }
