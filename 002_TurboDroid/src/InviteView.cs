@@ -7,7 +7,7 @@ using Android.Widget;
 namespace Turbo.Droid
 {
     /// <summary>
-    /// Plain RelativeLayout that carries the slot-type and slot indices read by the adapter's
+    /// Plain RelativeLayout that carries the ticket and slot indices read by the adapter's
     /// shared click handler.
     /// </summary>
     public class InviteView : RelativeLayout

@@ -157,9 +157,8 @@ namespace Turbo.Droid
             ticketHolder.ticketDescription.SetTextColor(ContextCompat.GetColorStateList(DeviceState.currentActivity, Resource.Color.onyx));
             ticketHolder.ticketDescription.SetY(ticketHolder.containerHeight * ticket1Msg);
 
-            // The first index is the slot-type marker (0, 1 or 2), not the adapter position.
-            // OnInviteClicked uses it to index into tickets.
-            AddInviteEventHandler(ticketHolder.ticket1invite1, 0, 0);
+            // The adapter position is the ticket index; OnInviteClicked uses it to index into tickets.
+            AddInviteEventHandler(ticketHolder.ticket1invite1, position, 0);
         }
 
         private void ConfigureTwoSlotTicket(TicketViewHolder ticketHolder, int position)
@@ -189,10 +188,8 @@ namespace Turbo.Droid
             ticketHolder.ticketDescription.SetTextColor(ContextCompat.GetColorStateList(DeviceState.currentActivity, Resource.Color.whitesmoke));
             ticketHolder.ticketDescription.SetY(ticketHolder.containerHeight * ticket2Msg);
 
-            // Slot-type marker 1 is passed as the ticket index; see the note in
-            // ConfigureOneSlotTicket.
-            AddInviteEventHandler(ticketHolder.ticket2invite1, 1, 0);
-            AddInviteEventHandler(ticketHolder.ticket2invite2, 1, 1);
+            AddInviteEventHandler(ticketHolder.ticket2invite1, position, 0);
+            AddInviteEventHandler(ticketHolder.ticket2invite2, position, 1);
         }
 
         private void ConfigureThreeSlotTicket(TicketViewHolder ticketHolder, int position)
@@ -224,10 +221,9 @@ namespace Turbo.Droid
             ticketHolder.ticketDescription.SetTextColor(ContextCompat.GetColorStateList(DeviceState.currentActivity, Resource.Color.whitesmoke));
             ticketHolder.ticketDescription.SetY(ticketHolder.containerHeight * ticket3Msg);
 
-            // Slot-type marker 2 is passed as the ticket index.
-            AddInviteEventHandler(ticketHolder.ticket3invite1, 2, 0);
-            AddInviteEventHandler(ticketHolder.ticket3invite2, 2, 1);
-            AddInviteEventHandler(ticketHolder.ticket3invite3, 2, 2);
+            AddInviteEventHandler(ticketHolder.ticket3invite1, position, 0);
+            AddInviteEventHandler(ticketHolder.ticket3invite2, position, 1);
+            AddInviteEventHandler(ticketHolder.ticket3invite3, position, 2);
         }
 
         public override int ItemCount { get { return tickets.Count; } }
@@ -371,8 +367,6 @@ namespace Turbo.Droid
         private void OnInviteClicked(object sender, EventArgs e)
         {
             var item = sender as InviteView;
-            // ticketIndex holds the slot-type marker (0, 1 or 2), not the adapter position, so
-            // this reads one of the first three entries in tickets.
             var ticket = (JObject)tickets[item.ticketIndex];
             this.OnShareInvite(ticket, item.inviteIndex);
         }

@@ -138,6 +138,31 @@ namespace Turbo.Tests
             Assert.Equal(new[] { Resource.Drawable.large_plus }, Slots(Rows()[0]));
         }
 
+        [Fact]
+        public void WithNoOneSlotTicketOnOffer_AnInviteClaimsTheTicketOfItsOwnRow()
+        {
+            // The server offers the two- and three-slot tickets only, so the carousel's rows no longer
+            // match the slot counts.
+            var offer = ((System.Text.Json.Nodes.JsonObject)typeof(GameServer.GameStore).GetField("seed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Store()))["tickets"].AsArray();
+            var oneSlot = offer[0];
+            offer.RemoveAt(0);
+            try
+            {
+                LaunchNewPlayer();
+                OpenTickets();
+                Assert.Equal(new[] { "+120", "+200" }, Rows().Select(r => r.FindViewById<TextView>(Resource.Id.ticketPurpose).Text));
+
+                ShareFirstInvite(Rows()[0], Resource.Id.ticket2invite1);
+
+                var owned = (JArray)Call(HttpMethod.Get, "/api/v1/user_tickets", Device());
+                Assert.Equal(2, (int)owned.Single().SelectToken("ticket_props.invite_slots"));
+            }
+            finally
+            {
+                offer.Insert(0, oneSlot);
+            }
+        }
+
         static void OpenTicketsFromSchedule()
         {
             Tap(Resource.Id.settings);
