@@ -172,9 +172,9 @@ namespace Turbo.Tests
             round.StartQuickplayGame();
 
             clock.Now += Duration.FromSeconds(180);
-            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(5));
 
-            Assert.Contains(("end_game_msg", "You earned 0.0 FP! Want to play again?"), Texts());
+            // The round checks its clock on a timer of its own, which the looper doesn't see.
+            RunUntil(() => Texts().Contains(("end_game_msg", "You earned 0.0 FP! Want to play again?")));
             Tap(R.Id.button_yes);
             Assert.Empty(Host.Dialogs);
         }
