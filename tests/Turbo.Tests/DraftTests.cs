@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
@@ -18,27 +17,13 @@ namespace Turbo.Tests
         {
         }
 
-        /// <summary>Pumps the main looper until the condition holds (the draft's clock ticks every second, so it is never idle).</summary>
-        static void Until(Func<bool> done)
-        {
-            var end = DateTime.UtcNow.AddSeconds(10);
-            while (!done() && DateTime.UtcNow < end)
-            {
-                Android.OS.Looper.MainLooper.Pump();
-                Thread.Sleep(20);
-            }
-            Assert.True(done(), "still on " + Host.FrontActivity.GetType().Name + ":\n" + Host.DescribeVisibleTexts());
-        }
-
         /// <summary>A new player joins the lobby's first game and answers the microphone screen with the button.</summary>
         void JoinTheDraft(int microphoneAnswer)
         {
             LaunchNewPlayer();
             Tap(Resource.Id.play);
-            Find(Resource.Id.fullgame_button_text).PerformClick();
-            Until(() => Host.FrontActivity is AudioSyncActivity);
-            Find(microphoneAnswer).PerformClick();
-            Until(() => Host.FrontActivity is Draft && Athletes().Length > 0);
+            TapUntil(Resource.Id.fullgame_button_text, () => Host.FrontActivity is AudioSyncActivity);
+            TapUntil(microphoneAnswer, () => Host.FrontActivity is Draft && Athletes().Length > 0);
         }
 
         static RecyclerView List(int id) => (RecyclerView)Find(id);
@@ -72,7 +57,7 @@ namespace Turbo.Tests
             List(Resource.Id.lineup_recyclerView).GetChildAt(quarter).GetHitRect(slot);
             Host.DragTo(slot.CenterX(), slot.CenterY());
             Host.Drop(slot.CenterX(), slot.CenterY());
-            Until(() => Lineup()[quarter] == lastName && !AthleteNames().Contains(lastName));
+            RunUntil(() => Lineup()[quarter] == lastName && !AthleteNames().Contains(lastName));
         }
 
         string SavedLineup() => Store().FindEntryByToken(DatabaseInterface.GetAuthToken())["athlete_ids"].ToJsonString();
@@ -88,12 +73,11 @@ namespace Turbo.Tests
             Assert.Contains(("athlete_inactiveReason", "Ankle"), Texts());
             Assert.Equal(new[] { "1st", "2nd", "3rd", "4th" }, Names(Resource.Id.lineup_recyclerView, Resource.Id.opp_game_list_item_status));
             // The draft is open: no countdown over the list.
-            Until(() => ((TextView)Find(Resource.Id.draftCompleteMsg)).Text.StartsWith("draft starts in"));
+            RunUntil(() => ((TextView)Find(Resource.Id.draftCompleteMsg)).Text.StartsWith("draft starts in"));
             Assert.Equal(ViewStates.Gone, Find(Resource.Id.draftCompleteMsg).Visibility);
 
-            Card("Vale").PerformClick();
             // The average counts up to the athlete's.
-            Until(() => Texts().Contains(("bottomDraftPlayerPPGLeft", "31")));
+            TapUntil(Card("Vale"), () => Texts().Contains(("bottomDraftPlayerPPGLeft", "31")));
             Assert.Contains(("bottomDraftPlayerName", "Marcus Vale"), Texts());
             Assert.Contains(("bottomDraftPlayerTeamName", "Harbor City Gulls"), Texts());
             Assert.Contains(("bottomDraftPlayerPPGRight", ".2"), Texts());
@@ -116,9 +100,8 @@ namespace Turbo.Tests
             Assert.Equal(new[] { "Vale", "Fisk", "Holloway", "Brandt" }, Lineup());
             Assert.Equal(new[] { "Achterberg", "Lindqvist", "Okafor", "Moreno" }, AthleteNames());
 
-            Until(() => Find(Resource.Id.gameplay).Visibility == ViewStates.Visible);
-            Find(Resource.Id.gameplay).PerformClick();
-            Until(() => Host.FrontActivity is Gameplay);
+            RunUntil(() => Find(Resource.Id.gameplay).Visibility == ViewStates.Visible);
+            TapUntil(Resource.Id.gameplay, () => Host.FrontActivity is Gameplay);
             Assert.Contains(Com.Adjust.Sdk.Adjust.TrackedEvents, e => e.EventToken == AdjustConstants.DraftComplete());
         }
 
@@ -140,10 +123,9 @@ namespace Turbo.Tests
             JoinTheDraft(Resource.Id.notNowBtn);
 
             Host.FrontActivity.OnBackPressed();
-            Until(() => Texts().Contains(("btn_modal_YES", "YES")));
-            Find(Resource.Id.btn_modal_YES).PerformClick();
+            RunUntil(() => Texts().Contains(("btn_modal_YES", "YES")));
 
-            Until(() => Host.FrontActivity is Schedule);
+            TapUntil(Resource.Id.btn_modal_YES, () => Host.FrontActivity is Schedule);
             Assert.DoesNotContain(Host.Activities, a => a is Draft);
             Assert.Null(DatabaseInterface.GetAuthToken());
         }
