@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
@@ -7,7 +6,6 @@ using Android.Runtime;
 using Com.Welsadex.Sdk;
 using Com.Welsadex.Sdk.Parser;
 using Newtonsoft.Json.Linq;
-using Turbo.Database;
 using Turbo.Droid;
 using Xunit;
 using Host = Android.App.AndroidHost;
@@ -76,14 +74,7 @@ namespace Turbo.Tests
         /// <summary>A player whose quick-play entry in the live game is stored on this device comes to Gameplay.</summary>
         async Task ToGameplay(bool tweakToolEnabled = false)
         {
-            var home = DroidRulesTests.TemporaryHome();
-            Launch("--server", server.Address);
-            var state = TestState.Fresh(server.Address);
-            state.DeviceId = File.ReadAllText(Path.Combine(home, "Documents", ".advertising_id")).Trim();
-            var entry = await CreatePlayerNameShared.OnCreatePublicGameEntry(new JObject { { "id", "0021900101" } });
-            state.access_token = (string)entry["access_token"];
-            await QuickPlayShared.UpdateQuickplayGameEntry(true);
-            DatabaseInterface.UpdateAuthToken((string)entry["access_token"], true);
+            var entry = await StoreEntry(DroidRulesTests.TemporaryHome(), "0021900101", true);
             if (tweakToolEnabled)
             {
                 // The server lets this entry adjust its sync.
