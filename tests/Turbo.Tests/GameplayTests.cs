@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Host = Android.App.AndroidHost;
 using Newtonsoft.Json.Linq;
@@ -47,10 +46,8 @@ namespace Turbo.Tests
         /// <summary>Posts an update to the server's control endpoint; gives how many sockets it reached.</summary>
         int Push(string topic, string updates)
         {
-            using var client = new HttpClient();
             var body = "{\"topic\":\"" + topic + "\",\"payload\":{\"updates\":[" + updates + "]}}";
-            var answer = client.PostAsync(server.Address + "/control/push", new StringContent(body, Encoding.UTF8, "application/json")).Result;
-            var delivered = (int)JObject.Parse(answer.Content.ReadAsStringAsync().Result)["delivered"];
+            var delivered = (int)Call(HttpMethod.Post, "/control/push", null, JObject.Parse(body))["delivered"];
             AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
             return delivered;
         }

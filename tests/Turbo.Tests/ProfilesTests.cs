@@ -170,7 +170,7 @@ namespace Turbo.Tests
         {
             await OpenGameplay("seed-device-1");
             // GoldenCourtAce's entry scores 10 more points in period 2.
-            await Call(HttpMethod.Post, "/control/push", null, "{\"topic\":\"entries:3\",\"payload\":{\"updates\":[{\"path\":\"/entries/3\",\"body\":{\"score\":{\"period_scores\":[15.5,22.0,0,0]}}}]}}");
+            Call(HttpMethod.Post, "/control/push", null, JObject.Parse("{\"topic\":\"entries:3\",\"payload\":{\"updates\":[{\"path\":\"/entries/3\",\"body\":{\"score\":{\"period_scores\":[15.5,22.0,0,0]}}}]}}"));
             try
             {
                 PubSubLib.PubSub.Publish("show_refreshed_leaderboard", null);
@@ -180,7 +180,7 @@ namespace Turbo.Tests
             }
             finally
             {
-                await Call(HttpMethod.Post, "/control/push", null, "{\"topic\":\"entries:3\",\"payload\":{\"updates\":[{\"path\":\"/entries/3\",\"body\":{\"score\":{\"period_scores\":[15.5,12.0,0,0]}}}]}}");
+                Call(HttpMethod.Post, "/control/push", null, JObject.Parse("{\"topic\":\"entries:3\",\"payload\":{\"updates\":[{\"path\":\"/entries/3\",\"body\":{\"score\":{\"period_scores\":[15.5,12.0,0,0]}}}]}}"));
             }
         }
 
@@ -220,7 +220,7 @@ namespace Turbo.Tests
                 Tap(Resource.Id.followuserbtn);
 
                 Assert.Contains(("followuserbtn", "unfollow"), Texts());
-                Assert.Contains(3, await Following(1));
+                Assert.Contains(3, Following(1));
                 Tap(Resource.Id.followersbtn);
                 Assert.Contains(("profileCellNameText", "Ava Reed"), Texts());
                 Tap(Resource.Id.closebtn);
@@ -233,11 +233,11 @@ namespace Turbo.Tests
                 Assert.Contains(("userName", "GoldenCourtAce"), Texts());
                 Tap(Resource.Id.followuserbtn);
                 Assert.Contains(("followuserbtn", "follow"), Texts());
-                Assert.DoesNotContain(3, await Following(1));
+                Assert.DoesNotContain(3, Following(1));
             }
             finally
             {
-                await Call(HttpMethod.Patch, "/api/v1/users/unfollow/3", "seed-device-1");
+                Call(HttpMethod.Patch, "/api/v1/users/unfollow/3", "seed-device-1");
             }
         }
 
@@ -252,7 +252,7 @@ namespace Turbo.Tests
 
             Tap(Resource.Id.nudgeUserText);
             Assert.DoesNotContain(Texts(), t => t.Id == "nudgeUserText");
-            Assert.False((bool)JArray.Parse(await Call(HttpMethod.Get, "/api/v1/users/following", "seed-device-1"))[0]["nudgeable"]);
+            Assert.False((bool)Call(HttpMethod.Get, "/api/v1/users/following", "seed-device-1")[0]["nudgeable"]);
             Assert.Equal(new[] { "Today" }, Column("tvTimestampView"));
 
             // SwiftRimBoss's device joins its users: topic.
@@ -266,11 +266,11 @@ namespace Turbo.Tests
         }
 
         [Fact]
-        public async Task OwnProfile_ShowsLevelCurrenciesAndActiveBoosts()
+        public void OwnProfile_ShowsLevelCurrenciesAndActiveBoosts()
         {
             // Noor has bought and started the double XP boost.
-            var boost = JObject.Parse(await Call(HttpMethod.Post, "/api/v1/users/items", "seed-device-4", "{\"type\":\"boost\",\"params\":{\"id\":1}}"));
-            await Call(HttpMethod.Post, "/api/v1/users/items/" + boost["id"] + "/use", "seed-device-4");
+            var boost = Call(HttpMethod.Post, "/api/v1/users/items", "seed-device-4", JObject.Parse("{\"type\":\"boost\",\"params\":{\"id\":1}}"));
+            Call(HttpMethod.Post, "/api/v1/users/items/" + boost["id"] + "/use", "seed-device-4");
 
             OpenNoorsProfile();
 
@@ -349,18 +349,9 @@ namespace Turbo.Tests
             RunUntil(done);
         }
 
-        /// <summary>A request to the game server as the device with the vendor id; gives the body.</summary>
-        async Task<string> Call(HttpMethod method, string path, string vendorId, string body = "{}")
+        int[] Following(int userId)
         {
-            using var client = new HttpClient();
-            var request = new HttpRequestMessage(method, server.Address + path) { Content = new StringContent(body, Encoding.UTF8, "application/json") };
-            request.Headers.TryAddWithoutValidation("Authorization", "bearer " + vendorId);
-            return await (await client.SendAsync(request)).Content.ReadAsStringAsync();
-        }
-
-        async Task<int[]> Following(int userId)
-        {
-            return JArray.Parse(await Call(HttpMethod.Get, "/api/v1/users/" + userId + "/following", "seed-device-1")).Select(u => (int)u["user_id"]).ToArray();
+            return Call(HttpMethod.Get, "/api/v1/users/" + userId + "/following", "seed-device-1").Select(u => (int)u["user_id"]).ToArray();
         }
     }
 }
