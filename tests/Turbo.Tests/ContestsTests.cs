@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Android.Content;
-using Android.Views;
-using Android.Widget;
 using Turbo.Droid;
 using Xunit;
 
@@ -40,21 +38,6 @@ namespace Turbo.Tests
             Assert.IsType<LTContests>(Android.App.AndroidHost.FrontActivity);
         }
 
-        /// <summary>Taps the row of the list that shows the text.</summary>
-        static void TapRow(int listId, string text)
-        {
-            var list = (ListView)Find(listId);
-            int position = Enumerable.Range(0, list.ChildCount).First(i => Shows(list.GetChildAt(i), text));
-            list.PerformItemClick(list.GetChildAt(position), position, position);
-            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
-        }
-
-        static bool Shows(View view, string text)
-        {
-            return view is TextView t ? t.Text == text
-                : view is ViewGroup g && Enumerable.Range(0, g.ChildCount).Any(i => Shows(g.GetChildAt(i), text));
-        }
-
         static string LastBrowsed()
         {
             var intent = Android.App.AndroidHost.SentIntents.Last();
@@ -69,7 +52,7 @@ namespace Turbo.Tests
             var rows = Texts().Where(t => t.Id == "contests_title" || t.Id == "long_term_list_detail").Select(t => t.Text);
             Assert.Equal(new[] { "Tournaments", "Season Showdown", "Ongoing", "Opening Night", "Winner", "Prizes", "$50 gift card" }, rows);
 
-            TapRow(Resource.Id.contests_list, "Season Showdown");
+            TapRow(Resource.Id.contests_list, Resource.Id.contests_title, "Season Showdown");
 
             Assert.IsType<Contests>(Android.App.AndroidHost.FrontActivity);
             Assert.Contains(("contests_title", "Showdown"), Texts());
@@ -88,7 +71,7 @@ namespace Turbo.Tests
         public void ContestPoints_ShowTheGamesThatScored()
         {
             OpenTournaments();
-            TapRow(Resource.Id.contests_list, "Season Showdown");
+            TapRow(Resource.Id.contests_list, Resource.Id.contests_title, "Season Showdown");
 
             Tap(Resource.Id.contests_seeRanks_btn);
 
@@ -103,7 +86,7 @@ namespace Turbo.Tests
         {
             OpenTournaments();
 
-            TapRow(Resource.Id.contests_list, "$50 gift card");
+            TapRow(Resource.Id.contests_list, Resource.Id.contests_title, "$50 gift card");
 
             Assert.IsType<Prizes>(Android.App.AndroidHost.FrontActivity);
             Assert.Contains(("prize_detail_header", "Sunport Flares vs. Harbor City Gulls"), Texts());
@@ -118,7 +101,7 @@ namespace Turbo.Tests
         {
             OpenTournaments();
 
-            TapRow(Resource.Id.contests_list, "Opening Night");
+            TapRow(Resource.Id.contests_list, Resource.Id.contests_title, "Opening Night");
 
             Assert.Contains(("contest_prize", "You won a prize! \nPlease redeem your $50 gift card by tapping Redeem."), Texts());
             Tap(Resource.Id.contest_prize_redeem_btn);

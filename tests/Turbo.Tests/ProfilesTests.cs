@@ -62,22 +62,6 @@ namespace Turbo.Tests
             return Texts().Where(t => t.Id == id).Select(t => t.Text).ToArray();
         }
 
-        /// <summary>Taps the row of the list (a ListView or a RecyclerView) whose text view with the id shows the text.</summary>
-        static void TapRow(int listId, int textId, string text)
-        {
-            var list = (ViewGroup)Find(listId);
-            int position = Enumerable.Range(0, list.ChildCount).First(i => list.GetChildAt(i).FindViewById<TextView>(textId)?.Text == text);
-            if (list is ListView listView)
-            {
-                listView.PerformItemClick(list.GetChildAt(position), position, position);
-            }
-            else
-            {
-                list.GetChildAt(position).PerformClick();
-            }
-            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
-        }
-
         static int PresenceDotOf(string name)
         {
             var list = (ViewGroup)Find(Resource.Id.profiles_list_view);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -126,6 +127,22 @@ namespace Turbo.Tests
         protected static void Tap(int id)
         {
             Find(id).PerformClick();
+            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
+        }
+
+        /// <summary>Taps the row of the list (a ListView or a RecyclerView) whose text view with the id shows the text.</summary>
+        protected static void TapRow(int listId, int textId, string text)
+        {
+            var list = (Android.Views.ViewGroup)Find(listId);
+            int position = Enumerable.Range(0, list.ChildCount).First(i => list.GetChildAt(i).FindViewById<Android.Widget.TextView>(textId)?.Text == text);
+            if (list is Android.Widget.ListView listView)
+            {
+                listView.PerformItemClick(list.GetChildAt(position), position, position);
+            }
+            else
+            {
+                list.GetChildAt(position).PerformClick();
+            }
             AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
         }
 
