@@ -19,12 +19,10 @@ namespace Turbo.Tests
         }
 
         /// <summary>A new player opens the lobby's settings menu and its support item.</summary>
-        static Tickets OpenTickets()
+        static void OpenTickets()
         {
             Tap(Resource.Id.play);
-            Tap(Resource.Id.settings);
-            Tap(Resource.Id.settings_item_help_and_settings);
-            return Assert.IsType<Tickets>(Host.FrontActivity);
+            OpenTicketsFromSchedule();
         }
 
         /// <summary>The carousel's rows, in adapter order.</summary>
