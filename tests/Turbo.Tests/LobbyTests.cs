@@ -146,7 +146,6 @@ namespace Turbo.Tests
             TapUntil(Resource.Id.Menu, Shows("settings_item_switch_games", "Start a new game"));
             TapUntil(Resource.Id.settings_item_switch_games, Shows("btn_modal_YES", "Ok"));
             TapUntil(Resource.Id.btn_modal_YES, Front<Schedule>());
-            CloseAppSocket();
 
             Launch("--server", server.Address);
             Assert.Contains(("modal_error_body", "Would you like to rejoin the Harbor City Gulls - Bay Valley Redwoods game?"), Texts());

@@ -58,17 +58,6 @@ namespace Turbo.Tests
             TapUntil(InRow(1, Resource.Id.tv_buyButton), () => Visible(Resource.Id.purchasePacksLayout));
         }
 
-        /// <summary>Closes the store, whose clock would otherwise keep posting to the looper of later tests.</summary>
-        public override void Dispose()
-        {
-            foreach (var store in Host.Activities.OfType<InAppPurchases>())
-            {
-                store.Finish();
-            }
-            RunUntil(() => !Host.Activities.OfType<InAppPurchases>().Any());
-            base.Dispose();
-        }
-
         [Fact]
         public void Store_ListsTheSeededBoosts_AndTheUsersCurrency()
         {

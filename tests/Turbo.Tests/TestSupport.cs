@@ -200,15 +200,10 @@ namespace Turbo.Tests
             }
         }
 
-        /// <summary>Closes the app's websocket and drops its app-wide event handlers, as the end of the app's process would.</summary>
+        /// <summary>Closes the app's websocket, as the end of the app's process would.</summary>
         protected static void CloseAppSocket()
         {
-            var main = Turbo.Droid.DeviceState._turboMain;
-            if (main != null)
-            {
-                main.webSocket?.Disconnect();
-                PubSub.Unsubscribe(main);
-            }
+            Turbo.Droid.DeviceState._turboMain?.webSocket?.Disconnect();
         }
 
         /// <summary>
