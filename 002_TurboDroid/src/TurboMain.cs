@@ -88,7 +88,7 @@ namespace Turbo.Droid
 
         /// <summary>
         /// Events published by the shared code and by screens, for the whole app; each runs on the
-        /// main thread.
+        /// main thread, except SaveAccessToken.
         /// </summary>
         void SubscribeToAppEvents()
         {

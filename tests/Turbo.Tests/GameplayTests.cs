@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 using Host = Android.App.AndroidHost;
 using Newtonsoft.Json.Linq;
@@ -47,10 +46,8 @@ namespace Turbo.Tests
         /// <summary>Posts an update to the server's control endpoint; gives how many sockets it reached.</summary>
         int Push(string topic, string updates)
         {
-            using var client = new HttpClient();
             var body = "{\"topic\":\"" + topic + "\",\"payload\":{\"updates\":[" + updates + "]}}";
-            var answer = client.PostAsync(server.Address + "/control/push", new StringContent(body, Encoding.UTF8, "application/json")).Result;
-            var delivered = (int)JObject.Parse(answer.Content.ReadAsStringAsync().Result)["delivered"];
+            var delivered = (int)Call(HttpMethod.Post, "/control/push", null, JObject.Parse(body))["delivered"];
             AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
             return delivered;
         }
@@ -166,7 +163,8 @@ namespace Turbo.Tests
         public async Task QuickPlayRoundEnd_OffersToPlayAgain()
         {
             await LaunchOnEntry(true);
-            Assert.Equal("Quick Play", Text(R.Id.turbo_clock_state));
+            // The countdown ticks on the round's own timer, which the looper doesn't see.
+            RunUntil(() => Text(R.Id.turbo_clock_state) == "Quick Play");
             var clock = new SetClock();
             var round = new QuickPlayGame(clock);
             round.StartQuickplayGame();

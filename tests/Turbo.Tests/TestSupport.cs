@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -129,6 +130,22 @@ namespace Turbo.Tests
             AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
         }
 
+        /// <summary>Taps the row of the list (a ListView or a RecyclerView) whose text view with the id shows the text.</summary>
+        protected static void TapRow(int listId, int textId, string text)
+        {
+            var list = (Android.Views.ViewGroup)Find(listId);
+            int position = Enumerable.Range(0, list.ChildCount).First(i => list.GetChildAt(i).FindViewById<Android.Widget.TextView>(textId)?.Text == text);
+            if (list is Android.Widget.ListView listView)
+            {
+                listView.PerformItemClick(list.GetChildAt(position), position, position);
+            }
+            else
+            {
+                list.GetChildAt(position).PerformClick();
+            }
+            AndroidHost.Launcher.RunLooper(TimeSpan.FromSeconds(10));
+        }
+
         /// <summary>
         /// Runs the main looper until the condition holds. Quicker than waiting for the app to be
         /// idle, and the only way on a screen whose clock ticks every second (the lobby, the store).
@@ -183,15 +200,10 @@ namespace Turbo.Tests
             }
         }
 
-        /// <summary>Closes the app's websocket and drops its app-wide event handlers, as the end of the app's process would.</summary>
+        /// <summary>Closes the app's websocket, as the end of the app's process would.</summary>
         protected static void CloseAppSocket()
         {
-            var main = Turbo.Droid.DeviceState._turboMain;
-            if (main != null)
-            {
-                main.webSocket?.Disconnect();
-                PubSub.Unsubscribe(main);
-            }
+            Turbo.Droid.DeviceState._turboMain?.webSocket?.Disconnect();
         }
 
         /// <summary>
