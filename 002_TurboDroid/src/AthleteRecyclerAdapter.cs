@@ -116,9 +116,9 @@ namespace Turbo.Droid
 
             string basePPG = this.GetToken("all_time_stats.turbo_average_fantasy_points_per_game", athlete);
 
-            // double.Parse throws on an empty string, and GetToken returns an empty string when
-            // the stat is missing. "N1" formats with one decimal place, so 12.345 becomes "12.3".
-            var basePPGDouble = double.Parse(basePPG);
+            // GetToken returns an empty string when the stat is missing, which is shown as 0. "N1"
+            // formats with one decimal place, so 12.345 becomes "12.3".
+            var basePPGDouble = string.IsNullOrEmpty(basePPG) ? 0 : double.Parse(basePPG);
             string roundedPPG = basePPGDouble.ToString("N1");
 
             string LastName = this.GetToken("last_name", athlete);
@@ -211,8 +211,9 @@ namespace Turbo.Droid
                                                 null,          // local state data (none)
                                                 0);            // flags (not currently used, set to 0)
                                 }
-                                // Subscribes again on every drag that starts, on the same root
-                                // view.
+                                // Subscribes on every drag that starts, first removing any earlier
+                                // subscription on the same root view.
+                                nextView.Drag -= BottomScrollViewHelper.OnDrag;
                                 nextView.Drag += BottomScrollViewHelper.OnDrag;
                             }
                         }
