@@ -57,6 +57,7 @@ namespace Turbo.Droid
             switch (evt.Event.Action)
             {
                 case DragAction.Started:
+                    _playerHitbox = -1;
                     SetCompassFocusPoint();
                     BeginAnimation(evt, v);
                     BottomScrollerAnimations.DragStarted(draft, GetBottomPlayerView());
@@ -268,6 +269,14 @@ namespace Turbo.Droid
             for (int i = 0; i < ((JArray)draft.lineupList).Count; i++)
             {
                 var athleteHolder = draft.lineupRecyclerView.FindViewHolderForAdapterPosition(i) as LineupRecyclerAdapter.LineupViewHolder;
+                if (athleteHolder == null)
+                {
+                    if (i == _playerHitbox)
+                    {
+                        _playerHitbox = -1;
+                    }
+                    continue;
+                }
 
                 var displayImageBounds = new Rect();
                 var viewBounds = new Rect();
