@@ -111,12 +111,15 @@ namespace Turbo.Droid
         //start player not places in postion
         public static void DontPlaceAthlete(Draft draft, AthleteRecyclerAdapter.AthleteViewHolder bottomPlayer, LineupRecyclerAdapter.LineupViewHolder topPlayer)
         {
-            // Both holders can be null when their rows are scrolled off or recycled; in that case
-            // no snap-back runs and the clone stays where it was dropped.
-            if (bottomPlayer != null && topPlayer != null)
+            // Both holders can be null when their rows are scrolled off or recycled; without the
+            // source row no snap-back runs and the clone stays where it was dropped.
+            if (bottomPlayer != null)
             {
                 //animate away 
-                AnimateTopPlayerName(draft, topPlayer, bottomPlayer.MaxAlpha, 1f);
+                if (topPlayer != null)
+                {
+                    AnimateTopPlayerName(draft, topPlayer, bottomPlayer.MaxAlpha, 1f);
+                }
 
                 //store current location on screen as X and Y coords
                 int[] iCoOrd = new int[2];
@@ -142,7 +145,10 @@ namespace Turbo.Droid
                     }));
 
                 //ensure no draft change before return
-                AnimateTopPlayerIconMakeSmall(topPlayer);
+                if (topPlayer != null)
+                {
+                    AnimateTopPlayerIconMakeSmall(topPlayer);
+                }
             
             }
         }
