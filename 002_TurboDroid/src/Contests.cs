@@ -54,17 +54,17 @@ namespace Turbo.Droid {
             NodaTime.Instant endTime = ((DateTime) this.contest.SelectToken("contest.end_time")).FromDateTimeForceUtc();
             FindViewById<TextView>(Resource.Id.contests_end_time).Text = LongTermContestsShared.FormatEndGametime(endTime);
 
-            // A missing score is shown as "0". A missing rank or total still leads to ToString on
-            // null below.
+            // A missing score is shown as "0". A missing rank or total is shown as empty text
+            // below.
             var userScore = "0";
             if (!((JToken) this.contest.SelectToken("user_status.score")).IsNullOrEmpty()) {
                 userScore = this.contest.SelectToken("user_status.score").ToString();
             }
             FindViewById<TextView>(Resource.Id.user_score).TextFormatted = Helpers.GetAttributedText(userScore, 24);
             
-            FindViewById<TextView>(Resource.Id.user_rank).Text = "RANK " + ((JToken) this.contest.SelectToken("user_status.rank")).ToString();
+            FindViewById<TextView>(Resource.Id.user_rank).Text = "RANK " + ((JToken) this.contest.SelectToken("user_status.rank"))?.ToString();
 
-            FindViewById<TextView>(Resource.Id.total_ranks).Text = ((JToken) this.contest.SelectToken("user_status.total_ranks")).ToString() + " Participants";
+            FindViewById<TextView>(Resource.Id.total_ranks).Text = ((JToken) this.contest.SelectToken("user_status.total_ranks"))?.ToString() + " Participants";
 
             this.contestsDescListView = FindViewById<ListView>(Resource.Id.contests_description_list);
             var contestsDescAdapter = new ContestsAdapter(this, prizes);
