@@ -16,8 +16,8 @@ namespace Turbo.Droid
 
         public static void SetGlobalContent(Android.Views.Window window, Draft draft)
         {
-            // The flag is static and only ever set to true here, so the layout pass runs once per
-            // process, not once per Draft instance.
+            // The flag is static and is cleared by Draft.OnCreate, so the layout pass runs once per
+            // Draft instance.
             if (globalLayoutBool) return;
 
             globalLayoutBool = true;
