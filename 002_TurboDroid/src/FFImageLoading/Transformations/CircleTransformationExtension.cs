@@ -43,7 +43,7 @@ namespace FFImageLoading.Transformations
 
         public override string Key
         {
-            get { return string.Format("CircleTransformationExtension,borderSize={0},teamHexColor={1}", BorderSize, TeamHexColor); }
+            get { return string.Format("CircleTransformationExtension,borderSize={0},teamHexColor={1},isAthleteActive={2}", BorderSize, TeamHexColor, IsAthleteActive); }
         }
 
         protected override Bitmap Transform(Bitmap sourceBitmap, string path, ImageSource source, bool isPlaceholder, string key)
