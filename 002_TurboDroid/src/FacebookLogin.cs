@@ -159,7 +159,7 @@ namespace Turbo.Droid
         {
             var login_result = result as LoginResult;
             System.Console.WriteLine("fb userid: " + login_result.AccessToken.UserId);
-            System.Console.WriteLine("fb token: " + login_result.AccessToken.Token);
+            System.Console.WriteLine("fb token received: " + (login_result.AccessToken.Token != null));
 
             if (AccessToken.CurrentAccessToken != null)
             {
