@@ -148,7 +148,7 @@ namespace Turbo.Droid
             // The SDK token alone is not enough; userInfo must also carry a non-empty facebook_id.
             if (Xamarin.Facebook.AccessToken.CurrentAccessToken != null)
             {
-                string fbId = ApplicationState.TurboState.userInfo.SelectToken("facebook_id").ToString();              
+                string fbId = ApplicationState.TurboState.userInfo.SelectToken("facebook_id")?.ToString() ?? "";
                 isValid = fbId.Length > 0;
             }
 
