@@ -422,11 +422,12 @@ namespace Turbo.Droid
             LeaderboardGroup group = filterGroup;
 
             ShowLoadingIndicator();
-            leaderboardItems = await GameplayShared.GetLeaderboardItems(period, group);
+            var items = await GameplayShared.GetLeaderboardItems(period, group);
 
             // Only update the view's data if the parameters queried still match the UI
             if (period == selectedPeriod && group == filterGroup)
             {
+                leaderboardItems = items;
                 HideLoadingIndicator();
                 ManualUpdateRank();
                 ManualUpdatePoints();
