@@ -1,4 +1,5 @@
 using System;
+using Android.Graphics.Drawables;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
@@ -69,6 +70,13 @@ namespace Turbo.Droid
 			myHolder.Name.Text = lastName;
 			myHolder.Period.Text = periodString;
 
+			// Restore the layout's initial images and underline, since holders are reused across periods.
+			myHolder.AthleteImage.SetImageDrawable(myHolder.DefaultHeadshot);
+			ImageView pickIcon = myHolder.ItemView.FindViewById<ImageView>(Resource.Id.player_pick_question);
+			if (pickIcon != null) pickIcon.SetImageDrawable(myHolder.DefaultPickIcon);
+			ImageView underline = myHolder.ItemView.FindViewById<ImageView>(Resource.Id.idUnderlineBackground);
+			if (underline != null) underline.Visibility = myHolder.DefaultUnderlineVisibility;
+
 			if (game.HasValues)
 			{
 				ImageViewAsync img = myHolder.ItemView.FindViewById<ImageViewAsync>(Resource.Id.headshot_img_view);
@@ -134,12 +142,20 @@ namespace Turbo.Droid
 			public TextView Name { get; private set; }
 			public TextView Period { get; private set; }
 			public ImageViewAsync AthleteImage { get; private set; }
+			public Drawable DefaultHeadshot { get; private set; }
+			public Drawable DefaultPickIcon { get; private set; }
+			public ViewStates DefaultUnderlineVisibility { get; private set; }
 
 			public LineupViewHolder(View view, Action<int> listener) : base(view)
 			{
 				Name = view.FindViewById<TextView>(Resource.Id.opp_game_list_item_abbrev);
 				Period = view.FindViewById<TextView>(Resource.Id.opp_game_list_item_status);
 				AthleteImage = view.FindViewById<ImageViewAsync>(Resource.Id.headshot_img_view);
+				DefaultHeadshot = AthleteImage.Drawable;
+				ImageView pick = view.FindViewById<ImageView>(Resource.Id.player_pick_question);
+				DefaultPickIcon = pick != null ? pick.Drawable : null;
+				ImageView underline = view.FindViewById<ImageView>(Resource.Id.idUnderlineBackground);
+				DefaultUnderlineVisibility = underline != null ? underline.Visibility : ViewStates.Visible;
 
 				view.Click += (sender, args) => { listener(base.AdapterPosition); };
 			}
