@@ -17,8 +17,8 @@ namespace Turbo.Droid
     public static class ModalDialog
     {
         /// <summary>
-        /// Only one error dialog at a time. The flag is cleared only by its Close button, so a
-        /// dialog closed any other way blocks later error dialogs.
+        /// Only one error dialog at a time. The flag is cleared when the dialog is dismissed,
+        /// however it is closed.
         /// </summary>
         static bool errorModalCurrentlyOpen;
 
@@ -54,6 +54,7 @@ namespace Turbo.Droid
 
                 txtTitle.Text = "MELTANIA InPlay";
                 txtBody.Text = message;
+                builder.DismissEvent += (s, e) => errorModalCurrentlyOpen = false;
                 btnClose.Click += (a, c) => {
                     errorModalCurrentlyOpen = false;
                     AnimateCloseModal(currentView, builder);

@@ -181,10 +181,14 @@ namespace Android.App
 
         public void Hide() => IsShowing = false;
 
+        /// <summary>Raised once the dialog is dismissed, however it goes.</summary>
+        public event EventHandler DismissEvent;
+
         public void Dismiss()
         {
             IsShowing = false;
             AndroidHost.DialogDismissed(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
     }
 
