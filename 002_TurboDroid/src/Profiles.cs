@@ -827,9 +827,13 @@ namespace Turbo.Droid
 			{
 				await GetUserFollowing(selectedUser);
 			}
-			else 
+			else if (followingBtnId == SocialBtnState.FOLLOWERS)
 			{
 				await GetUserFollowers(selectedUser);
+			}
+			else
+			{
+				statsView.Visibility = ViewStates.Visible;
 			} 
 			HideActivity();
 		}
