@@ -21,6 +21,8 @@ namespace Turbo.Droid
 		// we keep track of the game we were created with so we can restart it
 		QuickPlayGame quickPlayGame;
 
+		bool handlersAttached;
+
 		public static QuickPlayGameOver NewInstance(Bundle bundle)
 		{ 
 			var quickplayGameOverDialog = new QuickPlayGameOver { Arguments = bundle };
@@ -30,6 +32,7 @@ namespace Turbo.Droid
 		public override Android.Views.View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			view = inflater.Inflate(Resource.Layout.dialog_quickplay_endgame, container, false);
+			handlersAttached = false;
 			return view;
 		}
 
@@ -44,13 +47,20 @@ namespace Turbo.Droid
 			window.SetLayout(Resources.DisplayMetrics.WidthPixels, -1);
 
 			// quickPlayGame is only set through ShowGameOver; created any other way it is null and
-			// this throws.
+			// the dialog is dismissed.
+			if (quickPlayGame == null)
+			{
+				DismissAllowingStateLoss();
+				return;
+			}
 			var gameScore = quickPlayGame.GetScore();
 			this.View.FindViewById<TextView>(Resource.Id.fp_count).Text = gameScore;
 			this.View.FindViewById<TextView>(Resource.Id.end_game_msg).Text = string.Format("You earned {0} FP! Want to play again?", gameScore);
 
-			// Handlers are attached on every resume, so a second resume makes each button fire
-			// twice.
+			// Handlers are attached once per view, so a later resume does not add them again.
+			if (handlersAttached)
+				return;
+			handlersAttached = true;
 			View.FindViewById<ImageButton >(Resource.Id.button_back).Click += (object sender, EventArgs e) => {
 				OnBackPressed();
 			};
@@ -104,7 +114,8 @@ namespace Turbo.Droid
 				DeviceState.currentActivity.StartActivity(i);
 			}
 
-			View.FindViewById<RelativeLayout>(Resource.Id.loading_overlay).Visibility = ViewStates.Gone;
+			if (View != null)
+				View.FindViewById<RelativeLayout>(Resource.Id.loading_overlay).Visibility = ViewStates.Gone;
 		}
 
 		public void OnBackPressed()
