@@ -193,8 +193,8 @@ namespace Turbo.Droid
 		/// <summary>
 		/// This is async void, so exceptions escape to the synchronization context. The user is
 		/// refreshed from the server first so that Profiles receives the latest userInfo as JSON.
-		/// Dismiss runs after the await, and fails if the fragment has already been detached by
-		/// then.
+		/// Dismiss runs after the await, and is skipped if the fragment has already been detached
+		/// by then.
 		/// </summary>
 		private async void UpdateUserAndGoProfile()
 		{
@@ -204,6 +204,11 @@ namespace Turbo.Droid
 			ShowActivity();
 			await UserShared.GetUser(deviceToken);
             HideActivity();
+
+            if (!IsAdded)
+            {
+                return;
+            }
 
 			string userJsonStr = ApplicationState.TurboState.userInfo.ToString(Newtonsoft.Json.Formatting.None);
             Intent intent = new Intent(DeviceState.currentActivity, typeof(Profiles));

@@ -34,6 +34,9 @@ namespace Android.App
 
         public bool IsResumed { get; internal set; }
 
+        /// <summary>Whether it is added to an activity.</summary>
+        public bool IsAdded => Activity != null;
+
         /// <summary>How far the lifecycle has brought it: 0 not created, 1 created (with its view), 2 started, 3 resumed.</summary>
         internal int State;
 
