@@ -7,6 +7,9 @@ namespace Turbo.Droid
 {
     public class SingleLineTextView : TextView
     {
+        private float defaultTextSize;
+        private float shrunkTextSize = -1f;
+
         public SingleLineTextView(Context context) : base(context)
         {
             Initialize();
@@ -31,6 +34,12 @@ namespace Turbo.Droid
 
         protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
         {
+            // A size other than the one applied here was set from outside; keep it as the default.
+            if (TextSize != shrunkTextSize)
+                defaultTextSize = TextSize;
+            else if (shrunkTextSize != defaultTextSize)
+                SetTextSize(ComplexUnitType.Px, defaultTextSize);
+
             // Runs first so Layout matches the current width.
             base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
             var layout = Layout;
@@ -44,17 +53,23 @@ namespace Turbo.Droid
                     // Single-line, so the last line shows whether text was cut off.
                     var ellipsisCount = layout.GetEllipsisCount(lines - 1);
 
-                    if (ellipsisCount > 0)
+                    while (ellipsisCount > 0 && TextSize > 1f)
                     {
                         // TextSize is in pixels, hence Px units; 42px becomes 41px.
                         var textSize = TextSize;
                         // Reduce the text size slightly so more of the text is visible.
                         SetTextSize(ComplexUnitType.Px, textSize - 1f);
                         // Remeasure.
-                        base.Measure(widthMeasureSpec, heightMeasureSpec);
+                        base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
+                        layout = Layout;
+                        if (layout == null || layout.LineCount == 0)
+                            break;
+                        ellipsisCount = layout.GetEllipsisCount(layout.LineCount - 1);
                     }
                 }
             }
+
+            shrunkTextSize = TextSize;
         }
     }
 }
