@@ -5,7 +5,7 @@ namespace Turbo.Droid
 {
     /// <summary>
     /// Plays one-shot game sounds. Each call replaces the single shared player reference; the
-    /// previous player is not stopped or released.
+    /// previous player is not stopped, and each player is released when its playback completes.
     /// </summary>
     public class Sounds
     {
@@ -21,34 +21,40 @@ namespace Turbo.Droid
             // is skipped rather than throwing.
             _mediaPlayer = MediaPlayer.Create(Application.Context, Resource.Raw.slot);
             if (_mediaPlayer != null)
-                _mediaPlayer.Start();
+                StartAndRelease(_mediaPlayer);
         }
 
         internal static void PlayCelebrateSound()
         {
             _mediaPlayer = MediaPlayer.Create(Application.Context, Resource.Raw.cheering);
             if (_mediaPlayer != null)
-                _mediaPlayer.Start();
+                StartAndRelease(_mediaPlayer);
         }
 
         internal static void PlayScoreSound()
         {
             _mediaPlayer = MediaPlayer.Create(Application.Context, Resource.Raw.rafale);
             if (_mediaPlayer != null)
-                _mediaPlayer.Start();
+                StartAndRelease(_mediaPlayer);
         }
 
         internal static void PlayActivateSound()
         {
             _mediaPlayer = MediaPlayer.Create(Application.Context, Resource.Raw.boostActivate);
             if (_mediaPlayer != null)
-                _mediaPlayer.Start();
+                StartAndRelease(_mediaPlayer);
         }
         internal static void PlayNoTurbosSound()
         {
             _mediaPlayer = MediaPlayer.Create(Application.Context, Resource.Raw.boostCantActivate);
             if (_mediaPlayer != null)
-                _mediaPlayer.Start();
+                StartAndRelease(_mediaPlayer);
+        }
+
+        private static void StartAndRelease(MediaPlayer player)
+        {
+            player.Completion += (sender, e) => player.Release();
+            player.Start();
         }
     }
 }

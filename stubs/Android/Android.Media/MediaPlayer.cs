@@ -1,5 +1,7 @@
-// Plain stand-in for Android's android.media.MediaPlayer, written from its callers in 002: nothing is heard; a player keeps whether it loops and plays.
+// Plain stand-in for Android's android.media.MediaPlayer, written from its callers in 002: nothing is heard; a player keeps whether it loops and plays, and a one-shot playback of the blank placeholder sound completes when the main looper next runs.
+using System;
 using Android.Content;
+using Android.OS;
 using Android.Runtime;
 
 namespace Android.Media
@@ -18,7 +20,20 @@ namespace Android.Media
 
         public static MediaPlayer Create(Context context, int resid) => new MediaPlayer { ResourceId = resid };
 
-        public void Start() => IsPlaying = true;
+        public event EventHandler Completion;
+
+        public void Start()
+        {
+            IsPlaying = true;
+            if (!Looping)
+                new Handler().Post(() =>
+                {
+                    IsPlaying = false;
+                    Completion?.Invoke(this, EventArgs.Empty);
+                });
+        }
+
+        public void Release() => IsPlaying = false;
 
         [Register("android/media/MediaPlayer$OnPreparedListener", DoNotGenerateAcw = true)]
         public interface IOnPreparedListener : IJavaObject
