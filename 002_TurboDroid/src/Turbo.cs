@@ -33,8 +33,8 @@ namespace Turbo.Droid
         TurboState t = ApplicationState.TurboState;
         private static Random random = new Random();
         /// <summary>
-        /// True while a scoring celebration runs. It is cleared only by RecallOnFire, after the
-        /// celebration image is restored, or when ManageOnFire throws.
+        /// True while a scoring celebration runs. It is cleared only by RecallOnFire, once the
+        /// celebration ends, or when ManageOnFire throws.
         /// </summary>
         private bool animationLock;
         int widthPixels = DeviceState.currentActivity.Resources.DisplayMetrics.WidthPixels;
@@ -224,9 +224,8 @@ namespace Turbo.Droid
 
         void ManageOnFire(JObject arg)
         {
-            // The lock is released only through the SetPlayerImage chain. A turnover never reaches
-            // that chain, and neither does an unknown athlete id, so the lock stays set after
-            // those events. Later events then wait until an exception clears it.
+            // The lock is released through RecallOnFire once the celebration ends, or when an
+            // exception is thrown.
             animationLock = true;
             try
             {
@@ -268,6 +267,7 @@ namespace Turbo.Droid
                 {
                     AnimatePoints(float.Parse(totalPointsString), Resource.Color.fd_red_color);
                     AnimateAction(totalPointsString, athleteId, scoreType, scoreExtra, Resource.Color.fd_red_color);
+                    new Handler().PostDelayed(new Runnable(() => RecallOnFire()), 2400);
                 }
             }
             catch (System.Exception)
@@ -528,7 +528,7 @@ namespace Turbo.Droid
         void SetPlayerImage(string playerId = null)
         {
             
-            // If no athlete matches, nothing is shown and RecallOnFire is never reached.
+            // If no athlete matches, nothing is shown and RecallOnFire runs after the same delay.
             if (ApplicationState.TurboState.athletesGameData.GetAthleteById(playerId) is JObject athlete)
             {
                 string teamId = (string)athlete.SelectToken("external_team_id");
@@ -552,6 +552,10 @@ namespace Turbo.Droid
                             .WithEndAction(new Runnable(() =>{RecallOnFire();
                             }));
                     }));
+            }
+            else
+            {
+                new Handler().PostDelayed(new Runnable(() => RecallOnFire()), 2400);
             }
         }
 
