@@ -87,8 +87,8 @@ namespace Turbo.AWS
             DateTime time = DateTime.UtcNow - TimeSpan.FromDays(1);
             Table table1 = (Table)Table.LoadTable(db, table);
             QueryFilter filter = new QueryFilter("channel_id", QueryOperator.Equal, channel_id);
-            filter.AddCondition("channel_timestamp", QueryOperator.GreaterThan, time);
-            filter.AddCondition("arena", QueryOperator.Equal, venue_id);
+            filter.AddCondition("channel_timestamp", QueryOperator.GreaterThan, time.ToString("yyyy-MM-dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture));
+            filter.AddCondition("arena_id", QueryOperator.Equal, venue_id);
 
             Search search = (Search)table1.Query(filter);
 
@@ -115,7 +115,7 @@ namespace Turbo.AWS
                     DynamoDBEntry channel_timestamp;
                     document.TryGetValue("channel_timestamp", out channel_timestamp);
                     DynamoDBEntry arena;
-                    document.TryGetValue("arena", out arena);
+                    document.TryGetValue("arena_id", out arena);
                     DynamoDBEntry arena_timestamp;
                     document.TryGetValue("arena_timestamp", out arena_timestamp);
                     DynamoDBEntry arena_delay;
