@@ -1,3 +1,4 @@
+using System.Globalization;
 using Android.Content;
 using Android.Net;
 using Android.Webkit;
@@ -21,7 +22,7 @@ namespace Turbo.Droid {
             float size = mainOverlay.Width / this.parent.Resources.DisplayMetrics.Density * widthPercentage;
             // setCanvasSize must run before canvasApp so the page draws at the computed size; both
             // functions have to exist in the loaded page.
-            string s = string.Format("setCanvasSize({0}, {1}); canvasApp();", size, size);
+            string s = string.Format(CultureInfo.InvariantCulture, "setCanvasSize({0}, {1}); canvasApp();", size, size);
             this.parent.webView.EvaluateJavascript(s, null);
             base.OnPageFinished(view, url);
         }
