@@ -21,6 +21,7 @@ namespace Turbo.Droid {
         private ConcurrentDictionary<string, WebsocketChannelSubscribing> channelSubscribers = new ConcurrentDictionary<string, WebsocketChannelSubscribing>();
         private WebSocketSharp.WebSocket sharp;
         internal bool shutdown;
+        private volatile int heartbeatGeneration;
         public void Send(string message) {
             this.sharp.Send(message);
         }
@@ -135,7 +136,8 @@ namespace Turbo.Droid {
                 // carried over.
                 WebSocketInterfaceShared.heartbeatDict = new ConcurrentDictionary<string, string>();
                 // Not awaited; it starts a self-rescheduling loop that runs every 20 s until
-                // shutdown is set.
+                // shutdown is set or a newer connection starts its own loop.
+                this.heartbeatGeneration++;
                 this.Heartbeat();
             } catch (Exception e) {
                 Console.WriteLine("Connect: " + e.Message);
@@ -183,23 +185,30 @@ namespace Turbo.Droid {
 
         /// <summary>
         /// Each pass waits 20 s, pings the server, then notifies subscribers. Errors are reported
-        /// and the loop keeps going unless shutdown is set.
+        /// and the loop keeps going unless shutdown is set or a newer loop has started.
         /// </summary>
         private async Task Heartbeat()  {
+            await this.Heartbeat(this.heartbeatGeneration);
+        }
+
+        private async Task Heartbeat(int generation)  {
             try {
                 await Task.Delay(20000);
+                if (generation != this.heartbeatGeneration) {
+                    return;
+                }
                 this.HeartbeatPhoenix();
                 foreach (KeyValuePair<string, WebsocketChannelSubscribing> subscriber in channelSubscribers) {
                     subscriber.Value.OnHeartbeat();
                 }
 
                 if (!this.shutdown) {
-                    this.Heartbeat();
+                    this.Heartbeat(generation);
                 }
             } catch (Exception e) {
                 AmplitudeEventProperties.NetworkDisconnected(e.Message);
-                if (!this.shutdown) {
-                    this.Heartbeat();
+                if (!this.shutdown && generation == this.heartbeatGeneration) {
+                    this.Heartbeat(generation);
                 }
             }
         }
