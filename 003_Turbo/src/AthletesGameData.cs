@@ -226,6 +226,9 @@ namespace Turbo
                     JObject oldAthlete = (JObject)this.athletesObject.GetValue(athleteId.ToString());
                     if(oldAthlete != null)
                         oldAthlete.Replace(athlete);
+                    JObject listAthlete = this.athletesList.OfType<JObject>().FirstOrDefault(a => a.GetValue("id") != null && a.GetValue("id").ToString() == athleteId.ToString());
+                    if(listAthlete != null)
+                        listAthlete.Replace(athlete);
 
                     //Publish change in current player only
                     JObject curAthlete = this.GetAthleteForPeriod(ApplicationState.TurboState.gametableGameData.currentPeriod);
