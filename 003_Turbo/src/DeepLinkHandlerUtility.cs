@@ -7,6 +7,9 @@ namespace Turbo
 {
 	public class DeepLinkHandlerUtility
 	{
+		private static string pendingLeaderboardToken;
+		private static string pendingGameToken;
+
 		internal static void JoinPublicGame(Dictionary<string, string> o)
 		{
 			string game_id = o["game_id"];
@@ -73,8 +76,10 @@ namespace Turbo
             switchingLeaderBoardBody.Add("button_2_key", "button_no");
             switchingLeaderBoardBody.Add("event_1", "join_private_leaderboard");
 			// The handler unsubscribes itself after its first run, so only one confirmation is
-			// handled. If the user picks "no", the subscription stays and fires on a later
-			// "join_private_leaderboard".
+			// handled. If the user picks "no", the subscription stays until a later dialog
+			// replaces it.
+			if (pendingLeaderboardToken != null)
+				PubSub.Unsubscribe (pendingLeaderboardToken);
 			joinToken = PubSub.Subscribe ("join_private_leaderboard", async (JObject obj) => {
 				if(await SettingsShared.UpdateEntryPrivateLeaderboard(privateLeaderboardCode))
 				{
@@ -82,6 +87,7 @@ namespace Turbo
 				}
 				PubSub.Unsubscribe (joinToken);
 			});
+			pendingLeaderboardToken = joinToken;
 
 			PubSub.Publish ("show_deeplink_modal", switchingLeaderBoardBody);
 		}
@@ -109,7 +115,9 @@ namespace Turbo
             joiningPrivateLeaderboardBody.Add("button_2_key", "button_no");
 			joiningPrivateLeaderboardBody.Add("event_1", "join_private_leaderboard");
 			// Subscribes to the same event name as the switch dialog. A pending subscription from
-			// either dialog will also run when this one is confirmed.
+			// either dialog is removed before this one is added.
+			if (pendingLeaderboardToken != null)
+				PubSub.Unsubscribe (pendingLeaderboardToken);
 			joinToken = PubSub.Subscribe ("join_private_leaderboard", async (JObject obj) => {
 				if(await SettingsShared.UpdateEntryPrivateLeaderboard(privateLeaderboardCode))
 				{
@@ -117,6 +125,7 @@ namespace Turbo
 				}
 				PubSub.Unsubscribe (joinToken);
 			});
+			pendingLeaderboardToken = joinToken;
 
 			PubSub.Publish ("show_deeplink_modal", joiningPrivateLeaderboardBody);
 		}
@@ -144,10 +153,13 @@ namespace Turbo
 			joiningDifferantGameBody.Add("event_1", "join_new_game");
 			// The link dictionary is passed along as "athletes", so the q1 to q4 ids from the link
 			// are drafted after entry.
+			if (pendingGameToken != null)
+				PubSub.Unsubscribe (pendingGameToken);
 			joinToken = PubSub.Subscribe ("join_new_game", (JObject obj) => {
 				EnterGame(game, privateLeaderboardCode, athletes);
 				PubSub.Unsubscribe (joinToken);
 			});
+			pendingGameToken = joinToken;
 
 			PubSub.Publish ("show_deeplink_modal", joiningDifferantGameBody);
 		}
