@@ -38,34 +38,41 @@ namespace Turbo
             string absoluteUri = NormalizedPathAndQuery(uri);
             // Order matters: a link with "invite", "game" and "private_leaderboard" must be
             // checked before the plain game invite, and that before the app invite.
-            if (absoluteUri.Contains("ticket_invite"))
+            try
             {
-                DeeplinkHandler.HandleTicketInvite(GetTicketInviteParams(absoluteUri));
+                if (absoluteUri.Contains("ticket_invite"))
+                {
+                    DeeplinkHandler.HandleTicketInvite(GetTicketInviteParams(absoluteUri));
+                }
+                else if (absoluteUri.Contains("invite") && absoluteUri.Contains("game") && absoluteUri.Contains("private_leaderboard"))
+                {
+                    DeeplinkHandler.HandleInviteToPrivateLeaderboardGame(GetParamsInviteToPrivateLeaderboardGame(absoluteUri));
+                }
+                else if (absoluteUri.Contains("invite") && absoluteUri.Contains("game"))
+                {
+					DeeplinkHandler.HandleInviteToGame(GetParamsInviteToGame(absoluteUri));
+                }
+                else if (absoluteUri.Contains("invite"))
+                {
+					DeeplinkHandler.HandleInviteToApp(GetParamsInviteToApp(absoluteUri));
+                }
+                else if (absoluteUri.Contains("profile") && absoluteUri.Contains("follow"))
+                {
+                    DeeplinkHandler.HandleMyProfile(GetParamsMyProfile(absoluteUri));
+                }
+                else if (absoluteUri.Contains("profile") && absoluteUri.Contains("view"))
+                {
+                    DeeplinkHandler.HandleTapOnLeaderboard(GetParamsTapOnLeaderboard(absoluteUri));
+                }
+				else if (absoluteUri.Contains("draft_link"))
+				{
+					DeeplinkHandler.HandleFinishDraft(GetParamsFinishDraft(absoluteUri));
+				}
             }
-            else if (absoluteUri.Contains("invite") && absoluteUri.Contains("game") && absoluteUri.Contains("private_leaderboard"))
+            catch (IndexOutOfRangeException)
             {
-                DeeplinkHandler.HandleInviteToPrivateLeaderboardGame(GetParamsInviteToPrivateLeaderboardGame(absoluteUri));
+                // A link with too few path segments is not routed.
             }
-            else if (absoluteUri.Contains("invite") && absoluteUri.Contains("game"))
-            {
-				DeeplinkHandler.HandleInviteToGame(GetParamsInviteToGame(absoluteUri));
-            }
-            else if (absoluteUri.Contains("invite"))
-            {
-				DeeplinkHandler.HandleInviteToApp(GetParamsInviteToApp(absoluteUri));
-            }
-            else if (absoluteUri.Contains("profile") && absoluteUri.Contains("follow"))
-            {
-                DeeplinkHandler.HandleMyProfile(GetParamsMyProfile(absoluteUri));
-            }
-            else if (absoluteUri.Contains("profile") && absoluteUri.Contains("view"))
-            {
-                DeeplinkHandler.HandleTapOnLeaderboard(GetParamsTapOnLeaderboard(absoluteUri));
-            }
-			else if (absoluteUri.Contains("draft_link"))
-			{
-				DeeplinkHandler.HandleFinishDraft(GetParamsFinishDraft(absoluteUri));
-			}
         }
 
         private static string NormalizedPathAndQuery(Uri uri)
