@@ -32,7 +32,7 @@ namespace Turbo
 
 			// Only the first message of the first matching field is used; field checks run in the
 			// order below.
-			var apiErrors = errorCode["body"]["errors"];
+			var apiErrors = errorCode.SelectToken("body.errors");
             if (JsonExtensions.IsNullOrEmpty(apiErrors)) {
                 return LocalizerFunc(StringKey.unknown_error);
             }
