@@ -14,6 +14,8 @@ namespace PubSubLib
 
         private static Dictionary<string, List<Subscription>> _channels = new Dictionary<string, List<Subscription>>();
 
+        private static readonly object _channelsLock = new object();
+
         private static List<Subscription> GetOrCreateChannel(string channel)
         {
             List<Subscription> channelList;
@@ -33,11 +35,14 @@ namespace PubSubLib
 
         private static Subscription CreateSubscription(object owner, string channel, Action<JObject> action)
         {
-            List<Subscription> channelList = GetOrCreateChannel(channel);
-
             var subscription = new Subscription(owner, action);
 
-            channelList.Add(subscription);
+            lock (_channelsLock)
+            {
+                List<Subscription> channelList = GetOrCreateChannel(channel);
+
+                channelList.Add(subscription);
+            }
 
             return subscription;
         }
@@ -73,6 +78,7 @@ namespace PubSubLib
 
         public static void Unsubscribe(string tag)
         {
+            lock (_channelsLock)
             foreach (KeyValuePair<string, List<Subscription>> entry in _channels)
             {
                 // Iterate over a copy so removing from entry.Value does not invalidate the
@@ -90,6 +96,7 @@ namespace PubSubLib
 
         public static void Unsubscribe(object owner)
         {
+            lock (_channelsLock)
             foreach (KeyValuePair<string, List<Subscription>> entry in _channels)
             {
                 foreach (Subscription subscription in entry.Value.ToList())
@@ -108,7 +115,15 @@ namespace PubSubLib
         {
             // Publishing to a channel nobody ever subscribed to does nothing and logs nothing;
             // channels emptied by unsubscribe are still logged.
-            if (_channels.ContainsKey(channel))
+            List<Subscription> snapshot = null;
+            lock (_channelsLock)
+            {
+                if (_channels.ContainsKey(channel))
+                {
+                    snapshot = _channels[channel].ToList();
+                }
+            }
+            if (snapshot != null)
             {
                 TurboLogger.Info("PubSub Event: " + channel);
                 TurboLogger.Info("PubSub Data: " + arg);
@@ -116,7 +131,7 @@ namespace PubSubLib
                 // Snapshot the list so a subscriber that subscribes or unsubscribes during
                 // delivery does not break the loop; such changes take effect from the next
                 // publish.
-                foreach (Subscription sub in _channels[channel].ToList())
+                foreach (Subscription sub in snapshot)
                 {
                     // A throwing subscriber is logged and skipped, so the remaining subscribers on
                     // the channel still receive the message.
