@@ -260,11 +260,11 @@ namespace Turbo
             // description shared by n entries becomes one place range. Example: descriptions $100,
             // $50, $50 give "1st place: $100" and "2nd - 3rd place: $50".
             newArray.Add(arr.GroupBy(a => a.SelectToken("description")).Select(group => group.First()).Select(token => {
-                    // Counts entries that are deep-equal to the group's first entry, so entries
-                    // sharing a description but differing elsewhere widen no range.
-                    var count = arr.Count(dup => JToken.DeepEquals(dup, token));
-                    // Only the first run of digits is kept, so "$1,000" yields "1".
-                    var value = Regex.Match(token.SelectToken("description").ToString(), @"\d+").Value;
+                    // Counts entries whose description is deep-equal to the group's first entry,
+                    // so entries sharing a description widen the range even if they differ elsewhere.
+                    var count = arr.Count(dup => JToken.DeepEquals(dup.SelectToken("description"), token.SelectToken("description")));
+                    // The first run of digits and thousands separators is kept, so "$1,000" yields "1,000".
+                    var value = Regex.Match(token.SelectToken("description").ToString(), @"\d[\d,]*").Value;
                     var desc = $"{currentPlace}{currentPlace.Ordinal()} place: ${value}";
                     var lastPlace = currentPlace;
                     if (count > 1) {
