@@ -12,7 +12,7 @@ namespace Turbo
 			{
 				return "";
 			}
-			return game.GetHomeTeamShortName() + " @ " + game.GetAwayTeamShortName();
+			return game.GetAwayTeamShortName() + " @ " + game.GetHomeTeamShortName();
 		}
 
 		public static bool CanUserCreatePrivateLeaderboards() {
