@@ -253,10 +253,10 @@ namespace Turbo
 				this.CancelTimer();
 				this.serverOffset = 0;
 				this.pointMessageWallClockOffset = 0;
-                // New collections rather than Clear, because everything queued for the previous
-                // connection has to be discarded along with the offsets.
-                this.messages = new SortedDictionary<long, JObject>();
-                this.pointMessageIdToInsertedTimestamp = new Dictionary<String,long>();
+                // Cleared in place, because everything queued for the previous connection has to
+                // be discarded along with the offsets while the lock object stays the same.
+                this.messages.Clear();
+                this.pointMessageIdToInsertedTimestamp.Clear();
 			}
 		}
 
