@@ -428,9 +428,8 @@ namespace Turbo.Droid
             {
                 athleteContentId = (int)selectedAthlete.SelectToken("external_athlete_id");
                 string token = GetToken("all_time_stats.turbo_average_fantasy_points_per_game", selectedAthlete);
-                // The average must be present and numeric in the athlete data, or float.Parse
-                // throws.
-                var athleteTaPpg = float.Parse(token);
+                // A missing average is shown as 0.
+                var athleteTaPpg = string.IsNullOrEmpty(token) ? 0 : float.Parse(token);
                 AnimatePPG(athleteTaPpg);
 
                 var stats = AthleteStatsShared.FormatAthleteStats(selectedAthlete);
