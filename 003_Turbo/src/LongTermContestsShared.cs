@@ -201,7 +201,7 @@ namespace Turbo
 			var localDate = game1Instant.InZone(zone).Date;
 			var homeTeam = (string)contest.SelectToken("home_team.alias");
 			var awayTeam = (string)contest.SelectToken("away_team.alias");
-			return @"" + localDate.Month + @"/" + localDate.Day + @" " + homeTeam + @"@" + awayTeam;
+			return @"" + localDate.Month + @"/" + localDate.Day + @" " + awayTeam + @"@" + homeTeam;
 		}
 
 		public static string FormatGameType(string gameType)
