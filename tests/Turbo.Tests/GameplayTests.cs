@@ -95,6 +95,26 @@ namespace Turbo.Tests
             Assert.Equal("05:00", Text(R.Id.turbo_clock));
         }
 
+        /// <summary>A score message for Marcus Vale (101), sent now.</summary>
+        static string ScoreMessage(string id, string type, double points)
+        {
+            return "{\"path\":\"/messages\",\"body\":{\"type\":\"score\",\"data\":{\"id\":\"" + id + "\",\"wall_clock\":" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() * 1000 +
+                ",\"type\":\"" + type + "\",\"total_points\":" + points.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",\"athlete_id\":\"101\",\"extra\":{},\"bonuses\":[]}}}";
+        }
+
+        [Fact]
+        public async Task PushedTurnover_IsShown_AndTheNextScoreStillPlaysOut()
+        {
+            var entry = await LaunchOnEntry(false);
+
+            Push("entries:" + entry["id"], ScoreMessage("t1", "turnover", -1.0));
+            RunUntil(() => Text(R.Id.turbo_scoring_action_message_label) == "-1.0 turnover : Vale");
+            Push("entries:" + entry["id"], ScoreMessage("p1", "point", 2.0));
+
+            // The turnover's celebration ends and the score queued behind it is shown.
+            RunUntil(() => Text(R.Id.turbo_scoring_action_message_label) == "+2.0 field goal : Vale");
+        }
+
         [Fact]
         public async Task TurboButton_SpendsOneTurbo_OnTheServerAndOnScreen()
         {

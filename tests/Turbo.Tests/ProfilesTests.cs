@@ -204,6 +204,8 @@ namespace Turbo.Tests
                 Tap(Resource.Id.followuserbtn);
 
                 Assert.Contains(("followuserbtn", "unfollow"), Texts());
+                // The stats tab it was on is shown again.
+                Assert.Equal(Android.Views.ViewStates.Visible, Find(Resource.Id.statsview).Visibility);
                 Assert.Contains(3, Following(1));
                 Tap(Resource.Id.followersbtn);
                 Assert.Contains(("profileCellNameText", "Ava Reed"), Texts());
