@@ -72,6 +72,10 @@ namespace Turbo.Tests
             typeof(Turbo.Droid.ModalDialog).GetField("errorModalCurrentlyOpen", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             // Nor does it know of any follows yet.
             ((HashSet<int>)typeof(ProfilesShared).GetField("peopleIAmFollowing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            // Nor has it installed its loggers yet. The list is replaced rather than cleared: an earlier run's
+            // timers, which no process end stops here, may be logging through the old one.
+            var logger = typeof(Log).GetField("logger", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            logger.GetType().GetField("loggers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(logger, new List<ILog>());
             Android.OS.Looper.MainLooper.Clear();
             EndApp();
             var output = new System.IO.StringWriter();
