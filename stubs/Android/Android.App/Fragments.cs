@@ -34,6 +34,9 @@ namespace Android.App
 
         public bool IsResumed { get; internal set; }
 
+        /// <summary>Whether it is added to an activity.</summary>
+        public bool IsAdded => Activity != null;
+
         /// <summary>How far the lifecycle has brought it: 0 not created, 1 created (with its view), 2 started, 3 resumed.</summary>
         internal int State;
 
@@ -181,10 +184,14 @@ namespace Android.App
 
         public void Hide() => IsShowing = false;
 
+        /// <summary>Raised once the dialog is dismissed, however it goes.</summary>
+        public event EventHandler DismissEvent;
+
         public void Dismiss()
         {
             IsShowing = false;
             AndroidHost.DialogDismissed(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
     }
 
