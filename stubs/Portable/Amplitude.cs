@@ -1,5 +1,5 @@
 // Plain stand-in for the Uniforms.Amplitude portable library (analytics), written from its callers in
-// 003_Turbo (AmplitudeEventProperties). No analytics service can be reached here: the instance keeps
+// Turbo (AmplitudeEventProperties). No analytics service can be reached here: the instance keeps
 // the key and the user id it is given, and events go nowhere. A platform part may set Instance.
 using System;
 

@@ -1,5 +1,5 @@
 // Plain stand-in for Plugin.InAppBilling (the store's billing service), written from its callers in
-// 003_Turbo (InAppPurchasesShared, GooglePlayVerifyPurchase). No store can be reached here: it answers
+// Turbo (InAppPurchasesShared, GooglePlayVerifyPurchase). No store can be reached here: it answers
 // unpaid. Only a test's own call (AddProduct, Approve) puts a product on sale or lets one purchase go
 // through; the purchase is then handed to the app's IInAppBillingVerifyPurchase as a store would.
 using System;
