@@ -189,7 +189,7 @@ namespace Turbo.Droid
                                 ClipData dragData = ClipData.NewPlainText("athleteIndex", position.ToString());
 
                                 // Starts the drag
-                                View nextView = ((Android.App.Activity)draft).Window.FindViewById<ViewGroup>(Resource.Id.activity_draft_view);
+                                View nextView = draft.Window.FindViewById<ViewGroup>(Resource.Id.activity_draft_view);
                                 // The row and this adapter are stored in static fields, where
                                 // BottomScrollViewHelper.OnDrag can find them when the drop
                                 // happens.

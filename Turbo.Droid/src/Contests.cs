@@ -37,10 +37,10 @@ namespace Turbo.Droid {
 
             // Prefers short_name and falls back to the full name when short_name is missing or
             // empty.
-            if (!((JToken) this.contest.SelectToken("contest.short_name")).IsNullOrEmpty()) {
-                FindViewById<TextView>(Resource.Id.contests_title).Text = ((JToken) this.contest.SelectToken("contest.short_name")).ToString();
+            if (!this.contest.SelectToken("contest.short_name").IsNullOrEmpty()) {
+                FindViewById<TextView>(Resource.Id.contests_title).Text = this.contest.SelectToken("contest.short_name").ToString();
             } else {
-                FindViewById<TextView>(Resource.Id.contests_title).Text = ((JToken) this.contest.SelectToken("contest.name")).ToString();
+                FindViewById<TextView>(Resource.Id.contests_title).Text = this.contest.SelectToken("contest.name").ToString();
             }
            
             ImageViewAsync sponsor = FindViewById<ImageViewAsync>(Resource.Id.sponsor_image);
@@ -57,14 +57,14 @@ namespace Turbo.Droid {
             // A missing score is shown as "0". A missing rank or total is shown as empty text
             // below.
             var userScore = "0";
-            if (!((JToken) this.contest.SelectToken("user_status.score")).IsNullOrEmpty()) {
+            if (!this.contest.SelectToken("user_status.score").IsNullOrEmpty()) {
                 userScore = this.contest.SelectToken("user_status.score").ToString();
             }
             FindViewById<TextView>(Resource.Id.user_score).TextFormatted = Helpers.GetAttributedText(userScore, 24);
             
-            FindViewById<TextView>(Resource.Id.user_rank).Text = "RANK " + ((JToken) this.contest.SelectToken("user_status.rank"))?.ToString();
+            FindViewById<TextView>(Resource.Id.user_rank).Text = "RANK " + this.contest.SelectToken("user_status.rank")?.ToString();
 
-            FindViewById<TextView>(Resource.Id.total_ranks).Text = ((JToken) this.contest.SelectToken("user_status.total_ranks"))?.ToString() + " Participants";
+            FindViewById<TextView>(Resource.Id.total_ranks).Text = this.contest.SelectToken("user_status.total_ranks")?.ToString() + " Participants";
 
             this.contestsDescListView = FindViewById<ListView>(Resource.Id.contests_description_list);
             var contestsDescAdapter = new ContestsAdapter(this, prizes);
@@ -85,7 +85,7 @@ namespace Turbo.Droid {
             };
 
             FindViewById<TextView>(Resource.Id.contest_prize_redeem_btn).Click += delegate {
-                if (!((JToken) this.contest.SelectToken("prize.redemption_url")).IsNullOrEmpty()) {
+                if (!this.contest.SelectToken("prize.redemption_url").IsNullOrEmpty()) {
                     var uri = Android.Net.Uri.Parse(this.contest.SelectToken("prize.redemption_url").ToString());
                     var intent = new Intent(Intent.ActionView, uri);
                     StartActivity(intent);
@@ -114,11 +114,11 @@ namespace Turbo.Droid {
             float userRank = 1;
             float totalRanks = 1;
 
-            if (!((JToken) this.contest.SelectToken("user_status.rank")).IsNullOrEmpty()) {
+            if (!this.contest.SelectToken("user_status.rank").IsNullOrEmpty()) {
                 userRank = (float) this.contest.SelectToken("user_status.rank");
             }
 
-            if (!((JToken) this.contest.SelectToken("user_status.total_ranks")).IsNullOrEmpty()) {
+            if (!this.contest.SelectToken("user_status.total_ranks").IsNullOrEmpty()) {
                 totalRanks = (float) this.contest.SelectToken("user_status.total_ranks");
             }
 
@@ -226,10 +226,10 @@ namespace Turbo.Droid {
 
             row.SetMinimumHeight(150);
 
-            string numPosition = ((JToken) item.SelectToken("rank")).ToString();
+            string numPosition = item.SelectToken("rank").ToString();
             row.FindViewById<TextView>(Resource.Id.contests_list_row_position).Text = numPosition;
 
-            var description = ((JToken) item.SelectToken("description")).ToString();
+            var description = item.SelectToken("description").ToString();
             row.FindViewById<TextView>(Resource.Id.contests_list_row_title).Text = description;
 
             // Only the first five prize rows keep their position badge background; rows from index

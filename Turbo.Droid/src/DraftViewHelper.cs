@@ -39,8 +39,8 @@ namespace Turbo.Droid
             draft.athleteRecyclerView.SetPadding(padding_in_px, 0, padding_in_px, 0);
             draft.athleteRecyclerView.Animate().Alpha(1.0f).SetDuration(750);
 
-            Android.Widget.RelativeLayout header = ((Android.App.Activity)draft).FindViewById<Android.Widget.RelativeLayout>(Resource.Id.header);
-            TextViewNoPadding DraftPercentText = ((Android.App.Activity)draft).FindViewById<TextViewNoPadding>(Resource.Id.DraftPercent);
+            Android.Widget.RelativeLayout header = draft.FindViewById<Android.Widget.RelativeLayout>(Resource.Id.header);
+            TextViewNoPadding DraftPercentText = draft.FindViewById<TextViewNoPadding>(Resource.Id.DraftPercent);
             // Converts the header height from pixels to dip so the percent text fills the header.
             // For example, 120 px at density 3 gives a size of 40.
             DraftPercentText.SetTextSize(Android.Util.ComplexUnitType.Dip, header.Height / draft.Resources.DisplayMetrics.Density);
@@ -52,7 +52,7 @@ namespace Turbo.Droid
         /// </summary>
         public static void CreateRecyclerViews(Draft draft)
         {
-            draft.lineupRecyclerView = ((Android.App.Activity)draft).FindViewById<RecyclerView>(Resource.Id.lineup_recyclerView);
+            draft.lineupRecyclerView = draft.FindViewById<RecyclerView>(Resource.Id.lineup_recyclerView);
             draft.lineupLayoutManager = new LinearLayoutManager(draft, LinearLayoutManager.Horizontal, false);
             draft.lineupRecyclerView.SetLayoutManager(draft.lineupLayoutManager);
             draft.lineupRecyclerView.AddOnScrollListener(new LineupScrollListener());
@@ -65,7 +65,7 @@ namespace Turbo.Droid
             SnapHelper lineup_SnapHelper = new LinearSnapHelper();
             lineup_SnapHelper.AttachToRecyclerView(draft.lineupRecyclerView);
 
-            draft.athleteRecyclerView = ((Android.App.Activity)draft).FindViewById<RecyclerView>(Resource.Id.athleteRecyclerView);
+            draft.athleteRecyclerView = draft.FindViewById<RecyclerView>(Resource.Id.athleteRecyclerView);
             draft.athleteLayoutManager = new LinearLayoutManager(draft, LinearLayoutManager.Horizontal, false);
 
             draft.athleteRecyclerView.SetLayoutManager(draft.athleteLayoutManager);
@@ -122,11 +122,11 @@ namespace Turbo.Droid
         /// </summary>
         public static void AddSpinner(Draft draft)
         {
-            Android.Widget.ImageView spinnerImage = ((Android.App.Activity)draft).FindViewById<Android.Widget.ImageView>(Resource.Id.spinner_image);
+            Android.Widget.ImageView spinnerImage = draft.FindViewById<Android.Widget.ImageView>(Resource.Id.spinner_image);
             Android.Views.Animations.Animation spinAnimation = Android.Views.Animations.AnimationUtils.LoadAnimation(draft, Resource.Animation.spin);
             spinnerImage.StartAnimation(spinAnimation);
 
-            Android.Widget.RelativeLayout spinnerAdd = ((Android.App.Activity)draft).FindViewById<Android.Widget.RelativeLayout>(Resource.Id.spinner_add_container);
+            Android.Widget.RelativeLayout spinnerAdd = draft.FindViewById<Android.Widget.RelativeLayout>(Resource.Id.spinner_add_container);
             spinnerAdd.Visibility = ViewStates.Visible;
         }
     }

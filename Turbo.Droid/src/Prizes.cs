@@ -32,7 +32,7 @@ namespace Turbo.Droid {
             FindViewById<TextView>(Resource.Id.contests_list_row_title).Text = prize.SelectToken("prize.description").ToString();
             FindViewById<TextView>(Resource.Id.contest_prize_redeem_btn).Click += delegate {
                 // The redeem button does nothing when no redemption URL is present.
-                if (!((JToken) prize.SelectToken("prize.redemption_url")).IsNullOrEmpty()) {
+                if (!prize.SelectToken("prize.redemption_url").IsNullOrEmpty()) {
                     var uri = Android.Net.Uri.Parse(prize.SelectToken("prize.redemption_url").ToString());
                     var intent = new Intent(Intent.ActionView, uri);
                     base.StartActivity(intent);

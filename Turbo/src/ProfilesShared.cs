@@ -783,7 +783,7 @@ namespace Turbo
             if (stats.Count > 0)
             {
                 // Dataset will always have highest score with maximum desired y axis positions, we don't want the score to be at the top edge
-                maxGraphY = (int)stats.Sum(stat => { return ((JToken)stat.SelectToken("total_score")).SafeGetDouble(); });
+                maxGraphY = (int)stats.Sum(stat => { return stat.SelectToken("total_score").SafeGetDouble(); });
                 maxGraphY = maxGraphY + (int)(maxGraphY * 0.2);
                 if (maxGraphY % 100 != 0)
                 {
@@ -798,7 +798,7 @@ namespace Turbo
             dateTimes.RemoveAll((tokenPtDates) => tokenPtDates == null);
             var gameDates = dateTimes.Select(tpd => (DateTime)tpd).ToList();
             BuildYAxis(gameHistoryGraph, viewSize, maxGraphY);
-            List<double> scores = stats.Select(stat => { return ((JToken)stat.SelectToken("total_score")).SafeGetDouble(); }).ToList();
+            List<double> scores = stats.Select(stat => { return stat.SelectToken("total_score").SafeGetDouble(); }).ToList();
             List<double> graphScores = new List<double>();
             // Running sum, O(n²) over the number of games.
             for (int i = 0; i < scores.Count; ++i)
