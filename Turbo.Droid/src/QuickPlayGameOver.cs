@@ -43,8 +43,8 @@ namespace Turbo.Droid
 			Cancelable = false;
 
 			var window = Dialog.Window;
-			// -1 is MatchParent, so the dialog fills the screen height.
-			window.SetLayout(Resources.DisplayMetrics.WidthPixels, -1);
+			// The dialog fills the screen height.
+			window.SetLayout(Resources.DisplayMetrics.WidthPixels, ViewGroup.LayoutParams.MatchParent);
 
 			// quickPlayGame is only set through ShowGameOver; created any other way it is null and
 			// the dialog is dismissed.

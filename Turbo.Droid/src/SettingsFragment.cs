@@ -198,8 +198,7 @@ namespace Turbo.Droid
 		/// </summary>
 		private async void UpdateUserAndGoProfile()
 		{
-			string deviceToken = null;
-			deviceToken = Firebase.Iid.FirebaseInstanceId.Instance.Token;
+			string deviceToken = Firebase.Iid.FirebaseInstanceId.Instance.Token;
 
 			ShowActivity();
 			await UserShared.GetUser(deviceToken);
@@ -226,12 +225,9 @@ namespace Turbo.Droid
 
             ShowActivity();
 
-            bool success = false;
-
             // The creator's code must be registered on the entry before sharing; on failure an
             // error is shown and nothing is shared.
-            bool response = await SettingsShared.UpdateEntryPrivateLeaderboard(privateLeaderboardCode);
-            success = response;
+            bool success = await SettingsShared.UpdateEntryPrivateLeaderboard(privateLeaderboardCode);
 
             HideActivity();
 
