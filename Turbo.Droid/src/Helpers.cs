@@ -174,7 +174,7 @@ namespace Turbo.Droid
             // The null checks can never fail for int input, so the first branch is the only one
             // taken.
             string qString = period.ToString();
-            string oString = ((int)period).Ordinal();
+            string oString = period.Ordinal();
             if (qString != null && oString != null)
             {
                 SpannableString spann = new SpannableString(qString + oString);

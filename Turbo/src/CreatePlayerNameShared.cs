@@ -17,7 +17,7 @@ namespace Turbo
 		/// </summary>
 		public static async Task<JObject> OnCreatePublicGameEntry ( JObject game, string privateLeaderboardCode = null ) {
 			TurboState state = ApplicationState.TurboState;
-			string game_table_id = ( (JToken)game ).SelectToken ( "id" ).ToString ();
+			string game_table_id = game.SelectToken ( "id" ).ToString ();
 			JArray athlete_ids = new JArray ();
 			athlete_ids.Add ( 0 );
 			athlete_ids.Add ( 0 );

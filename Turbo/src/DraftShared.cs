@@ -63,7 +63,7 @@ namespace Turbo
 			// Highest average fantasy points first; athletes without the stat sort last via
 			// float.MinValue.
 			JArray fantasySortedGames = new JArray(
-				( (JArray)( (JToken)games ).SelectToken ( "teamList" ) ).OrderByDescending ( obj => !( (JToken)obj ).SelectToken ( "all_time_stats.turbo_average_fantasy_points_per_game" ).IsNullOrEmpty () ? (float)( (JToken)obj ).SelectToken ( "all_time_stats.turbo_average_fantasy_points_per_game" ) : float.MinValue )
+				( (JArray)games.SelectToken ( "teamList" ) ).OrderByDescending ( obj => !obj.SelectToken ( "all_time_stats.turbo_average_fantasy_points_per_game" ).IsNullOrEmpty () ? (float)obj.SelectToken ( "all_time_stats.turbo_average_fantasy_points_per_game" ) : float.MinValue )
 			);
 			games [ "teamList" ] = fantasySortedGames;
 			return games;
@@ -116,10 +116,10 @@ namespace Turbo
 		public static bool IsPlayerInLineup(JObject athlete, List<JObject> lineup)
 		{
 			// A missing id becomes -1 on both sides, so two athletes without ids count as a match.
-			int athlete_id = !((JToken)athlete).SelectToken("id").IsNullOrEmpty() ? (int)((JToken)athlete).SelectToken("id") : -1;
+			int athlete_id = !athlete.SelectToken("id").IsNullOrEmpty() ? (int)athlete.SelectToken("id") : -1;
 			foreach (JObject player in lineup)
 			{
-				var player_id = !((JToken)player).SelectToken("id").IsNullOrEmpty() ? (int)((JToken)player).SelectToken("id") : -1;
+				var player_id = !player.SelectToken("id").IsNullOrEmpty() ? (int)player.SelectToken("id") : -1;
 				if (player_id == athlete_id)
 				{
 					return true;
@@ -137,13 +137,13 @@ namespace Turbo
 			JArray freshLineUp = new JArray ( bottomLineup );
 			freshLineUp.Add ( athlete );
 			JArray fantasySortedGames = new JArray(
-				freshLineUp.OrderByDescending ( obj => !( (JToken)obj ).SelectToken ( "all_time_stats.turbo_average_fantasy_points_per_game" ).IsNullOrEmpty () ? (float)( (JToken)obj ).SelectToken ( "all_time_stats.turbo_average_fantasy_points_per_game" ) : float.MinValue )
+				freshLineUp.OrderByDescending ( obj => !obj.SelectToken ( "all_time_stats.turbo_average_fantasy_points_per_game" ).IsNullOrEmpty () ? (float)obj.SelectToken ( "all_time_stats.turbo_average_fantasy_points_per_game" ) : float.MinValue )
 			);
 
 			// Find the index of the new athletes if it exists
 			int count = 0;
 			foreach ( JObject player in fantasySortedGames ) {
-				if ( (int)( (JToken)athlete ).SelectToken ( "id" ) == (int)( (JToken)player ).SelectToken ( "id" ) ) {
+				if ( (int)athlete.SelectToken ( "id" ) == (int)player.SelectToken ( "id" ) ) {
 					return count;
 				}
 				count++;
@@ -278,7 +278,7 @@ namespace Turbo
 		public static Boolean IsAthleteActive( JObject athlete ) {
 			// An athlete without an "active" value counts as active, and one on court is active
 			// whatever the flag says.
-			return IsAthleteInPlay ( athlete ) || ( (JToken)athlete ).SelectToken ( "active" ).IsNullOrEmpty() || (bool)( (JToken)athlete ).SelectToken ( "active" );
+			return IsAthleteInPlay ( athlete ) || athlete.SelectToken ( "active" ).IsNullOrEmpty() || (bool)athlete.SelectToken ( "active" );
 		}
 
 		public static Boolean AthleteHasStatus( JObject athlete ) {
@@ -303,9 +303,9 @@ namespace Turbo
 
         public static string AthleteStatusReason( JObject athlete ){
             //If we aren't in play and we are not active with a reason specified
-            if( !IsAthleteInPlay(athlete) && !IsAthleteActive(athlete) && !((JToken)athlete).SelectToken("not_playing_reason").IsNullOrEmpty() )
+            if( !IsAthleteInPlay(athlete) && !IsAthleteActive(athlete) && !athlete.SelectToken("not_playing_reason").IsNullOrEmpty() )
             {
-                return (string) ( (JToken)athlete ).SelectToken("not_playing_reason");
+                return (string) athlete.SelectToken("not_playing_reason");
             }
 
             return null;

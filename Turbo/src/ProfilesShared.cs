@@ -206,7 +206,7 @@ namespace Turbo
 
         public static int GetUserLevel(JObject user)
         {
-            JToken tokenLevel = (JToken)user?.SelectToken("level");
+            JToken tokenLevel = user?.SelectToken("level");
             if (tokenLevel.IsNullOrEmpty())
             {
                 return 0;
@@ -1014,7 +1014,7 @@ namespace Turbo
 
         public static string GetUserFrameUrl(JObject user)
         {
-            JToken tokenFrameUrl = (JToken)user?.SelectToken("selected_frame_props.image_url");
+            JToken tokenFrameUrl = user?.SelectToken("selected_frame_props.image_url");
             if (tokenFrameUrl.IsNullOrEmpty())
             {
                 return null;
@@ -1024,7 +1024,7 @@ namespace Turbo
 
         public static string GetFollowerFrameUrl(JObject user)
         {
-            JToken tokenFrameUrl = (JToken)user?.SelectToken("selected_frame_url");
+            JToken tokenFrameUrl = user?.SelectToken("selected_frame_url");
             if (tokenFrameUrl.IsNullOrEmpty())
             {
                 return null;

@@ -245,7 +245,7 @@ namespace Turbo
 
         public static JArray BuildPrizeArray(JObject matchup) {
             if (matchup.SelectToken("prizes").IsNullOrEmpty()) return new JArray();
-            var prize = (JToken)(JObject)matchup.SelectToken("prizes");
+            var prize = (JObject)matchup.SelectToken("prizes");
             // Only the first entry of the "period" array is used for the quarter prizes.
             var quarterArray = GetFormatttedPrizes((JArray)((JArray)prize.SelectToken("period"))[0]);
             var gameArray = GetFormatttedPrizes((JArray)prize.SelectToken("game"));

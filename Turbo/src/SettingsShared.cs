@@ -18,11 +18,11 @@ namespace Turbo
 		public static bool CanUserCreatePrivateLeaderboards() {
 			TurboState state = ApplicationState.TurboState;
 			// A missing flag counts as false; a non-boolean value makes the cast throw.
-			return (bool) ( ( (JToken)state.userInfo ).SelectToken ( "allowed_to_create_private_leaderboards" ) ?? false );
+			return (bool) ( state.userInfo.SelectToken ( "allowed_to_create_private_leaderboards" ) ?? false );
 		}
 		public static string GetCreatorPrivateLeaderboardCode() {
 			TurboState state = ApplicationState.TurboState;
-			string userId = (string) ( ( (JToken)state.userInfo ).SelectToken ( "id" ) );
+			string userId = (string) ( state.userInfo.SelectToken ( "id" ) );
 			// Game id followed by user id; without a game table the literal placeholder is used,
 			// so codes for that case collide per user.
 			string gameExternalId = ( state.gametableGameData?.GetExternalGameId() ?? "unkown" ) + userId;
