@@ -297,8 +297,8 @@ namespace Turbo.Droid
                     {
                         // The previously hovered slot is shrunk before the new one grows; with
                         // _playerHitbox at -1 the lookup yields null and Exited skips it.
-                        LineupRecyclerAdapter.LineupViewHolder tha = (LineupRecyclerAdapter.LineupViewHolder)draft.lineupRecyclerView.FindViewHolderForAdapterPosition(_playerHitbox);
-                        Exited(tha);
+                        LineupRecyclerAdapter.LineupViewHolder previousHolder = (LineupRecyclerAdapter.LineupViewHolder)draft.lineupRecyclerView.FindViewHolderForAdapterPosition(_playerHitbox);
+                        Exited(previousHolder);
                         BottomScrollerAnimations.DragEntered(draft, athleteHolder, GetBottomPlayerView());
                         _playerHitbox = i;
                     }

@@ -175,8 +175,8 @@ namespace Turbo
 
         private static string GetPathStringFromUrl(String url)
         {
-            string[] urlComponey = url.Split('?');
-            return urlComponey[0];
+            string[] urlComponents = url.Split('?');
+            return urlComponents[0];
         }
 
         /// <summary>
@@ -184,12 +184,12 @@ namespace Turbo
         /// </summary>
         private static string GetQueryParameterStringFromUrl(String url)
         {
-            string[] urlComponey = url.Split('?');
-            if (urlComponey.Length > 1)
+            string[] urlComponents = url.Split('?');
+            if (urlComponents.Length > 1)
             {
-                return urlComponey[1];
+                return urlComponents[1];
             }
-            return urlComponey[0];
+            return urlComponents[0];
         }
     }
 }
