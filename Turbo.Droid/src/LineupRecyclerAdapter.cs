@@ -72,10 +72,8 @@ namespace Turbo.Droid
 
 			// Restore the layout's initial images and underline, since holders are reused across periods.
 			myHolder.AthleteImage.SetImageDrawable(myHolder.DefaultHeadshot);
-			ImageView pickIcon = myHolder.ItemView.FindViewById<ImageView>(Resource.Id.player_pick_question);
-			if (pickIcon != null) pickIcon.SetImageDrawable(myHolder.DefaultPickIcon);
-			ImageView underline = myHolder.ItemView.FindViewById<ImageView>(Resource.Id.idUnderlineBackground);
-			if (underline != null) underline.Visibility = myHolder.DefaultUnderlineVisibility;
+			myHolder.ItemView.FindViewById<ImageView>(Resource.Id.player_pick_question).SetImageDrawable(myHolder.DefaultPickIcon);
+			myHolder.ItemView.FindViewById<ImageView>(Resource.Id.idUnderlineBackground).Visibility = myHolder.DefaultUnderlineVisibility;
 
 			if (game.HasValues)
 			{
@@ -152,10 +150,8 @@ namespace Turbo.Droid
 				Period = view.FindViewById<TextView>(Resource.Id.opp_game_list_item_status);
 				AthleteImage = view.FindViewById<ImageViewAsync>(Resource.Id.headshot_img_view);
 				DefaultHeadshot = AthleteImage.Drawable;
-				ImageView pick = view.FindViewById<ImageView>(Resource.Id.player_pick_question);
-				DefaultPickIcon = pick != null ? pick.Drawable : null;
-				ImageView underline = view.FindViewById<ImageView>(Resource.Id.idUnderlineBackground);
-				DefaultUnderlineVisibility = underline != null ? underline.Visibility : ViewStates.Visible;
+				DefaultPickIcon = view.FindViewById<ImageView>(Resource.Id.player_pick_question).Drawable;
+				DefaultUnderlineVisibility = view.FindViewById<ImageView>(Resource.Id.idUnderlineBackground).Visibility;
 
 				view.Click += (sender, args) => { listener(base.AdapterPosition); };
 			}

@@ -138,7 +138,7 @@ namespace Turbo.Droid {
                 // Not awaited; it starts a self-rescheduling loop that runs every 20 s until
                 // shutdown is set or a newer connection starts its own loop.
                 this.heartbeatGeneration++;
-                this.Heartbeat();
+                this.Heartbeat(this.heartbeatGeneration);
             } catch (Exception e) {
                 Console.WriteLine("Connect: " + e.Message);
                 await Task.Delay(ExponentialBackoff.GetExponentialWaitTime());
@@ -187,10 +187,6 @@ namespace Turbo.Droid {
         /// Each pass waits 20 s, pings the server, then notifies subscribers. Errors are reported
         /// and the loop keeps going unless shutdown is set or a newer loop has started.
         /// </summary>
-        private async Task Heartbeat()  {
-            await this.Heartbeat(this.heartbeatGeneration);
-        }
-
         private async Task Heartbeat(int generation)  {
             try {
                 await Task.Delay(20000);
