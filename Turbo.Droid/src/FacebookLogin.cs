@@ -110,8 +110,8 @@ namespace Turbo.Droid
             var privacyButton = FindViewById<TextView>(Resource.Id.facebook_privacy);
             privacyButton.Click += (a, c) =>
             {
-                String privacyUrl = AndroidLocalizer.StringForKey(StringKey.terms_of_use_url);
-                String privacyText = AndroidLocalizer.StringForKey(StringKey.terms_of_use_url);
+                String privacyUrl = AndroidLocalizer.StringForKey(StringKey.privacy_policy_url);
+                String privacyText = AndroidLocalizer.StringForKey(StringKey.privacy_policy_url);
                 ModalDialog.ShowConfirmModal(privacyUrl, privacyText, "PrivacyPolicy");
                 AmplitudeEventProperties.ButtonPressed("FBLogin", AndroidLocalizer.StringForKey(StringKey.landing_privacy_policy));
             };

@@ -53,6 +53,9 @@ namespace Turbo.Tests
 
             Tap(Resource.Id.settings_login_pro_fb_account);
             Assert.Contains(("facebook_login", "Log out"), Texts());
+            Tap(Resource.Id.facebook_privacy);
+            Assert.Contains(("modal_error_body", "https://turbo.example/privacy"), Texts());
+            Tap(Resource.Id.btn_close_modal_error);
             TapUntil(Resource.Id.facebook_login, OnLobby);
 
             Assert.Null(AccessToken.CurrentAccessToken);
