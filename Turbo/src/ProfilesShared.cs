@@ -447,6 +447,11 @@ namespace Turbo
         {
             TurboState state = ApplicationState.TurboState;
             JObject response = await RestInterface.GetUserById(userId, state.DeviceId);
+            if (response == null)
+            {
+                return null;
+            }
+
             if ((int)response["statusCode"] == 200)
             {
                 return (JObject)response.GetValue("body");
@@ -870,7 +875,7 @@ namespace Turbo
                     return response.GetValue("body") as JArray;
                 }
             }
-            return null;
+            return new JArray();
         }
 
         /// <summary>
@@ -1095,7 +1100,7 @@ namespace Turbo
                 var frameId = (int)user.SelectToken("selected_frame_props.id");
                 return (JObject)rawFrames.FirstOrDefault<JToken>((item) =>
                 {
-                    return (int)item.SelectToken("params.id") == frameId;
+                    return (int?)item.SelectToken("params.id") == frameId;
                 });
             }
             return null;

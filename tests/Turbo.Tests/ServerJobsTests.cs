@@ -153,6 +153,8 @@ namespace Turbo.Tests
 
             var history = await ProfilesShared.GetUserGameHistory("1");
             Assert.NotEmpty(history);
+            // No stats for a user the server doesn't know: an empty graph.
+            Assert.Empty((await ProfilesShared.GetUserGameHistoryGraph("999999", new System.Drawing.Point(300, 200))).GraphPoints);
         }
 
         [Fact]
@@ -166,6 +168,8 @@ namespace Turbo.Tests
             Assert.Equal(2, (int)profile["user_id"]);
             Assert.Equal((string)other.SelectToken("selected_frame_props.image_url"), (string)profile.SelectToken("selected_frame_props.image_url"));
             Assert.NotNull((string)profile.SelectToken("selected_frame_props.image_url"));
+            // A selected frame that is not among the player's frames matches none of them, the placeholders included.
+            Assert.Null(ProfilesShared.GetMyUserFrameById(JObject.Parse("{\"selected_frame_props\":{\"id\":999}}"), await ProfilesShared.GetMyFrames()));
         }
 
         [Fact]
@@ -314,6 +318,7 @@ namespace Turbo.Tests
 
             Assert.Null(await UserShared.GetUser(null));
             Assert.Null(state.userInfo);
+            Assert.Null(await ProfilesShared.GetUserById("1"));
             Assert.Equal("Could not connect to the Server.", (string)published.Of("show_error_message")[0]["custom_error"]);
         }
     }
