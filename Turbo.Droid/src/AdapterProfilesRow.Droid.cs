@@ -49,8 +49,7 @@ namespace Turbo.Droid
 		}
 
 		/// <summary>
-		/// A null argument still empties the list but does not notify, so the screen keeps showing
-		/// stale rows until the next notify.
+		/// A null argument empties the list.
 		/// </summary>
 		public void RefreshAll(JArray _items)
 		{
@@ -62,9 +61,9 @@ namespace Turbo.Droid
                 {
                     Items.Add(i);
                 }
-
-                NotifyDataSetChanged();
             }
+
+            NotifyDataSetChanged();
 		}
 
 		public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
@@ -169,6 +168,7 @@ namespace Turbo.Droid
                 if (nudgeVisible)
                 {
                     nudgeUserLabel.Visibility = ViewStates.Visible;
+                    nudgeUserLabel.Enabled = true;
                 }
                 else
                 {
@@ -270,8 +270,8 @@ namespace Turbo.Droid
 
 				nudgeBtn.Click += (object sender, EventArgs e) => 
 				{
-					// The button is disabled on tap to block repeated nudges. Nothing in this
-					// holder turns it back on.
+					// The button is disabled on tap to block repeated nudges. The next bind of a
+					// nudgeable user turns it back on.
 					nudgeBtn.Enabled = false;
 					Profiles.NudgeUser(Item);
 				};

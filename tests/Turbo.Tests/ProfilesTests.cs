@@ -249,6 +249,13 @@ namespace Turbo.Tests
             RunUntil(() => PresenceDotOf("SwiftRimBoss") == Resource.Drawable.presence_dot_green);
             Assert.DoesNotContain(Texts(), t => t.Id == "tvTimestampView");
             await socket.CloseAsync(WebSocketCloseStatus.NormalClosure, null, CancellationToken.None);
+
+            // With the server gone, the followers tab shows an empty list, not the followed user left over.
+            ApplicationState.TurboState.server_address = TestState.ClosedAddress();
+            Tap(Resource.Id.followersbtn);
+            RunUntil(() => Find(Resource.Id.profiles_list_view).Visibility == ViewStates.Visible);
+            Android.OS.Looper.MainLooper.Pump();
+            Assert.Empty(Column("profileCellNameText"));
         }
 
         [Fact]
