@@ -110,9 +110,10 @@ namespace Turbo.Droid
             }
             else
             {
-                // A non-redeemable ticket is only dimmed. The click handler and tag from an
-                // earlier bind of this recycled view are not removed here.
+                // A non-redeemable ticket is dimmed, and the click handler from an earlier bind of
+                // this recycled view is removed.
                 ticketHolder.redeemTicket.Alpha = .5f;
+                ticketHolder.redeemTicket.Click -= OnRedeemClicked;
             }
 
             switch (TicketsShared.GetTicketType(ticket))
