@@ -577,11 +577,12 @@ namespace Turbo.Droid
                 addPlayerOffset = 1;
             }
 
-            // When the removed row was the last one or next to last, scroll to the row above it.
+            // When the removed row was the last one or next to last, scroll to the row above it, or
+            // to the top when it was row 0.
             // Example: 5 rows, remove position 4, 4 left, so 4 + 1 >= 4 and the list scrolls to 3.
             if (bottomPlayerPos + 1 >= athletesList.Count)
             {
-                athleteRecyclerView.SmoothScrollToPosition(bottomPlayerPos - 1);
+                athleteRecyclerView.SmoothScrollToPosition(System.Math.Max(bottomPlayerPos - 1, 0));
                 athleteAdapter.NotifyDataSetChanged();
             }
             else
